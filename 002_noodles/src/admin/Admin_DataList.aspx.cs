@@ -1,0 +1,58 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using dal.noodles;
+using com.DAL.Base;
+using Model.noodles;
+using System.Text;
+
+namespace noodles.admin
+{
+    public class Admin_DataList : System.Web.UI.Page
+    {
+        
+        private int _Datasid;
+        public int Datasid
+        {
+            get
+            {
+                try
+                {
+                    _Datasid = Request.QueryString["Datasid"] == null ? 0 : int.Parse(Request.QueryString["Datasid"]);
+                }
+                catch
+                {
+                    _Datasid = 0;
+                }
+                return _Datasid;
+            }
+        }
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            //当管理员没有登录，跳转到登录页面
+            if (AdminforDal.CurrentUser() == null)
+            {
+                Response.Redirect("Admin_Login.aspx");
+            }
+        }
+
+        public string datasid()
+        {
+            StringBuilder strscript = new StringBuilder();
+            if (Datasid > 0)
+            {
+                Datafor Datas =
+                    DataforDal.m_DataforDal.GetModel("DataId=@DataId",
+                                                          new List<dbParam> { new dbParam { ParamName = "@DataId", ParamValue = Datasid } });
+                if (Datas != null)
+                {
+                    strscript.Append(string.Format("{0}", Datas.DataId.ToString()));
+                }
+            }
+            return strscript.ToString();
+        }
+    }
+}

@@ -1,0 +1,24 @@
+using System;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.HtmlControls;
+using dal.noodles;
+
+namespace noodles.admin
+{
+    public class Admin_Ftp : System.Web.UI.Page
+    {
+        protected HtmlForm form1;
+
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            //当管理员没有登录，跳转到登录页面
+            if (AdminforDal.CurrentUser() == null)
+            {
+                Response.Redirect("Admin_Login.aspx");
+            }
+        }
+        
+    }
+}

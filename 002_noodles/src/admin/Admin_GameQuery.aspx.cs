@@ -1,0 +1,69 @@
+using dal.noodles;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using WebUpdate;
+
+namespace noodles.admin
+{
+    public partial class Admin_GameQuery : System.Web.UI.Page
+    {
+        private int _Gamesid;
+        public int Gamesid
+        {
+            get
+            {
+                try
+                {
+                    _Gamesid = Request.QueryString["Gamesid"] == null ? 0
+                    : Int32.Parse(Request.QueryString["Gamesid"]);
+                }
+                catch
+                {
+                    _Gamesid = 0;
+
+                }
+                return _Gamesid;
+
+            }
+
+
+        }
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            if (AdminforDal.CurrentUser() == null)
+            {
+                Response.Redirect("Admin_Login.aspx");
+            }
+
+
+
+        }
+
+
+
+        public string GameId()
+        {
+            var span = new StringBuilder();
+            if (Gamesid > 0)
+            {
+                var gamesid = GameforDal.m_WebGameforDal.GetModel("GameId=@GameId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@GameId", ParamValue = Gamesid } });
+                if (gamesid != null)
+                {
+                    span.Append(string.Format("{0}", gamesid.GameId));
+
+                }
+            }
+            return span.ToString();
+        }
+
+
+
+
+
+    }
+}

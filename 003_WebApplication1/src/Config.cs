@@ -1,0 +1,89 @@
+using System;
+using System.Web;
+using System.Xml;
+
+namespace WebApplication1
+{
+    public class Config
+    {
+        public string url = null;
+        public string cmd = null;
+
+
+        public Config()
+        {
+            string path = AppDomain.CurrentDomain.BaseDirectory + "/update/autoUpdate.xml";
+            try
+            {
+                if (path != null)
+                {
+                    XmlDocument xml = new XmlDocument();
+                    xml.Load(path);
+                    url = xml.SelectSingleNode("/update/url").InnerText;
+                }
+            }
+            catch (Exception e)
+            {
+                throw new Exception("找不到autoUpdate.xml文件" + e.Message);
+            }
+        }
+
+        /// <summary>
+        /// Get Server xml Version 
+        /// </summary>
+        /// <returns></returns>
+        public Version GetServerVersion()
+        {
+            XmlDocument xml = new XmlDocument();
+            xml.XmlResolver = null;
+            xml.Load(url);
+            return new Version(xml.SelectSingleNode("/update/version").InnerText);
+        }
+
+        /// <summary>
+        /// Get Client UserVersion xml Version 
+        /// </summary>
+        /// <returns></returns>
+        public string GetClientVersion()
+        {
+            url = AppDomain.CurrentDomain.BaseDirectory + "/update/userVersion.xml";
+            XmlDocument xml = new XmlDocument();
+            xml.Load(url);
+            //Get the root node . 
+            XmlElement root = xml.DocumentElement;
+            XmlNode node = root.SelectSingleNode("version");
+            string userVersion = node.Attributes["value"].Value;
+            return userVersion;
+        }
+
+        /// <summary>
+        /// Convert string version to Int 
+        /// </summary>
+        /// <param name="value"></param>
+        /// <returns></returns>
+        public int ConvertVersion(string value)
+        {
+            int a = int.Parse(value.Substring(0, 1));
+            int b = int.Parse(value.Substring(2, 1));
+            int c = int.Parse(value.Substring(4, 1));
+            int d = int.Parse(value.Substring(6, 1));
+            int Sum = a * 1000 + b * 100 + c * 10 + d;
+            return Sum;
+        }
+
+        public string UpdateVersion(string serVersion)
+        {
+            url = AppDomain.CurrentDomain.BaseDirectory + "/update/userVersion.xml";
+            XmlDocument xml = new XmlDocument();
+            xml.Load(url);
+            //Get the root node . 
+            XmlElement root = xml.DocumentElement;
+            XmlNode node = root.SelectSingleNode("version");
+            string userVersion = node.Attributes["value"].Value;
+
+            node.Attributes["value"].Value = serVersion;
+            xml.Save(url);
+            return serVersion;
+        }
+    }
+}

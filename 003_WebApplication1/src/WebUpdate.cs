@@ -1,0 +1,11 @@
+using System.Web;
+
+namespace WebApplication1
+{
+    public class WebUpdate
+    {
+        public WebUpdate()
+        {
+        }
+    }
+}
