@@ -3,7 +3,6 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using dal.noodles;
-using noodles.common;
 using Model.noodles;
 using com.DAL.Base;
 

@@ -1,4 +1,3 @@
-using com.Utility.Config;
 using dal.noodles;
 using System;
 using System.Collections.Generic;
@@ -7,7 +6,6 @@ using System.Text;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using WebUpdate;
 
 namespace noodles.admin
 {

@@ -1,4 +1,3 @@
-using com.Utility.Config;
 using dal.noodles;
 using System;
 using System.Linq;
