@@ -2,8 +2,10 @@
 # Builds and serves noodles: fastcgi-mono-server4 behind nginx on 127.0.0.1.
 #   ./run.sh [start]   install what is missing, build, create the database when absent, start
 #   ./run.sh stop      stop the site started with the same settings
-#   ./run.sh test      start a copy on a fresh database and test ports, run tests/, stop it
-# Settings (environment): PORT (8080), FCGI_PORT (9000), NOODLES_DB (002_noodles/src/App_Data/noodles.db).
+#   ./run.sh test [F]  start a copy on a fresh database and test ports, run tests/ (those matching
+#                      the dotnet test filter F, if given), stop it
+# Settings (environment): PORT (8080), FCGI_PORT (9000), NOODLES_DB (002_noodles/src/App_Data/noodles.db);
+# for test: TEST_PORT (18080), TEST_FCGI_PORT (19000).
 set -euo pipefail
 cd "$(dirname "$0")"
 TOP=$(pwd)
@@ -35,7 +37,7 @@ stop() {
 
 start() {
     install
-    dotnet build "$TOP/noodles.slnx" -nologo -v q
+    flock "$TOP/.run.lock" dotnet build "$TOP/noodles.slnx" -nologo -v q
     [ -f "$NOODLES_DB" ] || sqlite3 "$NOODLES_DB" < "$ROOT/App_Data/noodles.sql"
     stop
     mkdir -p "$RUN"
@@ -65,7 +67,8 @@ case "${1:-start}" in
         rm -f "$NOODLES_DB"
         start
         trap stop EXIT
-        NOODLES_URL="http://127.0.0.1:$PORT/" dotnet test "$TOP/tests/tests.csproj" -nologo
+        flock "$TOP/.run.lock" dotnet build "$TOP/tests/tests.csproj" -nologo -v q
+        NOODLES_URL="http://127.0.0.1:$PORT/" dotnet test "$TOP/tests/tests.csproj" -nologo --no-build ${2:+--filter "$2"}
         ;;
     *) echo "usage: $0 [start|stop|test]" >&2; exit 2 ;;
 esac
