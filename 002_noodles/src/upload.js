@@ -1,6 +1,7 @@
 // Image upload for admin forms: reads the chosen file, posts it as a data URL to the page's
 // [WebMethod] (url "Page.aspx/Method", param its argument name) and puts the answer's "d"
-// (the saved image's path) into the form field named field.
+// (the saved image's path) into the (first) field named field. Use:
+// <input type="file" onchange="upload(this, 'Page.aspx/SaveImg', 'ImgCoding', 'img')" />
 function upload(input, url, param, field) {
     var reader = new FileReader();
     reader.onload = function () {
@@ -10,7 +11,7 @@ function upload(input, url, param, field) {
         xhr.open("POST", url);
         xhr.setRequestHeader("Content-Type", "application/json; charset=utf-8");
         xhr.onload = function () {
-            input.form.elements[field].value = JSON.parse(xhr.responseText).d;
+            document.getElementsByName(field)[0].value = JSON.parse(xhr.responseText).d;
         };
         xhr.send(JSON.stringify(body));
     };
