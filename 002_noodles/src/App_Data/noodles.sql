@@ -426,3 +426,16 @@ VALUES (1, 'noodles 下载站', '软件,游戏,应用', '软件、游戏与应�
     '', '', '', '', '', '', '', '', '', '', '');
 -- Admin account: admin / admin123 (MD5, upper-case hex).
 INSERT INTO Adminfor (AdminId, AdminName, AdminPwd) VALUES (1, 'admin', '0192023A7BBD73250516F069DF18B500');
+-- The eleven site texts (help pages) that the admin clause editor updates.
+INSERT INTO Clausefor (ClauseId, ClauseName, ClauseCtt, ClauseTime, ClauseuTime) VALUES
+    (1, '注册协议', '', datetime('now', 'localtime'), datetime('now', 'localtime')),
+    (2, '关于我们', '', datetime('now', 'localtime'), datetime('now', 'localtime')),
+    (3, '广告合作', '', datetime('now', 'localtime'), datetime('now', 'localtime')),
+    (4, '联系我们', '', datetime('now', 'localtime'), datetime('now', 'localtime')),
+    (5, '隐私条款', '', datetime('now', 'localtime'), datetime('now', 'localtime')),
+    (6, '免责声明', '', datetime('now', 'localtime'), datetime('now', 'localtime')),
+    (7, '发布条款', '', datetime('now', 'localtime'), datetime('now', 'localtime')),
+    (8, '公司资质', '', datetime('now', 'localtime'), datetime('now', 'localtime')),
+    (9, '网站帮助', '', datetime('now', 'localtime'), datetime('now', 'localtime')),
+    (10, '审核规范', '', datetime('now', 'localtime'), datetime('now', 'localtime')),
+    (11, '技术支持', '', datetime('now', 'localtime'), datetime('now', 'localtime'));
