@@ -439,3 +439,5 @@ INSERT INTO Clausefor (ClauseId, ClauseName, ClauseCtt, ClauseTime, ClauseuTime)
     (9, '网站帮助', '', datetime('now', 'localtime'), datetime('now', 'localtime')),
     (10, '审核规范', '', datetime('now', 'localtime'), datetime('now', 'localtime')),
     (11, '技术支持', '', datetime('now', 'localtime'), datetime('now', 'localtime'));
+-- SMS settings row that admin/Admin_Sms.aspx updates (its form posts ids=1).
+INSERT INTO Smsfor (SmsID) VALUES (1);
