@@ -441,3 +441,5 @@ INSERT INTO Clausefor (ClauseId, ClauseName, ClauseCtt, ClauseTime, ClauseuTime)
     (11, '技术支持', '', datetime('now', 'localtime'), datetime('now', 'localtime'));
 -- SMS settings row that admin/Admin_Sms.aspx updates (its form posts ids=1).
 INSERT INTO Smsfor (SmsID) VALUES (1);
+-- Settings row: the file domain (WebFilefor) that admin/Admin_DataEdit.aspx reads, empty until the settings page saves one.
+UPDATE Configfor SET WebFilefor = '' WHERE WebId = 1;
