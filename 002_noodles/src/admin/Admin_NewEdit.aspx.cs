@@ -128,7 +128,7 @@ namespace noodles.admin
         public string neweditimg()
         {
             StringBuilder sb = new StringBuilder();
-            List<Model.noodles.Newfor> list = NewsforDal.m_WebNewsforDal.GetList("1=1",  1, 1, true, "NewsImg");          
+            List<Model.noodles.Newfor> list = NewsforDal.m_WebNewsforDal.GetList("NewsId=@NewsId", 1, 1, true, "NewsImg", "NewsId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam { ParamName = "@NewsId", ParamValue = Newsid } });          
             foreach (Model.noodles.Newfor nf in list)
             {
                 sb.Append(string.Format("{0}", nf.NewsImg));                
