@@ -161,7 +161,7 @@ namespace noodles.ajax
             {
                 new com.DAL.Base.dbParam{ ParamName="@NewsCtt", ParamValue="%"+newstioon+"%" }
             };
-            List<Model.noodles.Newfor> name = dal.noodles.NewsforDal.m_WebNewsforDal.GetList("NewsCtt like @NewsCtt", 1, 1, false, "NewsCtt", "CreatedTime", dlp);
+            List<Model.noodles.Newfor> name = dal.noodles.NewsforDal.m_WebNewsforDal.GetList("NewsCtt like @NewsCtt", 1, 1, false, "NewsCtt", "NewsTime", dlp);
             return jss.Serialize(name);
         }
         public string PinLunListAjax()
