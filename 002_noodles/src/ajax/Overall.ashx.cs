@@ -625,16 +625,16 @@ namespace noodles.ajax
                 {
                     sb.Append(string.Format(@"<tr>
                                 <td>
-                                    <a href=""/Game/index.aspx?Gamesid={0}"" target=""_blank"" title=""{1}"">
+                                    <a href=""/App/index.aspx?Gamesid={0}"" target=""_blank"" title=""{1}"">
                                         <div class=""td_1"">
                                             <img src=""{2}"" alt=""{1}"">{1}
                                         </div>
                                     </a>
                                 </td>
-                                <td class=""td_2""><a href=""/Game/index.aspx?Gamesid={0}"" target=""_blank""><span class=""g-star sty-5 star-{3}""></span></a></td>
-                                <td class=""td_3""><a href=""/Game/index.aspx?Gamesid={0}"" target=""_blank"">{4}</a></td>
-                                <td class=""td_3""><a href=""/Game/index.aspx?Gamesid={0}"" target=""_blank"">{5}</a></td>
-                                <td class=""td_3""><a href=""/Game/index.aspx?Gamesid={0}"" target=""_blank"">{6}</a></td>
+                                <td class=""td_2""><a href=""/App/index.aspx?Gamesid={0}"" target=""_blank""><span class=""g-star sty-5 star-{3}""></span></a></td>
+                                <td class=""td_3""><a href=""/App/index.aspx?Gamesid={0}"" target=""_blank"">{4}</a></td>
+                                <td class=""td_3""><a href=""/App/index.aspx?Gamesid={0}"" target=""_blank"">{5}</a></td>
+                                <td class=""td_3""><a href=""/App/index.aspx?Gamesid={0}"" target=""_blank"">{6}</a></td>
                             </tr>", g.GameId, g.GameName, g.GameImg, g.GameGrade, g.GameTime.ToString("yyyy-MM-dd"),
                 LanguageDal.m_LanguageforDal.GetModel("LanguageId=@LanguageId", new List<dbParam>() { new dbParam() { ParamName = "@LanguageId", ParamValue = g.GameLang } }).LanguageName,
                 g.GameBig));
