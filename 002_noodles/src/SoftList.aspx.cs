@@ -319,13 +319,13 @@ namespace noodles
             return stringBuilder.ToString();
         }
         /// <summary>
-        /// Same eight-rank layout as DataViewList. After each ranked item it appends the tag links
+        /// Same eight-rank layout as DataViewList, for the items of category pid. After each ranked item it appends the tag links
         /// for the descendants of that item's category.
         /// </summary>
         public string DataGoryList(int pid)
         {
             StringBuilder stringBuilder = new StringBuilder();
-            List<Datafor> list = DataforDal.m_DataforDal.GetList("DataStatus=1", 1, 1, true, "DataId,DataName,DataImg,DataCateId,DataStatus,DataGrade", "DataMood");
+            List<Datafor> list = DataforDal.m_DataforDal.GetList("DataStatus=1 and DataCateId=@DataCateId", 1, 1, true, "DataId,DataName,DataImg,DataCateId,DataStatus,DataGrade", "DataMood", new List<dbParam> { new dbParam("@DataCateId", pid) });
             foreach (Datafor datafor in list)
             {
                 Datafor datafor2 = datafor;
@@ -358,7 +358,7 @@ namespace noodles
             }
             // Rank 2. The blocks for ranks 2 to 8 differ only in the page number and the badge
             // markup.
-            List<Datafor> list2 = DataforDal.m_DataforDal.GetList("DataStatus=1", 1, 2, true, "DataId,DataName,DataImg,DataCateId,DataStatus,DataGrade", "DataMood");
+            List<Datafor> list2 = DataforDal.m_DataforDal.GetList("DataStatus=1 and DataCateId=@DataCateId", 1, 2, true, "DataId,DataName,DataImg,DataCateId,DataStatus,DataGrade", "DataMood", new List<dbParam> { new dbParam("@DataCateId", pid) });
             foreach (Datafor datafor3 in list2)
             {
                 Datafor datafor2 = datafor3;
@@ -381,7 +381,7 @@ namespace noodles
                     stringBuilder.Append(string.Format(CataGoryList(datafor2.DataCateId), new object[0]));
                 }
             }
-            List<Datafor> list3 = DataforDal.m_DataforDal.GetList("DataStatus=1", 1, 3, true, "DataId,DataName,DataImg,DataCateId,DataStatus,DataGrade", "DataMood");
+            List<Datafor> list3 = DataforDal.m_DataforDal.GetList("DataStatus=1 and DataCateId=@DataCateId", 1, 3, true, "DataId,DataName,DataImg,DataCateId,DataStatus,DataGrade", "DataMood", new List<dbParam> { new dbParam("@DataCateId", pid) });
             foreach (Datafor datafor4 in list3)
             {
                 Datafor datafor2 = datafor4;
@@ -404,7 +404,7 @@ namespace noodles
                     stringBuilder.Append(string.Format(CataGoryList(datafor2.DataCateId), new object[0]));
                 }
             }
-            List<Datafor> list4 = DataforDal.m_DataforDal.GetList("DataStatus=1", 1, 4, true, "DataId,DataName,DataImg,DataCateId,DataStatus,DataGrade", "DataMood");
+            List<Datafor> list4 = DataforDal.m_DataforDal.GetList("DataStatus=1 and DataCateId=@DataCateId", 1, 4, true, "DataId,DataName,DataImg,DataCateId,DataStatus,DataGrade", "DataMood", new List<dbParam> { new dbParam("@DataCateId", pid) });
             foreach (Datafor datafor5 in list4)
             {
                 Datafor datafor2 = datafor5;
@@ -427,7 +427,7 @@ namespace noodles
                     stringBuilder.Append(string.Format(CataGoryList(datafor2.DataCateId), new object[0]));
                 }
             }
-            List<Datafor> list5 = DataforDal.m_DataforDal.GetList("DataStatus=1", 1, 5, true, "DataId,DataName,DataImg,DataCateId,DataStatus,DataGrade", "DataMood");
+            List<Datafor> list5 = DataforDal.m_DataforDal.GetList("DataStatus=1 and DataCateId=@DataCateId", 1, 5, true, "DataId,DataName,DataImg,DataCateId,DataStatus,DataGrade", "DataMood", new List<dbParam> { new dbParam("@DataCateId", pid) });
             foreach (Datafor datafor6 in list5)
             {
                 Datafor datafor2 = datafor6;
@@ -450,7 +450,7 @@ namespace noodles
                     stringBuilder.Append(string.Format(CataGoryList(datafor2.DataCateId), new object[0]));
                 }
             }
-            List<Datafor> list6 = DataforDal.m_DataforDal.GetList("DataStatus=1", 1, 6, true, "DataId,DataName,DataImg,DataCateId,DataStatus,DataGrade", "DataMood");
+            List<Datafor> list6 = DataforDal.m_DataforDal.GetList("DataStatus=1 and DataCateId=@DataCateId", 1, 6, true, "DataId,DataName,DataImg,DataCateId,DataStatus,DataGrade", "DataMood", new List<dbParam> { new dbParam("@DataCateId", pid) });
             foreach (Datafor datafor7 in list6)
             {
                 Datafor datafor2 = datafor7;
@@ -473,7 +473,7 @@ namespace noodles
                     stringBuilder.Append(string.Format(CataGoryList(datafor2.DataCateId), new object[0]));
                 }
             }
-            List<Datafor> list7 = DataforDal.m_DataforDal.GetList("DataStatus=1", 1, 7, true, "DataId,DataName,DataImg,DataCateId,DataStatus,DataGrade", "DataMood");
+            List<Datafor> list7 = DataforDal.m_DataforDal.GetList("DataStatus=1 and DataCateId=@DataCateId", 1, 7, true, "DataId,DataName,DataImg,DataCateId,DataStatus,DataGrade", "DataMood", new List<dbParam> { new dbParam("@DataCateId", pid) });
             foreach (Datafor datafor8 in list7)
             {
                 Datafor datafor2 = datafor8;
@@ -496,7 +496,7 @@ namespace noodles
                     stringBuilder.Append(string.Format(CataGoryList(datafor2.DataCateId), new object[0]));
                 }
             }
-            List<Datafor> list8 = DataforDal.m_DataforDal.GetList("DataStatus=1", 1, 8, true, "DataId,DataName,DataImg,DataCateId,DataStatus,DataGrade", "DataMood");
+            List<Datafor> list8 = DataforDal.m_DataforDal.GetList("DataStatus=1 and DataCateId=@DataCateId", 1, 8, true, "DataId,DataName,DataImg,DataCateId,DataStatus,DataGrade", "DataMood", new List<dbParam> { new dbParam("@DataCateId", pid) });
             foreach (Datafor datafor9 in list8)
             {
                 Datafor datafor2 = datafor9;

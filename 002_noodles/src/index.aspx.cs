@@ -226,9 +226,9 @@ namespace noodles
                                     <span class=""fr"">
                                         {2}
                                     </span>
-                                    <a href=""./SoftList.aspx?Classid={0}"" target=""_blank"" class=""item-label"">{3}</a> |
+                                    <a href=""/Soft/SoftList.aspx?Classid={4}"" target=""_blank"" class=""item-label"">{3}</a> |
                                     <a href=""/Soft/index.aspx?Dataid={0}"" target=""_blank"" class=""item-name"">{1}</a>
-                                </li>", p.DataId,  p.DataSimple, p.DatasTime.ToString("MM-dd"), DataCategoryforDal.m_DataCategoryfor.GetModel("DataCateId=@DataCateId", new List<dbParam>() { new dbParam { ParamName = "@DataCateId", ParamValue = p.DataCateId }}).DataCateName));
+                                </li>", p.DataId,  p.DataSimple, p.DatasTime.ToString("MM-dd"), DataCategoryforDal.m_DataCategoryfor.GetModel("DataCateId=@DataCateId", new List<dbParam>() { new dbParam { ParamName = "@DataCateId", ParamValue = p.DataCateId }}).DataCateName, p.DataCateId));
             }
             return myJson.ToString();
         }
@@ -247,9 +247,9 @@ namespace noodles
                                     <span class=""fr"">
                                         {2}
                                     </span>
-                                    <a href=""./SoftList.aspx?Classid={0}"" target=""_blank"" class=""item-label"">{3}</a> |
+                                    <a href=""/Soft/SoftList.aspx?Classid={4}"" target=""_blank"" class=""item-label"">{3}</a> |
                                     <a href=""/Soft/index.aspx?Dataid={0}"" target=""_blank"" class=""item-name"">{1}</a>
-                                </li>", p.DataId,  p.DataSimple, p.DatasTime.ToString("MM-dd"), DataCategoryforDal.m_DataCategoryfor.GetModel("DataCateId=@DataCateId", new List<dbParam>() { new dbParam { ParamName = "@DataCateId", ParamValue = p.DataCateId } }).DataCateName));
+                                </li>", p.DataId,  p.DataSimple, p.DatasTime.ToString("MM-dd"), DataCategoryforDal.m_DataCategoryfor.GetModel("DataCateId=@DataCateId", new List<dbParam>() { new dbParam { ParamName = "@DataCateId", ParamValue = p.DataCateId } }).DataCateName, p.DataCateId));
             }
             return myJson.ToString();
         }
@@ -267,9 +267,9 @@ namespace noodles
                                     <span class=""fr"">
                                         {2}
                                     </span>
-                                    <a href=""./SoftList.aspx?Classid={0}"" target=""_blank"" class=""item-label"">{3}</a> |
+                                    <a href=""/Soft/SoftList.aspx?Classid={4}"" target=""_blank"" class=""item-label"">{3}</a> |
                                     <a href=""/Soft/index.aspx?Dataid={0}"" target=""_blank"" class=""item-name"">{1}</a>
-                                </li>", p.DataId,  p.DataSimple, p.DatasTime.ToString("MM-dd"), DataCategoryforDal.m_DataCategoryfor.GetModel("DataCateId=@DataCateId", new List<dbParam>() { new dbParam { ParamName = "@DataCateId", ParamValue = p.DataCateId } }).DataCateName));
+                                </li>", p.DataId,  p.DataSimple, p.DatasTime.ToString("MM-dd"), DataCategoryforDal.m_DataCategoryfor.GetModel("DataCateId=@DataCateId", new List<dbParam>() { new dbParam { ParamName = "@DataCateId", ParamValue = p.DataCateId } }).DataCateName, p.DataCateId));
             }
             return myJson.ToString();
         }
@@ -287,9 +287,9 @@ namespace noodles
                                     <span class=""fr"">
                                         {2}
                                     </span>
-                                    <a href=""./SoftList.aspx?Classid={0}"" target=""_blank"" class=""item-label"">{3}</a> |
+                                    <a href=""/Soft/SoftList.aspx?Classid={4}"" target=""_blank"" class=""item-label"">{3}</a> |
                                     <a href=""/Soft/index.aspx?Dataid={0}"" target=""_blank"" class=""item-name"">{1}</a>
-                                </li>", p.DataId, p.DataSimple, p.DatasTime.ToString("MM-dd"), DataCategoryforDal.m_DataCategoryfor.GetModel("DataCateId=@DataCateId", new List<dbParam>() { new dbParam { ParamName = "@DataCateId", ParamValue = p.DataCateId } }).DataCateName));
+                                </li>", p.DataId, p.DataSimple, p.DatasTime.ToString("MM-dd"), DataCategoryforDal.m_DataCategoryfor.GetModel("DataCateId=@DataCateId", new List<dbParam>() { new dbParam { ParamName = "@DataCateId", ParamValue = p.DataCateId } }).DataCateName, p.DataCateId));
             }
             return myJson.ToString();
         }
@@ -307,9 +307,9 @@ namespace noodles
                                     <span class=""fr"">
                                         {2}
                                     </span>
-                                    <a href=""./SoftList.aspx?Classid={0}"" target=""_blank"" class=""item-label"">{3}</a> |
+                                    <a href=""/Soft/SoftList.aspx?Classid={4}"" target=""_blank"" class=""item-label"">{3}</a> |
                                     <a href=""/Soft/index.aspx?Dataid={0}"" target=""_blank"" class=""item-name"">{1}</a>
-                                </li>", p.DataId, p.DataSimple, p.DatasTime.ToString("MM-dd"), DataCategoryforDal.m_DataCategoryfor.GetModel("DataCateId=@DataCateId", new List<dbParam>() { new dbParam { ParamName = "@DataCateId", ParamValue = p.DataCateId } }).DataCateName));
+                                </li>", p.DataId, p.DataSimple, p.DatasTime.ToString("MM-dd"), DataCategoryforDal.m_DataCategoryfor.GetModel("DataCateId=@DataCateId", new List<dbParam>() { new dbParam { ParamName = "@DataCateId", ParamValue = p.DataCateId } }).DataCateName, p.DataCateId));
             }
             return myJson.ToString();
         }
@@ -327,9 +327,9 @@ namespace noodles
                                     <span class=""fr"">
                                         {2}
                                     </span>
-                                    <a href=""./SoftList.aspx?Classid={0}"" target=""_blank"" class=""item-label"">{3}</a> |
+                                    <a href=""/Soft/SoftList.aspx?Classid={4}"" target=""_blank"" class=""item-label"">{3}</a> |
                                     <a href=""/Soft/index.aspx?Dataid={0}"" target=""_blank"" class=""item-name"">{1}</a>
-                                </li>", p.DataId,  p.DataSimple, p.DatasTime.ToString("MM-dd"), DataCategoryforDal.m_DataCategoryfor.GetModel("DataCateId=@DataCateId", new List<dbParam>() { new dbParam { ParamName = "@DataCateId", ParamValue = p.DataCateId } }).DataCateName));
+                                </li>", p.DataId,  p.DataSimple, p.DatasTime.ToString("MM-dd"), DataCategoryforDal.m_DataCategoryfor.GetModel("DataCateId=@DataCateId", new List<dbParam>() { new dbParam { ParamName = "@DataCateId", ParamValue = p.DataCateId } }).DataCateName, p.DataCateId));
             }
             return myJson.ToString();
         }
@@ -348,9 +348,9 @@ namespace noodles
                                     <span class=""fr"">
                                         {2}
                                     </span>
-                                    <a href=""./SoftList.aspx?Classid={0}"" target=""_blank"" class=""item-label"">{3}</a> |
+                                    <a href=""/Soft/SoftList.aspx?Classid={4}"" target=""_blank"" class=""item-label"">{3}</a> |
                                     <a href=""/Soft/index.aspx?Dataid={0}"" target=""_blank"" class=""item-name"">{1}</a>
-                                </li>", p.DataId,  p.DataSimple, p.DatasTime.ToString("MM-dd"), DataCategoryforDal.m_DataCategoryfor.GetModel("DataCateId=@DataCateId", new List<dbParam>() { new dbParam { ParamName = "@DataCateId", ParamValue = p.DataCateId } }).DataCateName));
+                                </li>", p.DataId,  p.DataSimple, p.DatasTime.ToString("MM-dd"), DataCategoryforDal.m_DataCategoryfor.GetModel("DataCateId=@DataCateId", new List<dbParam>() { new dbParam { ParamName = "@DataCateId", ParamValue = p.DataCateId } }).DataCateName, p.DataCateId));
             }
             return myJson.ToString();
         }

@@ -595,14 +595,14 @@ namespace noodles.Soft
             List<Model.noodles.Datafor> list = dal.noodles.DataforDal.m_DataforDal.GetList(@"DataCateId in(" + SafeIdList(cm.WebSoftaClassPara) + ") and DataStatus=1", 30, 1, true, "DataId,DataName,DataSimple,DataImg,DataCateId,DatasTime,DataStatus", "DatasTime");
             foreach (Model.noodles.Datafor m in list)
             {
-                // Placeholder {1} carries DataSimple, not DataName, and {0} is the DataId.
+                // Placeholder {1} carries DataSimple, not DataName, {0} is the DataId and {4} its DataCateId.
                 htmlstr.Append(string.Format(@"<li class=""a-item ellipsis"">
                                     <span class=""fr"">
                                         {2}
                                     </span>
-                                    <a href=""./SoftList.aspx?Classid={0}"" target=""_blank"" class=""item-label"">{3}</a> |
+                                    <a href=""./SoftList.aspx?Classid={4}"" target=""_blank"" class=""item-label"">{3}</a> |
                                     <a href=""/Soft/index.aspx?Dataid={0}"" target=""_blank"" class=""item-name"">{1}</a>
-                                </li>", m.DataId, m.DataSimple, m.DatasTime.ToString("MM-dd"), dal.noodles.DataCategoryforDal.m_DataCategoryfor.GetModel("DataCateId=@DataCateId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@DataCateId", ParamValue = m.DataCateId } }).DataCateName));
+                                </li>", m.DataId, m.DataSimple, m.DatasTime.ToString("MM-dd"), dal.noodles.DataCategoryforDal.m_DataCategoryfor.GetModel("DataCateId=@DataCateId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@DataCateId", ParamValue = m.DataCateId } }).DataCateName, m.DataCateId));
             }
             return htmlstr.ToString();
         }
@@ -623,9 +623,9 @@ namespace noodles.Soft
                                     <span class=""fr"">
                                         {2}
                                     </span>
-                                    <a href=""./SoftList.aspx?Classid={0}"" target=""_blank"" class=""item-label"">{3}</a> |
+                                    <a href=""./SoftList.aspx?Classid={4}"" target=""_blank"" class=""item-label"">{3}</a> |
                                     <a href=""/Soft/index.aspx?Dataid={0}"" target=""_blank"" class=""item-name"">{1}</a>
-                                </li>", m.DataId, m.DataSimple, m.DatasTime.ToString("MM-dd"), dal.noodles.DataCategoryforDal.m_DataCategoryfor.GetModel("DataCateId=@DataCateId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@DataCateId", ParamValue = m.DataCateId } }).DataCateName));
+                                </li>", m.DataId, m.DataSimple, m.DatasTime.ToString("MM-dd"), dal.noodles.DataCategoryforDal.m_DataCategoryfor.GetModel("DataCateId=@DataCateId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@DataCateId", ParamValue = m.DataCateId } }).DataCateName, m.DataCateId));
             }
             return htmlstr.ToString();
         }
@@ -646,9 +646,9 @@ namespace noodles.Soft
                                     <span class=""fr"">
                                         {2}
                                     </span>
-                                    <a href=""./SoftList.aspx?Classid={0}"" target=""_blank"" class=""item-label"">{3}</a> |
+                                    <a href=""./SoftList.aspx?Classid={4}"" target=""_blank"" class=""item-label"">{3}</a> |
                                     <a href=""/Soft/index.aspx?Dataid={0}"" target=""_blank"" class=""item-name"">{1}</a>
-                                </li>", m.DataId, m.DataSimple, m.DatasTime.ToString("MM-dd"), dal.noodles.DataCategoryforDal.m_DataCategoryfor.GetModel("DataCateId=@DataCateId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@DataCateId", ParamValue = m.DataCateId } }).DataCateName));
+                                </li>", m.DataId, m.DataSimple, m.DatasTime.ToString("MM-dd"), dal.noodles.DataCategoryforDal.m_DataCategoryfor.GetModel("DataCateId=@DataCateId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@DataCateId", ParamValue = m.DataCateId } }).DataCateName, m.DataCateId));
             }
             return htmlstr.ToString();
         }
@@ -669,9 +669,9 @@ namespace noodles.Soft
                                     <span class=""fr"">
                                         {2}
                                     </span>
-                                    <a href=""./SoftList.aspx?Classid={0}"" target=""_blank"" class=""item-label"">{3}</a> |
+                                    <a href=""./SoftList.aspx?Classid={4}"" target=""_blank"" class=""item-label"">{3}</a> |
                                     <a href=""/Soft/index.aspx?Dataid={0}"" target=""_blank"" class=""item-name"">{1}</a>
-                                </li>", m.DataId, m.DataSimple, m.DatasTime.ToString("MM-dd"), dal.noodles.DataCategoryforDal.m_DataCategoryfor.GetModel("DataCateId=@DataCateId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@DataCateId", ParamValue = m.DataCateId } }).DataCateName));
+                                </li>", m.DataId, m.DataSimple, m.DatasTime.ToString("MM-dd"), dal.noodles.DataCategoryforDal.m_DataCategoryfor.GetModel("DataCateId=@DataCateId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@DataCateId", ParamValue = m.DataCateId } }).DataCateName, m.DataCateId));
             }
             return htmlstr.ToString();
         }
@@ -692,9 +692,9 @@ namespace noodles.Soft
                                     <span class=""fr"">
                                         {2}
                                     </span>
-                                    <a href=""./SoftList.aspx?Classid={0}"" target=""_blank"" class=""item-label"">{3}</a> |
+                                    <a href=""./SoftList.aspx?Classid={4}"" target=""_blank"" class=""item-label"">{3}</a> |
                                     <a href=""/Soft/index.aspx?Dataid={0}"" target=""_blank"" class=""item-name"">{1}</a>
-                                </li>", m.DataId, m.DataSimple, m.DatasTime.ToString("MM-dd"), dal.noodles.DataCategoryforDal.m_DataCategoryfor.GetModel("DataCateId=@DataCateId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@DataCateId", ParamValue = m.DataCateId } }).DataCateName));
+                                </li>", m.DataId, m.DataSimple, m.DatasTime.ToString("MM-dd"), dal.noodles.DataCategoryforDal.m_DataCategoryfor.GetModel("DataCateId=@DataCateId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@DataCateId", ParamValue = m.DataCateId } }).DataCateName, m.DataCateId));
             }
             return htmlstr.ToString();
         }
@@ -715,9 +715,9 @@ namespace noodles.Soft
                                     <span class=""fr"">
                                         {2}
                                     </span>
-                                    <a href=""./SoftList.aspx?Classid={0}"" target=""_blank"" class=""item-label"">{3}</a> |
+                                    <a href=""./SoftList.aspx?Classid={4}"" target=""_blank"" class=""item-label"">{3}</a> |
                                     <a href=""/Soft/index.aspx?Dataid={0}"" target=""_blank"" class=""item-name"">{1}</a>
-                                </li>", m.DataId, m.DataSimple, m.DatasTime.ToString("MM-dd"), dal.noodles.DataCategoryforDal.m_DataCategoryfor.GetModel("DataCateId=@DataCateId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@DataCateId", ParamValue = m.DataCateId } }).DataCateName));
+                                </li>", m.DataId, m.DataSimple, m.DatasTime.ToString("MM-dd"), dal.noodles.DataCategoryforDal.m_DataCategoryfor.GetModel("DataCateId=@DataCateId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@DataCateId", ParamValue = m.DataCateId } }).DataCateName, m.DataCateId));
             }
             return htmlstr.ToString();
         }
@@ -738,9 +738,9 @@ namespace noodles.Soft
                                     <span class=""fr"">
                                         {2}
                                     </span>
-                                    <a href=""./SoftList.aspx?Classid={0}"" target=""_blank"" class=""item-label"">{3}</a> |
+                                    <a href=""./SoftList.aspx?Classid={4}"" target=""_blank"" class=""item-label"">{3}</a> |
                                     <a href=""/Soft/index.aspx?Dataid={0}"" target=""_blank"" class=""item-name"">{1}</a>
-                                </li>", m.DataId, m.DataSimple, m.DatasTime.ToString("MM-dd"), dal.noodles.DataCategoryforDal.m_DataCategoryfor.GetModel("DataCateId=@DataCateId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@DataCateId", ParamValue = m.DataCateId } }).DataCateName));
+                                </li>", m.DataId, m.DataSimple, m.DatasTime.ToString("MM-dd"), dal.noodles.DataCategoryforDal.m_DataCategoryfor.GetModel("DataCateId=@DataCateId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@DataCateId", ParamValue = m.DataCateId } }).DataCateName, m.DataCateId));
             }
             return htmlstr.ToString();
         }
