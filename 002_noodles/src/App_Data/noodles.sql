@@ -443,3 +443,5 @@ INSERT INTO Clausefor (ClauseId, ClauseName, ClauseCtt, ClauseTime, ClauseuTime)
 INSERT INTO Smsfor (SmsID) VALUES (1);
 -- Settings row: the file domain (WebFilefor) that admin/Admin_DataEdit.aspx reads, empty until the settings page saves one.
 UPDATE Configfor SET WebFilefor = '' WHERE WebId = 1;
+-- No logo yet: empty logo and icon paths (admin/Admin_Config.aspx shows them; admin/Admin_Logo.aspx sets them).
+UPDATE Configfor SET WebLogo = '', WebIco = '', WebMLogo = '' WHERE WebId = 1;
