@@ -244,7 +244,7 @@ namespace noodles.admin
             StringBuilder str = new StringBuilder();
             if (Datasid > 0)
             {
-                Configfor ConfigforModel = dal.noodles.ConfigDal.m_WebConfigDal.GetModel("WebId=@WebId", new List<dbParam>() { new dbParam() { ParamName = "@WebId", ParamValue = Datasid } });
+                Configfor ConfigforModel = dal.noodles.ConfigDal.m_WebConfigDal.GetModel("WebId=@WebId", new List<dbParam>() { new dbParam() { ParamName = "@WebId", ParamValue = 1 } });
                 if (ConfigforModel != null)
                 {
                     str.Append(string.Format("{0}", ConfigforModel.WebFilefor.ToString()));
@@ -258,7 +258,8 @@ namespace noodles.admin
             StringBuilder str = new StringBuilder();
             Datafor DataforModel = dal.noodles.DataforDal.m_DataforDal.GetModel("DataId=@DataId", new List<dbParam>() { new dbParam() { ParamName = "@DataId", ParamValue = Datasid } });
             Userfor UserforModel = dal.noodles.UserforDal.m_UserforDal.GetModel("UserId=@UserId", new List<dbParam>() { new dbParam() { ParamName = "@UserId", ParamValue = DataforModel.UserId } });
-            str.Append(string.Format("{0}", UserforModel.UserName));
+            if (UserforModel != null)
+                str.Append(string.Format("{0}", UserforModel.UserName));
             return str.ToString();
         }
 

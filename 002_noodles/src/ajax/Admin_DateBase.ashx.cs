@@ -166,7 +166,7 @@ namespace noodles.ajax
             StringBuilder sbL = new StringBuilder();
             int pageSize = Convert.ToInt32(context.Request.Form["pagesize"]); // 页大小
             int pageIndex = Convert.ToInt32(context.Request.Form["pageindex"]); // 页码
-            int count = DataforDal.m_DataforDal.GetCount("DataHave=1", listPm);
+            int count = DataforDal.m_DataforDal.GetCount("DataHave=1 and DataStatus=1", listPm);
             dic.Add("pagecount", count);  //总条数
             List<Datafor> list = DataforDal.m_DataforDal.GetList("DataHave=1 and DataStatus=1", pageSize, pageIndex, true, "DataId,DataName,DataStatus,DatasTime,DataHave", "DatasTime", listPm);
             foreach (Datafor model in list)
@@ -320,7 +320,7 @@ namespace noodles.ajax
 
             string DataMain= context.Request.Form["pvc"];
             string DataMainA = context.Request.Form["ppc"];
-            string LinkNameA = context.Request.Form["date_edit_name1"];
+            string LinkNameA = context.Request.Form["data_edit_name1"];
             string LinkA = context.Request.Form["data_edit_down1"];
             string LinkNameB = context.Request.Form["data_edit_name2"];
             string LinkB = context.Request.Form["data_edit_down2"];
