@@ -11,10 +11,10 @@
 <li><a href="Admin_CateGoryEdit.aspx">Admin_CateGoryEdit.aspx</a></li>
 <li><a href="Admin_CateGoryList.aspx">Admin_CateGoryList.aspx</a></li>
 <li><a href="Admin_ChangePwd.aspx">Admin_ChangePwd.aspx</a></li>
-<li><a href="Admin_Clause.aspx">Admin_Clause.aspx</a></li>
+<li><a href="Admin_Clause.aspx?Clausesid=1">Admin_Clause.aspx?Clausesid=1</a></li>
 <li><a href="Admin_CommentEdit.aspx">Admin_CommentEdit.aspx</a></li>
 <li><a href="Admin_CommentList.aspx">Admin_CommentList.aspx</a></li>
-<li><a href="Admin_Config.aspx">Admin_Config.aspx</a></li>
+<li><a href="Admin_Config.aspx?mg=1">Admin_Config.aspx?mg=1</a></li>
 <li><a href="Admin_DataAdd.aspx">Admin_DataAdd.aspx</a></li>
 <li><a href="Admin_DataCateGoryAdd.aspx">Admin_DataCateGoryAdd.aspx</a></li>
 <li><a href="Admin_DataCateGoryList.aspx">Admin_DataCateGoryList.aspx</a></li>
@@ -42,7 +42,7 @@
 <li><a href="Admin_GameQuery.aspx">Admin_GameQuery.aspx</a></li>
 <li><a href="Admin_GameRotionList.aspx">Admin_GameRotionList.aspx</a></li>
 <li><a href="Admin_GameTopList.aspx">Admin_GameTopList.aspx</a></li>
-<li><a href="Admin_Gateway.aspx">Admin_Gateway.aspx</a></li>
+<li><a href="Admin_Gateway.aspx?GatessId=1">Admin_Gateway.aspx?GatessId=1</a></li>
 <li><a href="Admin_LanguageAdd.aspx">Admin_LanguageAdd.aspx</a></li>
 <li><a href="Admin_LanguageEdit.aspx">Admin_LanguageEdit.aspx</a></li>
 <li><a href="Admin_LanguageList.aspx">Admin_LanguageList.aspx</a></li>
@@ -55,7 +55,7 @@
 <li><a href="Admin_NewsCommentList.aspx">Admin_NewsCommentList.aspx</a></li>
 <li><a href="Admin_NewsMentList.aspx">Admin_NewsMentList.aspx</a></li>
 <li><a href="Admin_NewsRotationList.aspx">Admin_NewsRotationList.aspx</a></li>
-<li><a href="Admin_ParaMeter.aspx">Admin_ParaMeter.aspx</a></li>
+<li><a href="Admin_ParaMeter.aspx?mg=1">Admin_ParaMeter.aspx?mg=1</a></li>
 <li><a href="Admin_Record.aspx">Admin_Record.aspx</a></li>
 <li><a href="Admin_RecordIP.aspx">Admin_RecordIP.aspx</a></li>
 <li><a href="Admin_RotationAdd.aspx">Admin_RotationAdd.aspx</a></li>
