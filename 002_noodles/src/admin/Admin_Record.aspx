@@ -1,0 +1,12 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Admin_Record.aspx.cs" Inherits="noodles.admin.Admin_Record" %>
+<!DOCTYPE html>
+<html>
+<head><meta charset="utf-8" /><title>登录记录</title></head>
+<body>
+<form method="post" action="../ajax/Admin_Other.ashx">
+<input type="hidden" name="type" value="Recordlist" />
+<p>每页 <input type="text" name="pagesize" value="20" /> 第 <input type="text" name="pageindex" value="1" /> 页 <input type="submit" value="列表" /></p>
+</form>
+<p><a href="Admin_index.aspx">后台首页</a></p>
+</body>
+</html>
