@@ -208,7 +208,7 @@ namespace noodles.admin
             var span = new StringBuilder();
             var gamesid = GameforDal.m_WebGameforDal.GetModel("GameId=@GameId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@GameId", ParamValue = Gamesid } });
             var game = UserforDal.m_UserforDal.GetModel("UserId=@UserId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@UserId", ParamValue = gamesid.UserId } });
-            span.Append(string.Format("{0}", HttpUtility.HtmlEncode(game.UserName)));
+            if (game != null) span.Append(string.Format("{0}", HttpUtility.HtmlEncode(game.UserName)));
 
             return span.ToString();
         }

@@ -1,0 +1,12 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Admin_GameCateGoryAdd.aspx.cs" Inherits="noodles.admin.Admin_GameCateGoryAdd" %>
+<!DOCTYPE html>
+<html>
+<head><meta charset="utf-8" /><title>添加游戏分类</title></head>
+<body>
+<form method="post" action="../ajax/Admin_GameBase.ashx">
+<input type="hidden" name="type" value="CateAdd" />
+<p>分类名称 <input type="text" name="GameCateName" /> <input type="submit" value="提交" /></p>
+</form>
+<p><a href="Admin_GameCateGoryList.aspx">游戏分类</a> <a href="Admin_index.aspx">后台首页</a></p>
+</body>
+</html>

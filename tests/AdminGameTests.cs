@@ -1,0 +1,213 @@
+using System;
+using System.Net.Http;
+using System.Text;
+using System.Text.Json;
+using Xunit;
+
+namespace noodles.Tests
+{
+    public class AdminGameTests
+    {
+        const string Png = "iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAIAAACQd1PeAAAADElEQVR4nGP4z8AAAAMBAQDJ/pLvAAAAAElFTkSuQmCC";
+        const string Handler = "ajax/Admin_GameBase.ashx";
+
+        static string Unique(string prefix)
+        {
+            return prefix + Guid.NewGuid().ToString("N").Substring(0, 8);
+        }
+
+        static string AddCategory(Site site, string name)
+        {
+            Assert.True(site.PostJson(Handler, "type", "CateAdd", "GameCateName", name).GetProperty("Success").GetBoolean());
+            return Site.Sql("SELECT GameCateId FROM GameCategoryfor WHERE GameCateName='" + name + "'");
+        }
+
+        static string AddLanguage(Site site)
+        {
+            string name = Unique("lang");
+            site.Post("ajax/Admin_Other.ashx", "type", "lang", "lang_name", name);
+            return Site.Sql("SELECT LanguageId FROM Languagefor WHERE LanguageName='" + name + "'");
+        }
+
+        static JsonElement AddGame(Site site, string name, string cate, string lang, string text, string top, string rotion)
+        {
+            return site.PostJson(Handler, "type", "GameAdd", "Game_Name", name, "Game_Simple", "简介" + name, "img", "/upfile/GamePic/icon.jpg",
+                "imgSelf", "a.jpg", "imgSelfs", "b.jpg", "imgSelfn", "c.jpg", "imgSelfj", "d.jpg", "imgSelfz", "e.jpg", "Game_Cate", cate,
+                "Game_Big", "12MB", "Game_Lang", lang, "Game_Grade", "4", "Game_Fen", "8.5", "Game_Version", "1.0", "Game_Mood", "5",
+                "Game_Zan", "6", "Game_Cai", "7", "Game_Downs", "8", "Game_grant", "2", "Game_Link", "http://down/a", "Game_Links", "http://down/b",
+                "text", text, "Rotionimg", "/upfile/GamePic/rotion.jpg", "Game_Rotion", rotion, "Game_Top", top);
+        }
+
+        static string AddGame(Site site, string name, string top = "0", string rotion = "0")
+        {
+            Assert.True(AddGame(site, name, AddCategory(site, Unique("cate")), "1", "<p>游戏介绍</p>", top, rotion).GetProperty("Success").GetBoolean());
+            return Site.Sql("SELECT GameId FROM Gamefor WHERE GameName='" + name + "'");
+        }
+
+        static JsonElement EditGame(Site site, string id, string name, string cate, string lang, string status, string text)
+        {
+            return site.PostJson(Handler, "type", "GameEdit", "Game_Edit_Id", id, "Game_Edit_Name", name, "Game_Edit_Simple", "新简介",
+                "img", "/upfile/GamePic/new.jpg", "imgSelf", "a2.jpg", "imgSelfs", "b2.jpg", "imgSelfn", "c2.jpg", "imgSelfj", "d2.jpg", "imgSelfz", "e2.jpg",
+                "imgs", "/upfile/GamePic/quan.jpg", "imgd", "/upfile/GamePic/fen.jpg", "Game_Edit_Cate", cate, "Game_Edit_Big", "20MB",
+                "Game_Edit_Grade", "5", "Game_Edit_Fen", "9", "Game_Edit_Lang", lang, "Game_Edit_Version", "2.0", "Game_Edit_Mood", "15",
+                "Game_Edit_Zan", "16", "Game_Edit_Cai", "17", "Game_Edit_Top", "1", "Game_Edit_grant", "3", "Game_Edit_Downs", "18",
+                "Game_Edit_Rotion", "1", "Rotionimg", "/upfile/GamePic/r2.jpg", "Game_Edit_Link", "http://down/c", "Game_Edit_Links", "http://down/d",
+                "Game_Edit_Jujue", "截图不清晰", "Game_Edit_Notes", "备注", "Game_Edit_Status", status, "text", text);
+        }
+
+        static JsonElement GameList(Site site, string type, string field, string value)
+        {
+            return site.PostJson(Handler, "type", type, field, value, "pagesize", "10", "pageindex", "1");
+        }
+
+        [Fact]
+        public void ImagePageMethodsStoreTheUploadUnderTheDatedGamePicFolder()
+        {
+            var client = new HttpClient { BaseAddress = new Uri(Site.Url) };
+            string folder = "/upfile/GamePic/" + DateTime.Now.ToString("yyyyMMdd") + "/";
+            foreach (string letter in new[] { "", "s", "n", "p", "j", "z", "m", "b", "c" })
+            {
+                var body = new StringContent("{\"ImgCoding" + letter + "\":\"data:image/png;base64," + Png + "\"}", Encoding.UTF8, "application/json");
+                string path = JsonDocument.Parse(client.PostAsync("admin/Admin_GameAdd.aspx/SaveImg" + letter, body).Result.Content.ReadAsStringAsync().Result)
+                    .RootElement.GetProperty("d").GetString();
+                Assert.Matches(folder + @"\d{10}\.jpg$", path);
+                byte[] image = client.GetByteArrayAsync(path.Substring(path.IndexOf("/upfile/")).TrimStart('/')).Result;
+                Assert.Equal("PNG", Encoding.ASCII.GetString(image, 1, 3));
+            }
+        }
+
+        [Fact]
+        public void AddPageAddsGameThatTheListShows()
+        {
+            var site = new Site().Admin();
+            string cateName = Unique("cate"), cate = AddCategory(site, cateName), name = Unique("game");
+            Assert.Contains("<option value=\"" + cate + "\">" + cateName + "</option>", site.Get("admin/Admin_GameAdd.aspx"));
+            Assert.True(AddGame(site, name, cate, "1", "<p>游戏介绍</p>", "0", "0").GetProperty("Success").GetBoolean());
+            Assert.Equal("1|" + cate + "|/upfile/GamePic/icon.jpg|/upfile/GamePic/rotion.jpg", Site.Sql("SELECT GameStatus, GameCateId, GameImg, GameRotionImg FROM Gamefor WHERE GameName='" + name + "'"));
+            Assert.Contains("<li class=\"l2\">" + name + "</li>", GameList(site, "GameList", "x", "").GetProperty("pagelist").GetString());
+        }
+
+        [Fact]
+        public void GameWithEmptyContentIsRefused()
+        {
+            var site = new Site().Admin();
+            string name = Unique("game"), id = AddGame(site, name);
+            var answer = AddGame(site, Unique("empty"), "1", "1", "<p></p>", "0", "0");
+            Assert.False(answer.GetProperty("Success").GetBoolean());
+            Assert.Equal(JsonValueKind.Null, answer.GetProperty("Info").ValueKind);
+            Assert.False(EditGame(site, id, "改名", "1", "1", "1", "<br/>").GetProperty("Success").GetBoolean());
+            Assert.Equal(name, Site.Sql("SELECT GameName FROM Gamefor WHERE GameId=" + id));
+        }
+
+        [Fact]
+        public void EditPageShowsTheStoredGameAndSavesTheReview()
+        {
+            var site = new Site().Admin();
+            string name = Unique("game"), id = AddGame(site, name), lang = AddLanguage(site), cateName = Unique("cate"), cate = AddCategory(site, cateName);
+            string page = site.Get("admin/Admin_GameEdit.aspx?Gamesid=" + id);
+            Assert.Contains("<p>上传者：</p>", page);
+            Assert.Contains("name=\"Game_Edit_Id\" value=\"" + id + "\"", page);
+            Assert.Contains("name=\"Game_Edit_Name\" value=\"" + name + "\"", page);
+            Assert.Contains("name=\"img\" value=\"/upfile/GamePic/icon.jpg\"", page);
+            Assert.Contains("<option  value=\"4\" selected>四星</option>", page);
+            Assert.Contains("<textarea name=\"text\"><p>游戏介绍</p></textarea>", page);
+            Assert.True(EditGame(site, id, name + "改", cate, lang, "2", "<p>新介绍</p>").GetProperty("Success").GetBoolean());
+            page = site.Get("admin/Admin_GameEdit.aspx?Gamesid=" + id);
+            Assert.Contains("name=\"Game_Edit_Name\" value=\"" + name + "改\"", page);
+            Assert.Contains("<option value=\"" + cate + "\" selected>" + cateName + "</option>", page);
+            Assert.Contains("selected>" + Site.Sql("SELECT LanguageName FROM Languagefor WHERE LanguageId=" + lang) + "</option>", page);
+            Assert.Contains("name=\"imgs\" value=\"/upfile/GamePic/quan.jpg\"", page);
+            Assert.Contains("<option value=\"2\" selected>不通过</option>", page);
+            Assert.Contains("name=\"Game_Edit_Jujue\" value=\"截图不清晰\"", page);
+            Assert.DoesNotContain("<li class=\"l2\">" + name, GameList(site, "GameList", "x", "").GetProperty("pagelist").GetString());
+        }
+
+        [Fact]
+        public void EditPageNamesTheUploader()
+        {
+            var site = new Site().Admin();
+            string id = AddGame(site, Unique("game")), user = Unique("user");
+            Site.Sql("INSERT INTO Userfor (UserName) VALUES ('" + user + "'); UPDATE Gamefor SET UserId=last_insert_rowid() WHERE GameId=" + id);
+            Assert.Contains("<p>上传者：" + user + "</p>", site.Get("admin/Admin_GameEdit.aspx?Gamesid=" + id));
+        }
+
+        [Fact]
+        public void ListDeletesGameOnce()
+        {
+            var site = new Site().Admin();
+            string id = AddGame(site, Unique("game"));
+            Assert.Contains("name=\"gamedelid\" value=\"" + id + "\"", site.Get("admin/Admin_GameList.aspx?Gamesid=" + id));
+            Assert.Equal("ok", site.Post(Handler, "type", "gamedel", "gamedelid", id));
+            Assert.Equal("error", site.Post(Handler, "type", "gamedel", "gamedelid", id));
+        }
+
+        [Fact]
+        public void SearchFindsGameByIdAndName()
+        {
+            var site = new Site().Admin();
+            string name = Unique("game"), id = AddGame(site, name);
+            Assert.Contains("name=\"GameQueryId\" value=\"" + id + "\"", site.Get("admin/Admin_GameQuery.aspx?Gamesid=" + id));
+            Assert.Contains("Admin_GameEdit.aspx?Gamesid=" + id + "\"", GameList(site, "GameQueryList", "GameQueryId", id).GetProperty("pagelist").GetString());
+            var byName = GameList(site, "GameQueryLists", "GameQueryName", name);
+            Assert.Equal(1, byName.GetProperty("pagecount").GetInt32());
+            Assert.Contains("<li class=\"l2\">" + name + "</li>", byName.GetProperty("pagelist").GetString());
+        }
+
+        [Fact]
+        public void CategoriesAreAddedRenamedAndDeleted()
+        {
+            var site = new Site().Admin();
+            string name = Unique("cate"), id = AddCategory(site, name);
+            Assert.Contains("<li class='l2' id='item'>" + name + "</li>", site.Get("admin/Admin_GameCateGoryList.aspx"));
+            string page = site.Get("admin/Admin_GameCateGoryEdit.aspx?Catesid=" + id);
+            Assert.Contains("name=\"gamecateeditid\" value=\"" + id + "\"", page);
+            Assert.Contains("name=\"gamecateeditname\" value=\"" + name + "\"", page);
+            Assert.True(site.PostJson(Handler, "type", "CateEdit", "gamecateeditid", id, "gamecateeditname", name + "改").GetProperty("Success").GetBoolean());
+            Assert.Contains("<li class='l2' id='item'>" + name + "改</li>", site.Get("admin/Admin_GameCateGoryList.aspx"));
+            Assert.True(site.PostJson(Handler, "type", "CataDel", "id", id).GetProperty("Success").GetBoolean());
+            Assert.DoesNotContain(name, site.Get("admin/Admin_GameCateGoryList.aspx"));
+        }
+
+        [Fact]
+        public void CategoryThatGamesUseIsNotDeleted()
+        {
+            var site = new Site().Admin();
+            string id = AddGame(site, Unique("game")), cate = Site.Sql("SELECT GameCateId FROM Gamefor WHERE GameId=" + id);
+            Assert.False(site.PostJson(Handler, "type", "CataDel", "id", cate).GetProperty("Success").GetBoolean());
+            Assert.Equal("1", Site.Sql("SELECT COUNT(*) FROM GameCategoryfor WHERE GameCateId=" + cate));
+        }
+
+        [Fact]
+        public void CommentsAreListedAnsweredAndDeleted()
+        {
+            var site = new Site().Admin();
+            string game = AddGame(site, Unique("game")), text = Unique("comment");
+            Assert.True(site.PostJson("ajax/game.ashx", "type", "PinLun", "gamesid", game, "text", text).GetProperty("Success").GetBoolean());
+            string id = Site.Sql("SELECT GameComId FROM GameCommentfor WHERE GameComTitle='" + text + "'");
+            string list = site.PostJson(Handler, "type", "PinLun", "pagesize", "10", "pageindex", "1").GetProperty("pagelist").GetString();
+            Assert.Contains("<li class=\"l2\">" + text + "</li>", list);
+            Assert.Contains("Admin_GameCommentEdit.aspx?Commentid=" + id + "\"", list);
+            string page = site.Get("admin/Admin_GameCommentEdit.aspx?Commentid=" + id);
+            Assert.Contains("<textarea name=\"con\">" + text + "</textarea>", page);
+            Assert.Contains("<textarea name=\"text\"><font color=\"red\">管理员回复</font>：</textarea>", page);
+            Assert.True(site.PostJson(Handler, "type", "Comment", "gamecomsid", id, "con", text, "text", "谢谢支持", "commenteditstatus", "1").GetProperty("Success").GetBoolean());
+            Assert.Contains("<textarea name=\"text\">谢谢支持</textarea>", site.Get("admin/Admin_GameCommentEdit.aspx?Commentid=" + id));
+            Assert.Equal("ok", site.Post(Handler, "type", "CommDel", "id", id));
+            Assert.Equal("error", site.Post(Handler, "type", "CommDel", "id", id));
+        }
+
+        [Fact]
+        public void RecommendedAndCarouselListsShowTheFlaggedGames()
+        {
+            var site = new Site().Admin();
+            string top = Unique("top"), rotion = Unique("rotion");
+            AddGame(site, top, "1", "0");
+            AddGame(site, rotion, "0", "1");
+            string topList = site.Get("admin/Admin_GameTopList.aspx"), rotionList = site.Get("admin/Admin_GameRotionList.aspx");
+            Assert.Contains("<li class=\"l2\">" + top + "</li>", topList);
+            Assert.DoesNotContain(rotion, topList);
+            Assert.Contains("<li class=\"l2\">" + rotion + "</li>", rotionList);
+            Assert.DoesNotContain(top, rotionList);
+        }
+    }
+}
