@@ -43,7 +43,7 @@ start() {
     mkdir -p "$RUN"
     sed -e "s|@RUN@|$RUN|g" -e "s|@ROOT@|$ROOT|g" -e "s|@PORT@|$PORT|g" -e "s|@FCGI_PORT@|$FCGI_PORT|g" \
         "$TOP/nginx.conf" > "$RUN/nginx.conf"
-    MONO_IOMAP=all nohup fastcgi-mono-server4 /applications=/:"$ROOT" /socket=tcp:127.0.0.1:"$FCGI_PORT" \
+    MONO_IOMAP=all MONO_MANAGED_WATCHER=disabled nohup fastcgi-mono-server4 /applications=/:"$ROOT" /socket=tcp:127.0.0.1:"$FCGI_PORT" \
         > "$RUN/fastcgi.log" 2>&1 &
     echo $! > "$RUN/fastcgi.pid"
     nohup nginx -c "$RUN/nginx.conf" > "$RUN/nginx.log" 2>&1 &
