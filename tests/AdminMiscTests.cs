@@ -133,7 +133,7 @@ namespace noodles.Tests
             Assert.True(site.PostJson("ajax/Admin_DateBase.ashx", "type", "1", "DataAddName", cate).GetProperty("Success").GetBoolean());
             Assert.Equal("添加成功", site.PostJson("ajax/Admin_DateBase.ashx", "type", "6", "data_name", name, "data_simple", name + "简介",
                 "data_cate", Site.Sql("SELECT DataCateId FROM DataCategoryfor WHERE DataCateName='" + cate + "'"),
-                "data_have", "0", "data_size", "1MB", "Url_pic", "", "data_age", "0", "data_grant", "0", "data_grade", "0", "data_port", "", "data_mark", "",
+                "data_have", "0", "data_size", "1MB", "Url_pic", "", "data_age", AddLanguage(site, Unique("lang")), "data_grant", "0", "data_grade", "0", "data_port", "", "data_mark", "",
                 "data_popu", "0", "data_jifen", "0", "data_down", "0", "data_dianz", "0", "data_negative", "0", "data_top", "0", "data_tone", "0",
                 "data_rotion", "0", "pic", "", "text", "<p>正文</p>").GetProperty("Info").GetString());
             string data = Site.Sql("SELECT DataId FROM Datafor WHERE DataName='" + name + "'"), text = Unique("下载地址失效");
