@@ -3,6 +3,7 @@ using System.Net.Http;
 using System.Text;
 using System.Text.Json;
 using Xunit;
+using static noodles.Tests.Site;
 
 namespace noodles.Tests
 {
@@ -11,22 +12,10 @@ namespace noodles.Tests
         const string Png = "iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAIAAACQd1PeAAAADElEQVR4nGP4z8AAAAMBAQDJ/pLvAAAAAElFTkSuQmCC";
         const string Handler = "ajax/Admin_GameBase.ashx";
 
-        static string Unique(string prefix)
-        {
-            return prefix + Guid.NewGuid().ToString("N").Substring(0, 8);
-        }
-
         static string AddCategory(Site site, string name)
         {
             Assert.True(site.PostJson(Handler, "type", "CateAdd", "GameCateName", name).GetProperty("Success").GetBoolean());
             return Site.Sql("SELECT GameCateId FROM GameCategoryfor WHERE GameCateName='" + name + "'");
-        }
-
-        static string AddLanguage(Site site)
-        {
-            string name = Unique("lang");
-            site.Post("ajax/Admin_Other.ashx", "type", "lang", "lang_name", name);
-            return Site.Sql("SELECT LanguageId FROM Languagefor WHERE LanguageName='" + name + "'");
         }
 
         static JsonElement AddGame(Site site, string name, string cate, string lang, string text, string top, string rotion)

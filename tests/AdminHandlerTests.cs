@@ -1,6 +1,7 @@
 using System;
 using System.Text.Json;
 using Xunit;
+using static noodles.Tests.Site;
 
 namespace noodles.Tests
 {
@@ -12,11 +13,6 @@ namespace noodles.Tests
     /// </summary>
     public class AdminHandlerTests
     {
-        static string Unique(string prefix)
-        {
-            return prefix + Guid.NewGuid().ToString("N").Substring(0, 8);
-        }
-
         static int AddUser(string name, int status, int group)
         {
             return int.Parse(Site.Sql("INSERT INTO Userfor (UserName, UserPwd, UserQQ, Useremail, UserPhone, UserCard, UserStatus, UserState, Usergrous, CreatedTime) VALUES ('"

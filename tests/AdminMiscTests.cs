@@ -1,17 +1,13 @@
 using System;
 using System.Text.RegularExpressions;
 using Xunit;
+using static noodles.Tests.Site;
 
 namespace noodles.Tests
 {
     public class AdminMiscTests
     {
         const string Other = "ajax/Admin_Other.ashx";
-
-        static string Unique(string prefix)
-        {
-            return prefix + Guid.NewGuid().ToString("N").Substring(0, 8);
-        }
 
         static string AddLanguage(Site site, string name)
         {

@@ -3,17 +3,13 @@ using System.Net.Http;
 using System.Text;
 using System.Text.Json;
 using Xunit;
+using static noodles.Tests.Site;
 
 namespace noodles.Tests
 {
     public class AdminNewsTests
     {
         const string Png = "iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAIAAACQd1PeAAAADElEQVR4nGP4z8AAAAMBAQDJ/pLvAAAAAElFTkSuQmCC";
-
-        static string Unique(string prefix)
-        {
-            return prefix + Guid.NewGuid().ToString("N").Substring(0, 8);
-        }
 
         static string AddCategory(Site site)
         {

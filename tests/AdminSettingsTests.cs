@@ -7,17 +7,13 @@ using System.Text;
 using System.Text.Json;
 using System.Text.RegularExpressions;
 using Xunit;
+using static noodles.Tests.Site;
 
 namespace noodles.Tests
 {
     public class AdminSettingsTests
     {
         const string Png = "iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAIAAACQd1PeAAAADElEQVR4nGP4z8AAAAMBAQDJ/pLvAAAAAElFTkSuQmCC";
-
-        static string Unique(string prefix)
-        {
-            return prefix + Guid.NewGuid().ToString("N").Substring(0, 8);
-        }
 
         /// <summary>
         /// The fields a browser would post from the page's form whose action ends with action (and

@@ -5,6 +5,7 @@ using System.Text;
 using System.Text.Json;
 using System.Text.RegularExpressions;
 using Xunit;
+using static noodles.Tests.Site;
 
 namespace noodles.Tests
 {
@@ -13,24 +14,12 @@ namespace noodles.Tests
         const string Png = "iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAIAAACQd1PeAAAADElEQVR4nGP4z8AAAAMBAQDJ/pLvAAAAAElFTkSuQmCC";
         const string Handler = "ajax/Admin_DateBase.ashx";
 
-        static string Unique(string prefix)
-        {
-            return prefix + Guid.NewGuid().ToString("N").Substring(0, 8);
-        }
-
         static string AddCategory(Site site, string name, string parent = null)
         {
             JsonElement answer = parent == null ? site.PostJson(Handler, "type", "1", "DataAddName", name)
                 : site.PostJson(Handler, "type", "3", "Dataxcateid", parent, "Dataxcate", name);
             Assert.Equal("提交成功", answer.GetProperty("Info").GetString());
             return Site.Sql("SELECT DataCateId FROM DataCategoryfor WHERE DataCateName='" + name + "'");
-        }
-
-        static string AddLanguage(Site site)
-        {
-            string name = Unique("lang");
-            site.Post("ajax/Admin_Other.ashx", "type", "lang", "lang_name", name);
-            return Site.Sql("SELECT LanguageId FROM Languagefor WHERE LanguageName='" + name + "'");
         }
 
         static JsonElement AddAnswer(Site site, string name, string cate, string text, string have = "0", string flags = "0")

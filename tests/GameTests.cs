@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text.Json;
 using Xunit;
+using static noodles.Tests.Site;
 
 namespace noodles.Tests
 {
@@ -41,11 +42,6 @@ namespace noodles.Tests
                 "Game_Version", "1.0", "Game_grant", "1", "Game_Link", "http://example.com/" + name + ".apk", "Game_Links", "",
                 "text", "<p>" + name + " 内容</p>", "Rotionimg", "/img/" + name + "-big.png", "Game_Rotion", "1", "Game_Top", "1").GetProperty("Success").GetBoolean());
             return int.Parse(Site.Sql("SELECT GameId FROM Gamefor WHERE GameName='" + name + "'"));
-        }
-
-        static string Unique(string prefix)
-        {
-            return prefix + Guid.NewGuid().ToString("N").Substring(0, 8);
         }
 
         static int Column(string column, int game)

@@ -1,16 +1,12 @@
 using System;
 using System.Text.Json;
 using Xunit;
+using static noodles.Tests.Site;
 
 namespace noodles.Tests
 {
     public class NewsTests
     {
-        static string Unique(string prefix)
-        {
-            return prefix + Guid.NewGuid().ToString("N").Substring(0, 8);
-        }
-
         static int AddCategory(Site admin, string name)
         {
             Assert.True(admin.PostJson("ajax/Admin_NewAdd.ashx", "type", "2", "NewCateName", name, "NewCateNotes", "").GetProperty("Success").GetBoolean());

@@ -4,6 +4,7 @@ using System.Net.Http;
 using System.Net.Sockets;
 using System.Text.Json;
 using Xunit;
+using static noodles.Tests.Site;
 
 namespace noodles.Tests
 {
@@ -11,11 +12,6 @@ namespace noodles.Tests
     {
         const string Refusal = "该域名未获得授权";
         static readonly Random random = new Random();
-
-        static string Unique(string prefix)
-        {
-            return prefix + Guid.NewGuid().ToString("N").Substring(0, 8);
-        }
 
         /// <summary>
         /// A visitor of its own loopback address, so that the per-IP daily limits start from zero.

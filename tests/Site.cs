@@ -57,6 +57,24 @@ namespace noodles.Tests
         }
 
         /// <summary>
+        /// A name no other test uses.
+        /// </summary>
+        public static string Unique(string prefix)
+        {
+            return prefix + Guid.NewGuid().ToString("N").Substring(0, 8);
+        }
+
+        /// <summary>
+        /// Adds a language through the admin handler and gives its id.
+        /// </summary>
+        public static string AddLanguage(Site site)
+        {
+            string name = Unique("lang");
+            site.Post("ajax/Admin_Other.ashx", "type", "lang", "lang_name", name);
+            return Sql("SELECT LanguageId FROM Languagefor WHERE LanguageName='" + name + "'");
+        }
+
+        /// <summary>
         /// Runs SQL on the test database with the sqlite3 client and gives what it prints.
         /// </summary>
         public static string Sql(string sql)

@@ -2,16 +2,12 @@ using System;
 using System.Net;
 using System.Text.RegularExpressions;
 using Xunit;
+using static noodles.Tests.Site;
 
 namespace noodles.Tests
 {
     public class SoftTests
     {
-        static string Unique(string prefix)
-        {
-            return prefix + Guid.NewGuid().ToString("N").Substring(0, 8);
-        }
-
         static string AddCategory(Site site)
         {
             string name = Unique("cate");

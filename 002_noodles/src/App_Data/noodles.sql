@@ -420,10 +420,12 @@ CREATE TABLE ZhuanTifor (
 INSERT INTO Configfor (WebId, WebTitle, WebWord, WebDuce, WebSiteswitch, WebSiteswitchName, WebQQ, WebFooter,
     WebZan, WebCai, WebGameZan, WebGameCai, WebDows, WebFeed, WebLink, WebTork, WebNewsPager, WebDataPager,
     WebGameClassPara, WebAppClassPara, WebSoftClassPara, WebSoftaClassPara, WebSoftwClassPara, WebSofteClassPara,
-    WebSoftrClassPara, WebSofttClassPara, WebSoftyClassPara, WebSoftuClassPara, WebSensitivePara)
+    WebSoftrClassPara, WebSofttClassPara, WebSoftyClassPara, WebSoftuClassPara, WebSensitivePara,
+    WebFilefor, WebLogo, WebIco, WebMLogo)
 VALUES (1, 'noodles 下载站', '软件,游戏,应用', '软件、游戏与应用下载', 0, '网站维护中', '10000', 'Copyright noodles',
     3, 3, 3, 3, 3, 3, 3, 3, 10, 10,
-    '', '', '', '', '', '', '', '', '', '', '');
+    '', '', '', '', '', '', '', '', '', '', '',
+    '', '', '', '');
 -- Admin account: admin / admin123 (MD5, upper-case hex).
 INSERT INTO Adminfor (AdminId, AdminName, AdminPwd) VALUES (1, 'admin', '0192023A7BBD73250516F069DF18B500');
 -- The eleven site texts (help pages) that the admin clause editor updates.
@@ -441,7 +443,3 @@ INSERT INTO Clausefor (ClauseId, ClauseName, ClauseCtt, ClauseTime, ClauseuTime)
     (11, '技术支持', '', datetime('now', 'localtime'), datetime('now', 'localtime'));
 -- SMS settings row that admin/Admin_Sms.aspx updates (its form posts ids=1).
 INSERT INTO Smsfor (SmsID) VALUES (1);
--- Settings row: the file domain (WebFilefor) that admin/Admin_DataEdit.aspx reads, empty until the settings page saves one.
-UPDATE Configfor SET WebFilefor = '' WHERE WebId = 1;
--- No logo yet: empty logo and icon paths (admin/Admin_Config.aspx shows them; admin/Admin_Logo.aspx sets them).
-UPDATE Configfor SET WebLogo = '', WebIco = '', WebMLogo = '' WHERE WebId = 1;
