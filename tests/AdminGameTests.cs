@@ -99,7 +99,7 @@ namespace noodles.Tests
             Assert.Contains("name=\"Game_Edit_Name\" value=\"" + name + "\"", page);
             Assert.Contains("name=\"img\" value=\"/upfile/GamePic/icon.jpg\"", page);
             Assert.Contains("<option  value=\"4\" selected>四星</option>", page);
-            Assert.Contains("<textarea name=\"text\"><p>游戏介绍</p></textarea>", page);
+            Assert.Contains("<textarea name=\"text\">&lt;p&gt;游戏介绍&lt;/p&gt;</textarea>", page);
             Assert.True(EditGame(site, id, name + "改", cate, lang, "2", "<p>新介绍</p>").GetProperty("Success").GetBoolean());
             page = site.Get("admin/Admin_GameEdit.aspx?Gamesid=" + id);
             Assert.Contains("name=\"Game_Edit_Name\" value=\"" + name + "改\"", page);
@@ -146,11 +146,12 @@ namespace noodles.Tests
         public void CategoriesAreAddedRenamedAndDeleted()
         {
             var site = new Site().Admin();
-            string name = Unique("cate"), id = AddCategory(site, name);
+            string name = Unique("益智 \"解谜\""), id = AddCategory(site, name);
             Assert.Contains("<li class='l2' id='item'>" + name + "</li>", site.Get("admin/Admin_GameCateGoryList.aspx"));
-            string page = site.Get("admin/Admin_GameCateGoryEdit.aspx?Catesid=" + id);
-            Assert.Contains("name=\"gamecateeditid\" value=\"" + id + "\"", page);
-            Assert.Contains("name=\"gamecateeditname\" value=\"" + name + "\"", page);
+            var form = AdminSettingsTests.Form(site.Get("admin/Admin_GameCateGoryEdit.aspx?Catesid=" + id), "Admin_GameBase.ashx");
+            Assert.Equal(id, form["gamecateeditid"]);
+            Assert.True(AdminSettingsTests.PostJson(site, Handler, form).GetProperty("Success").GetBoolean());
+            Assert.Equal(name, Site.Sql("SELECT GameCateName FROM GameCategoryfor WHERE GameCateId=" + id));
             Assert.True(site.PostJson(Handler, "type", "CateEdit", "gamecateeditid", id, "gamecateeditname", name + "改").GetProperty("Success").GetBoolean());
             Assert.Contains("<li class='l2' id='item'>" + name + "改</li>", site.Get("admin/Admin_GameCateGoryList.aspx"));
             Assert.True(site.PostJson(Handler, "type", "CataDel", "id", id).GetProperty("Success").GetBoolean());

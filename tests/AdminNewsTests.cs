@@ -63,7 +63,7 @@ namespace noodles.Tests
             Assert.Equal("修改成功", EditNews(site, id, name + "改", "<p>修改后的正文</p>").GetProperty("Info").GetString());
             page = site.Get("admin/Admin_NewEdit.aspx?Newid=" + id);
             Assert.Contains("name=\"newseditname\" value=\"" + name + "改\"", page);
-            Assert.Contains("<textarea name=\"text\"><p>修改后的正文</p></textarea>", page);
+            Assert.Contains("<textarea name=\"text\">&lt;p&gt;修改后的正文&lt;/p&gt;</textarea>", page);
             Assert.Contains("<option value=\"1\"  selected>置顶</option>", page);
         }
 

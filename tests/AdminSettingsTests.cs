@@ -126,6 +126,26 @@ namespace noodles.Tests
         }
 
         [Fact]
+        public void SiteSwitchClosesThePublicPagesWithItsTextAndOpensThemAgain()
+        {
+            var site = new Site().Admin();
+            var form = Form(site.Get("admin/Admin_Config.aspx?mg=1"), "Admin_Config.ashx");
+            Assert.Equal("2", form["RadioKG"]);
+            form["RadioKG"] = "1";
+            try
+            {
+                Assert.Equal("ok", Post(site, "ajax/Admin_Config.ashx", form));
+                Assert.Equal(form["Radio"], new Site().Get("Soft/index.aspx"));
+            }
+            finally
+            {
+                form["RadioKG"] = "2";
+                Assert.Equal("ok", Post(site, "ajax/Admin_Config.ashx", form));
+            }
+            Assert.Contains("<a href=\"/index.aspx\">", new Site().Get("Soft/index.aspx"));
+        }
+
+        [Fact]
         public void LogoImagesAreStoredAndTheFormSavesTheirPaths()
         {
             var site = new Site().Admin();

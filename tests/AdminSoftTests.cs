@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Net;
 using System.Net.Http;
 using System.Text;
 using System.Text.Json;
@@ -53,11 +54,11 @@ namespace noodles.Tests
             form = form.Substring(0, form.IndexOf("</form>"));
             var fields = new List<string>();
             foreach (Match m in Regex.Matches(form, "<input type=\"(?:text|hidden)\" name=\"([^\"]*)\"(?: value=\"([^\"]*)\")?"))
-                fields.AddRange(new[] { m.Groups[1].Value, m.Groups[2].Value });
+                fields.AddRange(new[] { m.Groups[1].Value, WebUtility.HtmlDecode(m.Groups[2].Value) });
             foreach (Match m in Regex.Matches(form, "<select name=\"([^\"]*)\">.*?value=\"([^\"]*)\"\\s*selected"))
                 fields.AddRange(new[] { m.Groups[1].Value, m.Groups[2].Value });
             foreach (Match m in Regex.Matches(form, "<textarea name=\"([^\"]*)\">(.*?)</textarea>"))
-                fields.AddRange(new[] { m.Groups[1].Value, m.Groups[2].Value });
+                fields.AddRange(new[] { m.Groups[1].Value, WebUtility.HtmlDecode(m.Groups[2].Value) });
             return fields;
         }
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Text.Json;
+using System.Text.RegularExpressions;
 using Xunit;
 using static noodles.Tests.Site;
 
@@ -61,6 +62,17 @@ namespace noodles.Tests
             Assert.Contains("<img src=\"/img/" + name + "-big.png\" width=\"580\" height=\"287\" alt=\"" + name + "\">", html);
             Assert.Contains("J_slide_tmb", html);
             Assert.DoesNotContain("id=\"gamesid\"", html);
+        }
+
+        [Fact]
+        public void NewestListsOfTheHomesShowTheGamesOfEachOfTheirCategories()
+        {
+            foreach (int g in new[] { Game(Unique("消除"), Unique("益智"), true), Game(Unique("塔防"), Unique("策略"), true) })
+            {
+                string link = "href=\"./index.aspx?Gamesid=" + g + "\"";
+                Assert.Contains(link, Regex.Match(new Site().Get("Game/index.aspx"), "<ul id=\"GameList\">(.*?)</ul>", RegexOptions.Singleline).Value);
+                Assert.DoesNotContain(link, Regex.Match(new Site().Get("App/index.aspx"), "<ul id=\"GameList\">(.*?)</ul>", RegexOptions.Singleline).Value);
+            }
         }
 
         [Fact]

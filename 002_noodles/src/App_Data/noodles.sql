@@ -422,7 +422,7 @@ INSERT INTO Configfor (WebId, WebTitle, WebWord, WebDuce, WebSiteswitch, WebSite
     WebGameClassPara, WebAppClassPara, WebSoftClassPara, WebSoftaClassPara, WebSoftwClassPara, WebSofteClassPara,
     WebSoftrClassPara, WebSofttClassPara, WebSoftyClassPara, WebSoftuClassPara, WebSensitivePara,
     WebFilefor, WebLogo, WebIco, WebMLogo)
-VALUES (1, 'noodles 下载站', '软件,游戏,应用', '软件、游戏与应用下载', 0, '网站维护中', '10000', 'Copyright noodles',
+VALUES (1, 'noodles 下载站', '软件,游戏,应用', '软件、游戏与应用下载', 2, '网站维护中', '10000', 'Copyright noodles',
     3, 3, 3, 3, 3, 3, 3, 3, 10, 10,
     '', '', '', '', '', '', '', '', '', '', '',
     '', '', '', '');

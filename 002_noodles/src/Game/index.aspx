@@ -19,7 +19,7 @@
 <ul id="GameLunbo"><%= GameLunbo(1) %></ul>
 <ul id="GameLunboTmb"><%= GameLunboTmb(1) %></ul>
 <ul id="GameListRank"><%= GameListRank(1) %></ul>
-<ul id="GameList"><%= GameList(1) %></ul>
+<ul id="GameList"><% foreach (System.Data.DataRow row in dal.noodles.GameCategoryforDal.GetComList(1).Rows) { %><%= GameList(Convert.ToInt32(row["GameCateId"])) %><% } %></ul>
 <ul id="GameListMood"><%= GameListMood() %></ul>
 <ul id="GameNew"><%= GameNew() %></ul>
 <ul id="GameDowns"><%= GameDowns() %></ul>

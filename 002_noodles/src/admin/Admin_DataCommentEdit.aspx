@@ -6,9 +6,9 @@
 <p>评论审核开关：<%= datacoms() %></p>
 <form method="post" action="../ajax/Admin_DateBase.ashx">
 <input type="hidden" name="type" value="Comment" />
-<input type="hidden" name="comsid" value="<%= datacomid() %>" />
-<p>评论 <textarea name="con"><%= datacomtitle() %></textarea></p>
-<p>回复 <textarea name="text"><%= datacomtext() %></textarea></p>
+<input type="hidden" name="comsid" value="<%: datacomid() %>" />
+<p>评论 <textarea name="con"><%: datacomtitle() %></textarea></p>
+<p>回复 <textarea name="text"><%: datacomtext() %></textarea></p>
 <p>状态 <select name="commenteditstatus"><%= DataCommentStatus() %></select></p>
 <p><input type="submit" value="提交" /></p>
 </form>

@@ -5,8 +5,8 @@
 <body>
 <form method="post" action="../ajax/Admin_GameBase.ashx">
 <input type="hidden" name="type" value="CateEdit" />
-<input type="hidden" name="gamecateeditid" value="<%= GameCateId() %>" />
-<p>分类名称 <input type="text" name="gamecateeditname" value="<%= GameCateName() %>" /> <input type="submit" value="提交" /></p>
+<input type="hidden" name="gamecateeditid" value="<%: GameCateId() %>" />
+<p>分类名称 <input type="text" name="gamecateeditname" value="<%: GameCateName() %>" /> <input type="submit" value="提交" /></p>
 </form>
 <p><a href="Admin_GameCateGoryList.aspx">游戏分类</a> <a href="Admin_index.aspx">后台首页</a></p>
 </body>

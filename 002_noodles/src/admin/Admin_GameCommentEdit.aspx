@@ -6,7 +6,7 @@
 <p>评论审核开关：<%= gamecoms() %></p>
 <form method="post" action="../ajax/Admin_GameBase.ashx">
 <input type="hidden" name="type" value="Comment" />
-<input type="hidden" name="gamecomsid" value="<%= gamecomid() %>" />
+<input type="hidden" name="gamecomsid" value="<%: gamecomid() %>" />
 <p>评论 <textarea name="con"><%= gamecomtitle() %></textarea></p>
 <p>回复 <textarea name="text"><%= gamecomtext() %></textarea></p>
 <p>状态 <select name="commenteditstatus"><%= GameCommentStatus() %></select></p>

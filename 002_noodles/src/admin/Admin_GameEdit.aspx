@@ -8,7 +8,7 @@
 <p>轮播：<%= GameRotionKg() %></p>
 <form method="post" action="../ajax/Admin_GameBase.ashx">
 <input type="hidden" name="type" value="GameEdit" />
-<input type="hidden" name="Game_Edit_Id" value="<%= GameId() %>" />
+<input type="hidden" name="Game_Edit_Id" value="<%: GameId() %>" />
 <p>名称 <input type="text" name="Game_Edit_Name" value="<%= GameEditName() %>" /></p>
 <p>简介 <input type="text" name="Game_Edit_Simple" value="<%= GameEditSimple() %>" /></p>
 <p>分类 <select name="Game_Edit_Cate"><%= GameEditCate() %></select></p>
@@ -23,13 +23,13 @@
 <p>分图 <input type="text" name="imgd" value="<%= GameEditFenImg() %>" /> <input type="file" onchange="upload(this, 'Admin_GameAdd.aspx/SaveImgc', 'ImgCodingc', 'imgd')" /></p>
 <p>大小 <input type="text" name="Game_Edit_Big" value="<%= GameEditBig() %>" /></p>
 <p>版本 <input type="text" name="Game_Edit_Version" value="<%= GameEditVersion() %>" /></p>
-<p>评分 <input type="text" name="Game_Edit_Fen" value="<%= GameEditFen() %>" /></p>
+<p>评分 <input type="text" name="Game_Edit_Fen" value="<%: GameEditFen() %>" /></p>
 <p>星级 <select name="Game_Edit_Grade"><%= GameEditGrade() %></select></p>
 <p>授权 <select name="Game_Edit_grant"><%= GameEditPower() %></select></p>
-<p>人气 <input type="text" name="Game_Edit_Mood" value="<%= GameEditMood() %>" /></p>
-<p>赞 <input type="text" name="Game_Edit_Zan" value="<%= GameEditZan() %>" /></p>
-<p>踩 <input type="text" name="Game_Edit_Cai" value="<%= GameEditCai() %>" /></p>
-<p>下载次数 <input type="text" name="Game_Edit_Downs" value="<%= GameEditDowns() %>" /></p>
+<p>人气 <input type="text" name="Game_Edit_Mood" value="<%: GameEditMood() %>" /></p>
+<p>赞 <input type="text" name="Game_Edit_Zan" value="<%: GameEditZan() %>" /></p>
+<p>踩 <input type="text" name="Game_Edit_Cai" value="<%: GameEditCai() %>" /></p>
+<p>下载次数 <input type="text" name="Game_Edit_Downs" value="<%: GameEditDowns() %>" /></p>
 <p>下载地址 <input type="text" name="Game_Edit_Link" value="<%= GameEditLink() %>" /></p>
 <p>下载地址2 <input type="text" name="Game_Edit_Links" value="<%= GameEditLinks() %>" /></p>
 <p>推荐 <select name="Game_Edit_Top"><%= GameEditTop() %></select></p>
@@ -38,7 +38,7 @@
 <p>审核 <select name="Game_Edit_Status"><%= GameEditSta() %></select></p>
 <p>拒绝理由 <input type="text" name="Game_Edit_Jujue" value="<%= GameEditJujue() %>" /></p>
 <p>备注 <input type="text" name="Game_Edit_Notes" value="<%= GameEditNotes() %>" /></p>
-<p>内容 <textarea name="text"><%= GameEditContent() %></textarea></p>
+<p>内容 <textarea name="text"><%: GameEditContent() %></textarea></p>
 <p><input type="submit" value="提交" /></p>
 </form>
 <p><a href="Admin_GameList.aspx">游戏列表</a> <a href="Admin_index.aspx">后台首页</a></p>

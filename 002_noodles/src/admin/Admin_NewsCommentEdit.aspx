@@ -6,9 +6,9 @@
 <p>评论审核开关：<%= Newscoms() %></p>
 <form method="post" action="../ajax/Admin_Newlist.ashx">
 <input type="hidden" name="type" value="Comment" />
-<input type="hidden" name="comsid" value="<%= NewsCommentid() %>" />
-<p>评论 <textarea name="con"><%= NewsCommentTitle() %></textarea></p>
-<p>回复 <textarea name="text"><%= NewsCommentText() %></textarea></p>
+<input type="hidden" name="comsid" value="<%: NewsCommentid() %>" />
+<p>评论 <textarea name="con"><%: NewsCommentTitle() %></textarea></p>
+<p>回复 <textarea name="text"><%: NewsCommentText() %></textarea></p>
 <p>状态 <select name="commenteditstatus"><%= NewsCommentStatus() %></select></p>
 <p><input type="submit" value="提交" /></p>
 </form>
