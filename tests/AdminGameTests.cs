@@ -1,6 +1,4 @@
 using System;
-using System.Net.Http;
-using System.Text;
 using System.Text.Json;
 using Xunit;
 using static noodles.Tests.Site;
@@ -9,7 +7,6 @@ namespace noodles.Tests
 {
     public class AdminGameTests
     {
-        const string Png = "iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAIAAACQd1PeAAAADElEQVR4nGP4z8AAAAMBAQDJ/pLvAAAAAElFTkSuQmCC";
         const string Handler = "ajax/Admin_GameBase.ashx";
 
         static string AddCategory(Site site, string name)
@@ -52,16 +49,12 @@ namespace noodles.Tests
         [Fact]
         public void ImagePageMethodsStoreTheUploadUnderTheDatedGamePicFolder()
         {
-            var client = new HttpClient { BaseAddress = new Uri(Site.Url) };
             string folder = "/upfile/GamePic/" + DateTime.Now.ToString("yyyyMMdd") + "/";
             foreach (string letter in new[] { "", "s", "n", "p", "j", "z", "m", "b", "c" })
             {
-                var body = new StringContent("{\"ImgCoding" + letter + "\":\"data:image/png;base64," + Png + "\"}", Encoding.UTF8, "application/json");
-                string path = JsonDocument.Parse(client.PostAsync("admin/Admin_GameAdd.aspx/SaveImg" + letter, body).Result.Content.ReadAsStringAsync().Result)
-                    .RootElement.GetProperty("d").GetString();
+                string path = AdminSettingsTests.SaveImage("Admin_GameAdd.aspx/SaveImg" + letter, "ImgCoding" + letter);
                 Assert.Matches(folder + @"\d{10}\.jpg$", path);
-                byte[] image = client.GetByteArrayAsync(path.Substring(path.IndexOf("/upfile/")).TrimStart('/')).Result;
-                Assert.Equal("PNG", Encoding.ASCII.GetString(image, 1, 3));
+                Assert.True(AdminSettingsTests.ServesPng(path.Substring(path.IndexOf("/upfile/"))));
             }
         }
 

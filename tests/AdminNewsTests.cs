@@ -1,6 +1,4 @@
 using System;
-using System.Net.Http;
-using System.Text;
 using System.Text.Json;
 using Xunit;
 using static noodles.Tests.Site;
@@ -9,7 +7,6 @@ namespace noodles.Tests
 {
     public class AdminNewsTests
     {
-        const string Png = "iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAIAAACQd1PeAAAADElEQVR4nGP4z8AAAAMBAQDJ/pLvAAAAAElFTkSuQmCC";
 
         static string AddCategory(Site site)
         {
@@ -124,14 +121,12 @@ namespace noodles.Tests
         [Fact]
         public void ImageMethodsSaveTheUploadedPicture()
         {
-            var client = new HttpClient { BaseAddress = new Uri(Site.Url) };
             foreach (string method in new[] { "Admin_NewAdd.aspx/SaveImg:ImgCoding", "Admin_NewAdd.aspx/SaveImgs:ImgCodings", "Admin_NewEdit.aspx/SaveImg:ImgCoding" })
             {
                 string[] parts = method.Split(':');
-                var body = new StringContent("{\"" + parts[1] + "\":\"data:image/png;base64," + Png + "\"}", Encoding.UTF8, "application/json");
-                string path = JsonDocument.Parse(client.PostAsync("admin/" + parts[0], body).Result.Content.ReadAsStringAsync().Result).RootElement.GetProperty("d").GetString();
+                string path = AdminSettingsTests.SaveImage(parts[0], parts[1]);
                 Assert.StartsWith("/upfile/NewsPic/" + DateTime.Now.ToString("yyyyMMdd") + "/", path);
-                Assert.Equal("PNG", Encoding.ASCII.GetString(client.GetByteArrayAsync(path.Substring(1)).Result, 1, 3));
+                Assert.True(AdminSettingsTests.ServesPng(path));
             }
         }
 

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Net;
-using System.Net.Http;
-using System.Text;
 using System.Text.Json;
 using System.Text.RegularExpressions;
 using Xunit;
@@ -12,7 +10,6 @@ namespace noodles.Tests
 {
     public class AdminSoftTests
     {
-        const string Png = "iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAIAAACQd1PeAAAADElEQVR4nGP4z8AAAAMBAQDJ/pLvAAAAAElFTkSuQmCC";
         const string Handler = "ajax/Admin_DateBase.ashx";
 
         static string AddCategory(Site site, string name, string parent = null)
@@ -96,17 +93,13 @@ namespace noodles.Tests
         [Fact]
         public void ImagePageMethodsStoreTheUploadUnderTheDatedDataPicFolder()
         {
-            var client = new HttpClient { BaseAddress = new Uri(Site.Url) };
             string folder = "/upfile/DataPic/" + DateTime.Now.ToString("yyyyMMdd") + "/";
             foreach (string method in new[] { "Admin_DataAdd.aspx/SaveImg", "Admin_DataAdd.aspx/SaveImgs", "Admin_DataAdd.aspx/SaveImgp", "Admin_DataAdd.aspx/SaveImgt", "Admin_DataEdit.aspx/SaveImg" })
             {
                 string param = "ImgCoding" + method.Substring(method.IndexOf("SaveImg") + 7);
-                var body = new StringContent("{\"" + param + "\":\"data:image/png;base64," + Png + "\"}", Encoding.UTF8, "application/json");
-                string path = JsonDocument.Parse(client.PostAsync("admin/" + method, body).Result.Content.ReadAsStringAsync().Result)
-                    .RootElement.GetProperty("d").GetString();
+                string path = AdminSettingsTests.SaveImage(method, param);
                 Assert.Matches(folder + @"\d{10}\.jpg$", path);
-                byte[] image = client.GetByteArrayAsync(path.Substring(path.IndexOf("/upfile/")).TrimStart('/')).Result;
-                Assert.Equal("PNG", Encoding.ASCII.GetString(image, 1, 3));
+                Assert.True(AdminSettingsTests.ServesPng(path.Substring(path.IndexOf("/upfile/"))));
             }
         }
 
