@@ -177,6 +177,12 @@ namespace noodles.Tests
             Assert.Contains("<textarea name=\"text\">谢谢支持</textarea>", site.Get("admin/Admin_GameCommentEdit.aspx?Commentid=" + id));
             Assert.Equal("ok", site.Post(Handler, "type", "CommDel", "id", id));
             Assert.Equal("error", site.Post(Handler, "type", "CommDel", "id", id));
+
+            string gone = AddGame(site, Unique("game")), marked = "<b>" + Unique("comment") + "</b>";
+            Assert.True(site.PostJson("ajax/game.ashx", "type", "PinLun", "gamesid", gone, "text", marked).GetProperty("Success").GetBoolean());
+            Assert.Equal("ok", site.Post(Handler, "type", "gamedel", "gamedelid", gone));
+            list = site.PostJson(Handler, "type", "PinLun", "pagesize", "10", "pageindex", "1").GetProperty("pagelist").GetString();
+            Assert.Contains("<li class=\"l2\">" + System.Net.WebUtility.HtmlEncode(marked) + "</li>", list);
         }
 
         [Fact]

@@ -172,6 +172,12 @@ namespace noodles.Tests
             Assert.Contains("<textarea name=\"text\">谢谢支持</textarea>", site.Get("admin/Admin_NewsCommentEdit.aspx?Commentid=" + id));
             Assert.Equal("ok", site.Post("ajax/Admin_Newlist.ashx", "type", "comdel", "id", id));
             Assert.Equal("error", site.Post("ajax/Admin_Newlist.ashx", "type", "comdel", "id", id));
+
+            string gone = AddNews(site, Unique("news")), marked = "<b>" + Unique("评论") + "</b>";
+            Assert.True(new Site().PostJson("ajax/Overall.ashx", "type", "PinLun", "hidqid", gone, "text", marked).GetProperty("Success").GetBoolean());
+            Assert.Equal("ok", site.Post("ajax/Admin_Newlist.ashx", "type", "del", "id", gone));
+            Assert.Contains("<li class=\"l2\">" + System.Net.WebUtility.HtmlEncode(marked) + "</li>",
+                site.PostJson("ajax/Admin_Newlist.ashx", "type", "PinLun", "pagesize", "100", "pageindex", "1").GetProperty("pagelist").GetString());
         }
 
         [Fact]

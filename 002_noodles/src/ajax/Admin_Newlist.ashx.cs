@@ -181,13 +181,13 @@ namespace noodles.ajax
                    <li class=""l4"">{1}</li>
                    <li class=""l2"">{2}</li>
                    <li class=""l5"">等待审核</a></li>
-                   <li class=""l5""><a href=""https://www.baidu.com/s?wd={4}"" target=""_blank"">{4}</a></li>
+                   <li class=""l5""><a href=""https://www.baidu.com/s?wd={6}"" target=""_blank"">{4}</a></li>
                    <li class=""l4"">{5}</li>
                    <li class=""l6""><a href=""Admin_NewsCommentEdit.aspx?Commentid={0}"">回复</a><button style=""color: #fff;font-size: 14px;width: 60px;cursor: pointer;border: 0;background-color: #009688;border-radius: 2px;height: 25px;margin-top: 5px;"" onclick=""comdel({0})"">删除</button></li>
-                   </ul>", model.NewsComId,dal.noodles.NewsforDal.m_WebNewsforDal.GetModel("NewsId=@NewsId", new List<com.DAL.Base.dbParam>
+                   </ul>", model.NewsComId, HttpUtility.HtmlEncode((dal.noodles.NewsforDal.m_WebNewsforDal.GetModel("NewsId=@NewsId", new List<com.DAL.Base.dbParam>
             {
                 new com.DAL.Base.dbParam{ ParamName="@NewsId",ParamValue=model.NewsId }
-            }).NewsName, model.NewsComTitle, model.NewsComStatus, model.NewsComIP, model.NewsComTime));
+            }) ?? new Model.noodles.Newfor()).NewsName), HttpUtility.HtmlEncode(model.NewsComTitle), model.NewsComStatus, HttpUtility.HtmlEncode(model.NewsComIP), model.NewsComTime, HttpUtility.HtmlAttributeEncode(HttpUtility.UrlEncode(model.NewsComIP))));
                 }
                 if (model.NewsComStatus == 1)
                 {
@@ -196,13 +196,13 @@ namespace noodles.ajax
                    <li class=""l4"">{1}</li>
                    <li class=""l2"">{2}</li>
                    <li class=""l5"">审核通过</a></li>
-                   <li class=""l5""><a href=""https://www.baidu.com/s?wd={4}"" target=""_blank"">{4}</a></li>
+                   <li class=""l5""><a href=""https://www.baidu.com/s?wd={6}"" target=""_blank"">{4}</a></li>
                    <li class=""l4"">{5}</li>
                    <li class=""l6""><a href=""Admin_NewsCommentEdit.aspx?Commentid={0}"">回复</a><button style=""color: #fff;font-size: 14px;width: 60px;cursor: pointer;border: 0;background-color: #009688;border-radius: 2px;height: 25px;margin-top: 5px;"" onclick=""comdel({0})"">删除</button></li>
-                   </ul>", model.NewsComId, dal.noodles.NewsforDal.m_WebNewsforDal.GetModel("NewsId=@NewsId", new List<com.DAL.Base.dbParam>
+                   </ul>", model.NewsComId, HttpUtility.HtmlEncode((dal.noodles.NewsforDal.m_WebNewsforDal.GetModel("NewsId=@NewsId", new List<com.DAL.Base.dbParam>
                 {
                     new com.DAL.Base.dbParam{ ParamName="@NewsId",ParamValue=model.NewsId }
-                }).NewsName, model.NewsComTitle, model.NewsComStatus, model.NewsComIP, model.NewsComTime));
+                }) ?? new Model.noodles.Newfor()).NewsName), HttpUtility.HtmlEncode(model.NewsComTitle), model.NewsComStatus, HttpUtility.HtmlEncode(model.NewsComIP), model.NewsComTime, HttpUtility.HtmlAttributeEncode(HttpUtility.UrlEncode(model.NewsComIP))));
                 }
 
 
