@@ -55,6 +55,12 @@ namespace noodles.Tests
             Assert.Contains("<a href=\"Admin_UserEdit.aspx?id=" + id + "\">", byMail.GetProperty("pagelist").GetString());
             Assert.Contains("<li class=\"l2\">" + id + "</li>", List(site, h, "type", "2", "QueryID", id.ToString()));
             Assert.Contains(name + "@example.com", List(site, h, "type", "3", "QueryName", name));
+
+            string marked = "<b>" + Unique("u") + "</b>";
+            AddUser(marked, 1, 0);
+            string rows = List(site, h, "type", "3", "QueryName", marked);
+            Assert.Contains("<li class=\"l3\">" + System.Net.WebUtility.HtmlEncode(marked) + "</li>", rows);
+            Assert.Contains("<li class=\"l9\">" + System.Net.WebUtility.HtmlEncode(marked) + "@example.com</li>", rows);
         }
 
         [Fact]
@@ -140,6 +146,11 @@ namespace noodles.Tests
             Assert.Equal("5EBE2294ECD0E0F08EAB7690D2A6EE69", Site.Sql("SELECT UserPwd FROM Userfor WHERE UserId=" + id));
             Assert.Contains("[企业开发者]认证失败|", Site.Sql("SELECT OpenMessageName, OpenMessageCtt FROM OpenMessagefor WHERE UserId=" + id + " ORDER BY OpenMessageId DESC LIMIT 1"));
             Assert.Contains("不通过原因：【资料不全】", Site.Sql("SELECT OpenMessageCtt FROM OpenMessagefor WHERE UserId=" + id + " ORDER BY OpenMessageId DESC LIMIT 1"));
+
+            Assert.Equal("ok", site.Post("ajax/Admin_UserEdit.ashx", EditFields(id, "<b>" + name + "</b>", "", 2, 2, "<i>资料不全</i>")));
+            string message = Site.Sql("SELECT OpenMessageCtt FROM OpenMessagefor WHERE UserId=" + id + " ORDER BY OpenMessageId DESC LIMIT 1");
+            Assert.StartsWith("尊敬的[&lt;b&gt;" + name + "&lt;/b&gt;]", message);
+            Assert.Contains("不通过原因：【&lt;i&gt;资料不全&lt;/i&gt;】", message);
         }
 
         [Fact]

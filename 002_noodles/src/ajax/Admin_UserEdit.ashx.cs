@@ -105,7 +105,7 @@ namespace noodles.ajax
                 oinfo.UserId = info.UserId;
                 oinfo.OpenMessageName = "["+ strusername + "]认证成功";
 
-                oinfo.OpenMessageCtt = "尊敬的["+ info.UserName + "]，你好！</br></br>你提交[" + strusername+"]，认证已审核通过，你可以使用开发平台更多功能！！！</br></br>审核时间：" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+                oinfo.OpenMessageCtt = "尊敬的["+ HttpUtility.HtmlEncode(info.UserName) + "]，你好！</br></br>你提交[" + strusername+"]，认证已审核通过，你可以使用开发平台更多功能！！！</br></br>审核时间：" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
                 oinfo.OpenMessageType = 0;
                 oinfo.OpenMessageState = 0;
                 oinfo.OpenMessageTime = DateTime.Now;
@@ -133,7 +133,7 @@ namespace noodles.ajax
                 oinfo.UserId = info.UserId;
                 oinfo.OpenMessageName = "[" + strusername + "]认证失败";
 
-                oinfo.OpenMessageCtt = "尊敬的[" + info.UserName + "]，你好！</br></br>你提交[" + strusername + "]，认证审核不通过，不通过原因：【"+info.UserNotes+"】，请按原因进行整改，如恶意提交，将进行限制相应功能！！！</br></br>审核时间：" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+                oinfo.OpenMessageCtt = "尊敬的[" + HttpUtility.HtmlEncode(info.UserName) + "]，你好！</br></br>你提交[" + strusername + "]，认证审核不通过，不通过原因：【"+HttpUtility.HtmlEncode(info.UserNotes)+"】，请按原因进行整改，如恶意提交，将进行限制相应功能！！！</br></br>审核时间：" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
                 oinfo.OpenMessageType = 0;
                 oinfo.OpenMessageState = 0;
                 oinfo.OpenMessageTime = DateTime.Now;

@@ -102,7 +102,7 @@ namespace noodles.ajax
                     <li class=""l2"">{0}</li>
                     <li class=""l3"">{1}</li>
              <li class=""l4"">{2}</li><li class=""l5"">{3}</li><li class=""l9"">{4}</li><li class=""l9"">{5}</li><li class=""l7"">{6}</li><li class=""l8""><a href=""Admin_UserEdit.aspx?id={0}"">编辑</a>|<a href=""Admin_UserMess.aspx?id={0}"">站内信</a>|<a href=""Admin_UserMail.aspx?id={0}"">发邮箱</a>|&emsp;<button style=""color: #fff;font-size: 14px;width: 60px;cursor: pointer;border: 0;background-color: #009688;border-radius: 2px;height: 25px;margin-top: -5px;"" onclick=""userdel_btn({0})"">删除</button></li>
-                </ul>", info.UserId, info.UserName, info.UserPhone, info.UserCard, info.UserQQ, info.Useremail, info.CreatedTime.ToString("yyyy-MM-dd HH:mm:ss")));
+                </ul>", info.UserId, HttpUtility.HtmlEncode(info.UserName), HttpUtility.HtmlEncode(info.UserPhone), HttpUtility.HtmlEncode(info.UserCard), HttpUtility.HtmlEncode(info.UserQQ), HttpUtility.HtmlEncode(info.Useremail), info.CreatedTime.ToString("yyyy-MM-dd HH:mm:ss")));
 
 
             }
@@ -134,7 +134,7 @@ namespace noodles.ajax
                     <li class=""l2"">{0}</li>
                     <li class=""l3"">{1}</li>
              <li class=""l4"">{2}</li><li class=""l5"">{3}</li><li class=""l9"">{4}</li><li class=""l9"">{5}</li><li class=""l7"">{6}</li><li class=""l8""><a href=""Admin_UserEdit.aspx?id={0}"">编辑</a>|<a href=""Admin_UserMess.aspx?id={0}"">站内信</a>|<a href=""Admin_UserMail.aspx?id={0}"">发邮箱</a>|&emsp;<button style=""color: #fff;font-size: 14px;width: 60px;cursor: pointer;border: 0;background-color: #009688;border-radius: 2px;height: 25px;margin-top: -5px;"" onclick=""userdel_btn({0})"">删除</button></li>
-                </ul>", info.UserId, info.UserName, info.UserPhone, info.UserCard, info.UserQQ, info.Useremail, info.CreatedTime.ToString("yyyy-MM-dd HH:mm:ss")));
+                </ul>", info.UserId, HttpUtility.HtmlEncode(info.UserName), HttpUtility.HtmlEncode(info.UserPhone), HttpUtility.HtmlEncode(info.UserCard), HttpUtility.HtmlEncode(info.UserQQ), HttpUtility.HtmlEncode(info.Useremail), info.CreatedTime.ToString("yyyy-MM-dd HH:mm:ss")));
 
 
             }
@@ -166,7 +166,7 @@ namespace noodles.ajax
                     <li class=""l2"">{0}</li>
                     <li class=""l3"">{1}</li>
              <li class=""l4"">{2}</li><li class=""l5"">{3}</li><li class=""l9"">{4}</li><li class=""l9"">{5}</li><li class=""l7"">{6}</li><li class=""l8""><a href=""Admin_UserEdit.aspx?id={0}"">编辑</a>|<a href=""Admin_UserMess.aspx?id={0}"">站内信</a>|<a href=""Admin_UserMail.aspx?id={0}"">发邮箱</a>|&emsp;<button style=""color: #fff;font-size: 14px;width: 60px;cursor: pointer;border: 0;background-color: #009688;border-radius: 2px;height: 25px;margin-top: -5px;"" onclick=""userdel_btn({0})"">删除</button></li>
-                </ul>", info.UserId, info.UserName, info.UserPhone, info.UserCard, info.UserQQ, info.Useremail, info.CreatedTime.ToString("yyyy-MM-dd HH:mm:ss")));
+                </ul>", info.UserId, HttpUtility.HtmlEncode(info.UserName), HttpUtility.HtmlEncode(info.UserPhone), HttpUtility.HtmlEncode(info.UserCard), HttpUtility.HtmlEncode(info.UserQQ), HttpUtility.HtmlEncode(info.Useremail), info.CreatedTime.ToString("yyyy-MM-dd HH:mm:ss")));
 
 
             }
@@ -194,7 +194,7 @@ namespace noodles.ajax
                     <li class=""l2"">{0}</li>
                     <li class=""l3"">{1}</li>
              <li class=""l4"">{2}</li><li class=""l5"">{3}</li><li class=""l9"">{4}</li><li class=""l9"">{5}</li><li class=""l7"">{6}</li><li class=""l8""><a href=""Admin_UserEdit.aspx?id={0}"">编辑</a>|<a href=""Admin_UserMess.aspx?id={0}"">站内信</a>|<a href=""Admin_UserMail.aspx?id={0}"">发邮箱</a>|&emsp;<button style=""color: #fff;font-size: 14px;width: 60px;cursor: pointer;border: 0;background-color: #009688;border-radius: 2px;height: 25px;margin-top: -5px;"" onclick=""userdel_btn({0})"">删除</button></li>
-                </ul>", info.UserId, info.UserName, info.UserPhone, info.UserCard, info.UserQQ, info.Useremail, info.CreatedTime.ToString("yyyy-MM-dd HH:mm:ss")));
+                </ul>", info.UserId, HttpUtility.HtmlEncode(info.UserName), HttpUtility.HtmlEncode(info.UserPhone), HttpUtility.HtmlEncode(info.UserCard), HttpUtility.HtmlEncode(info.UserQQ), HttpUtility.HtmlEncode(info.Useremail), info.CreatedTime.ToString("yyyy-MM-dd HH:mm:ss")));
 
 
             }
@@ -236,7 +236,7 @@ namespace noodles.ajax
                     <li class=""l2"">{0}</li>
                     <li class=""l3"">{1}</li>
              <li class=""l4"">{2}</li><li class=""l5"">{3}</li><li class=""l9"">{4}</li><li class=""l9"">{5}</li><li class=""l7"">{6}</li><li class=""l8""><a href=""Admin_UserEdit.aspx?id={0}"">编辑</a>|<a href=""Admin_UserMess.aspx?id={0}"">站内信</a>|<a href=""Admin_UserMail.aspx?id={0}"">发邮箱</a>|&emsp;<button style=""color: #fff;font-size: 14px;width: 60px;cursor: pointer;border: 0;background-color: #009688;border-radius: 2px;height: 25px;margin-top: -5px;"" onclick=""userdel_btn({0})"">删除</button></li>
-                </ul>", info.UserId, info.UserName, info.UserPhone, info.UserCard, info.UserQQ, strusername, info.CreatedTime.ToString("yyyy-MM-dd HH:mm:ss")));
+                </ul>", info.UserId, HttpUtility.HtmlEncode(info.UserName), HttpUtility.HtmlEncode(info.UserPhone), HttpUtility.HtmlEncode(info.UserCard), HttpUtility.HtmlEncode(info.UserQQ), strusername, info.CreatedTime.ToString("yyyy-MM-dd HH:mm:ss")));
 
 
             }
