@@ -35,6 +35,9 @@ namespace noodles.Tests
             Assert.Equal("登陆失败", answer.GetProperty("Info").GetString());
             Assert.EndsWith("/admin/Admin_Login.aspx", site.GetResponse("admin/Admin_index.aspx").RequestMessage.RequestUri.AbsolutePath);
             Assert.False(site.PostJson("ajax/BaseLoginAjax.ashx", "cmd", "checkislogin").GetProperty("Success").GetBoolean());
+            var change = site.PostJson("ajax/Admin_login.ashx", "type", "2", "password", "wrong");
+            Assert.False(change.GetProperty("Success").GetBoolean());
+            Assert.Equal("修改失败", change.GetProperty("Info").GetString());
         }
 
         [Fact]

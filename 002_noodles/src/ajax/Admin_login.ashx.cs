@@ -78,6 +78,11 @@ namespace noodles.ajax
         {
             string pwd = context.Request.Form["password"].ToString();
             Adminfor current = AdminforDal.CurrentUser();
+            if (current == null)
+            {
+                rm.Info = "修改失败";
+                return jss.Serialize(rm);
+            }
             string sql = "update Adminfor set AdminPwd=@AdminPwd where AdminId=@AdminId";
 
             List<dbParam> paramList = new List<dbParam>()
