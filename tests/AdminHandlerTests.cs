@@ -232,6 +232,8 @@ namespace noodles.Tests
             Assert.Matches(name + "</li>\\s*<li class=\"l2\">http://" + name + ".example</li><li class=\"l5\">已显示</li>", list);
             Assert.Contains("<a href=\"Admin_LinkEdit.aspx?linkid=" + id + "\">", list);
             Assert.Contains(">" + name + "</a>", site.Get(""));
+            Assert.Contains("\"LinkId\":" + id + ",", site.Post("ajax/link.ashx", "cmd", "2"));
+            Assert.Equal("", new Site().Post("ajax/link.ashx", "cmd", "2"));
         }
 
         [Fact]

@@ -32,7 +32,8 @@ namespace noodles.ajax
                     json = Linkajax();
                     break;
                 case "2":
-                    json = Linkshlistajax();
+                    if (AdminforDal.CurrentUser() != null)
+                        json = Linkshlistajax();
                     break;
 
             }
