@@ -230,7 +230,7 @@ namespace noodles
                 {
                     // Each anchor starts with a space so adjacent links stay separated in the
                     // markup.
-                    builder.Append(string.Format(" <a href=\"{0}\" target=\"_blank\" class=\"link-item\" rel=\"nofollow\">{1}</a>", webfor_link.HyperLink, webfor_link.LinkName));
+                    builder.Append(string.Format(" <a href=\"{0}\" target=\"_blank\" class=\"link-item\" rel=\"nofollow\">{1}</a>", HttpUtility.HtmlAttributeEncode(webfor_link.HyperLink), HttpUtility.HtmlEncode(webfor_link.LinkName)));
                 }
             }
             return builder.ToString();
