@@ -52,7 +52,7 @@ namespace noodles.Tests
             string folder = "/upfile/GamePic/" + DateTime.Now.ToString("yyyyMMdd") + "/";
             foreach (string letter in new[] { "", "s", "n", "p", "j", "z", "m", "b", "c" })
             {
-                string path = AdminSettingsTests.SaveImage("Admin_GameAdd.aspx/SaveImg" + letter, "ImgCoding" + letter);
+                string path = AdminSettingsTests.SaveImage(new Site().Admin(), "Admin_GameAdd.aspx/SaveImg" + letter, "ImgCoding" + letter);
                 Assert.Matches(folder + @"\d{10}\.jpg$", path);
                 Assert.True(AdminSettingsTests.ServesPng(path.Substring(path.IndexOf("/upfile/"))));
             }

@@ -63,7 +63,7 @@ namespace noodles.Tests
         public void AddedSlideShowsOnTheHomePageAndIsEdited()
         {
             var site = new Site().Admin();
-            string img = AdminSettingsTests.SaveImage("Admin_RotationAdd.aspx/SaveImg", "ImgCoding");
+            string img = AdminSettingsTests.SaveImage(site, "Admin_RotationAdd.aspx/SaveImg", "ImgCoding");
             Assert.StartsWith("/upfile/LunboPic/" + DateTime.Now.ToString("yyyyMMdd") + "/", img);
             Assert.True(AdminSettingsTests.ServesPng(img));
             Assert.Contains("name=\"LunName\"", site.Get("admin/Admin_RotationAdd.aspx"));

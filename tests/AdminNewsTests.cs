@@ -124,7 +124,7 @@ namespace noodles.Tests
             foreach (string method in new[] { "Admin_NewAdd.aspx/SaveImg:ImgCoding", "Admin_NewAdd.aspx/SaveImgs:ImgCodings", "Admin_NewEdit.aspx/SaveImg:ImgCoding" })
             {
                 string[] parts = method.Split(':');
-                string path = AdminSettingsTests.SaveImage(parts[0], parts[1]);
+                string path = AdminSettingsTests.SaveImage(new Site().Admin(), parts[0], parts[1]);
                 Assert.StartsWith("/upfile/NewsPic/" + DateTime.Now.ToString("yyyyMMdd") + "/", path);
                 Assert.True(AdminSettingsTests.ServesPng(path));
             }

@@ -14,6 +14,7 @@ namespace noodles.Tests
     public class AdminSettingsTests
     {
         const string Png = "iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAIAAACQd1PeAAAADElEQVR4nGP4z8AAAAMBAQDJ/pLvAAAAAElFTkSuQmCC";
+        const string OtherPng = "iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAIAAACQd1PeAAAADElEQVR4nGNg+M8AAAICAQB7CYF4AAAAAElFTkSuQmCC";
 
         /// <summary>
         /// The fields a browser would post from the page's form whose action ends with action (and
@@ -39,12 +40,13 @@ namespace noodles.Tests
         }
 
         /// <summary>
-        /// Posts the test image to an image page method as the upload script does; gives the answered path.
+        /// Posts image (the test image unless given) to an image page method as the upload script does,
+        /// with site's cookies; gives the answered path.
         /// </summary>
-        internal static string SaveImage(string method, string param)
+        internal static string SaveImage(Site site, string method, string param, string image = Png)
         {
-            var body = new StringContent("{\"" + param + "\":\"data:image/png;base64," + Png + "\"}", Encoding.UTF8, "application/json");
-            var client = new HttpClient { BaseAddress = new Uri(Site.Url) };
+            var body = new StringContent("{\"" + param + "\":\"data:image/png;base64," + image + "\"}", Encoding.UTF8, "application/json");
+            var client = (HttpClient)typeof(Site).GetField("client", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(site);
             return JsonDocument.Parse(client.PostAsync("admin/" + method, body).Result.Content.ReadAsStringAsync().Result).RootElement.GetProperty("d").GetString();
         }
 
@@ -152,11 +154,15 @@ namespace noodles.Tests
             var paths = new Dictionary<string, string>();
             foreach (string[] method in new[] { new[] { "SaveImg", "ImgCoding", "img", "logo.png" }, new[] { "SaveImgico", "ImgCodingico", "imgico", "favicon.ico" }, new[] { "SaveImgm", "ImgCodingm", "imgm", "mlogo.png" } })
             {
-                string path = SaveImage("Admin_Logo.aspx/" + method[0], method[1]);
+                string path = SaveImage(site, "Admin_Logo.aspx/" + method[0], method[1]);
                 Assert.Equal(Site.Sql("SELECT IFNULL(WebRealm, '') FROM Configfor WHERE WebId=1") + "/upfile/BasePic/" + method[3], path);
                 Assert.True(ServesPng("upfile/BasePic/" + method[3]));
                 paths[method[2]] = path;
             }
+            // a visitor who is not logged in gets no path and leaves the stored logo as it was
+            byte[] logo = new Site().GetResponse("upfile/BasePic/logo.png").Content.ReadAsByteArrayAsync().Result;
+            Assert.Equal("", SaveImage(new Site(), "Admin_Logo.aspx/SaveImg", "ImgCoding", OtherPng));
+            Assert.Equal(logo, new Site().GetResponse("upfile/BasePic/logo.png").Content.ReadAsByteArrayAsync().Result);
             var form = Form(site.Get("admin/Admin_Logo.aspx"), "Admin_Other.ashx");
             Assert.Equal("mdpic", form["type"]);
             Assert.Equal("1", form["Id"]);

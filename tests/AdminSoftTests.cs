@@ -97,7 +97,7 @@ namespace noodles.Tests
             foreach (string method in new[] { "Admin_DataAdd.aspx/SaveImg", "Admin_DataAdd.aspx/SaveImgs", "Admin_DataAdd.aspx/SaveImgp", "Admin_DataAdd.aspx/SaveImgt", "Admin_DataEdit.aspx/SaveImg" })
             {
                 string param = "ImgCoding" + method.Substring(method.IndexOf("SaveImg") + 7);
-                string path = AdminSettingsTests.SaveImage(method, param);
+                string path = AdminSettingsTests.SaveImage(new Site().Admin(), method, param);
                 Assert.Matches(folder + @"\d{10}\.jpg$", path);
                 Assert.True(AdminSettingsTests.ServesPng(path.Substring(path.IndexOf("/upfile/"))));
             }

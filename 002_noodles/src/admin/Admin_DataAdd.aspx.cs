@@ -49,6 +49,10 @@ namespace noodles.admin
         [WebMethod]//返回参数必须是 string
         public static string SaveImg(string ImgCoding)
         {
+            if (AdminforDal.CurrentUser() == null)
+            {
+                return "";
+            }
             ImgCoding = DisposeCode(ImgCoding);
             byte[] m_ImgByte = Convert.FromBase64String(ImgCoding);
             MemoryStream ms = new MemoryStream(m_ImgByte);
@@ -93,6 +97,10 @@ namespace noodles.admin
         [WebMethod]//返回参数必须是 string
         public static string SaveImgs(string ImgCodings)
         {
+            if (AdminforDal.CurrentUser() == null)
+            {
+                return "";
+            }
             ImgCodings = DisposeCodes(ImgCodings);
             byte[] m_ImgByte = Convert.FromBase64String(ImgCodings);
             MemoryStream ms = new MemoryStream(m_ImgByte);
@@ -137,6 +145,10 @@ namespace noodles.admin
         [WebMethod]//返回参数必须是 string
         public static string SaveImgp(string ImgCodingp)
         {
+            if (AdminforDal.CurrentUser() == null)
+            {
+                return "";
+            }
             ImgCodingp = DisposeCodep(ImgCodingp);
             byte[] m_ImgByte = Convert.FromBase64String(ImgCodingp);
             MemoryStream ms = new MemoryStream(m_ImgByte);
@@ -191,6 +203,10 @@ namespace noodles.admin
         [WebMethod]//返回参数必须是 string
         public static string SaveImgt(string ImgCodingt)
         {
+            if (AdminforDal.CurrentUser() == null)
+            {
+                return "";
+            }
             ImgCodingt = DisposeCodet(ImgCodingt);
             byte[] m_ImgByte = Convert.FromBase64String(ImgCodingt);
             MemoryStream ms = new MemoryStream(m_ImgByte);

@@ -58,6 +58,10 @@ namespace noodles.admin
         [WebMethod]
         public static string SaveImg(string ImgCoding)
         {
+            if (dal.noodles.AdminforDal.CurrentUser() == null)
+            {
+                return "";
+            }
             //解码处理
             ImgCoding = DisposeCode(ImgCoding);
             //base64解码，获得图片的字节流

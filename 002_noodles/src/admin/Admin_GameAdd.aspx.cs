@@ -33,6 +33,10 @@ namespace noodles.admin
         //接收base64格式的字符串
         public static string SaveImg(string ImgCoding)
         {
+            if (AdminforDal.CurrentUser() == null)
+            {
+                return "";
+            }
             //截图信息处理
             ImgCoding = DisposeCode(ImgCoding);
             //截图转成字节码
@@ -98,6 +102,10 @@ namespace noodles.admin
         //接收base64格式的字符串
         public static string SaveImgs(string ImgCodings)
         {
+            if (AdminforDal.CurrentUser() == null)
+            {
+                return "";
+            }
             //截图信息处理
             ImgCodings = DisposeCodes(ImgCodings);
             //截图转成字节码
@@ -160,6 +168,10 @@ namespace noodles.admin
         //接收base64格式的字符串
         public static string SaveImgn(string ImgCodingn)
         {
+            if (AdminforDal.CurrentUser() == null)
+            {
+                return "";
+            }
             //截图信息处理
             ImgCodingn = DisposeCoden(ImgCodingn);
             //截图转成字节码
@@ -222,6 +234,10 @@ namespace noodles.admin
         //接收base64格式的字符串
         public static string SaveImgp(string ImgCodingp)
         {
+            if (AdminforDal.CurrentUser() == null)
+            {
+                return "";
+            }
             //截图信息处理
             ImgCodingp = DisposeCodep(ImgCodingp);
             //截图转成字节码
@@ -285,6 +301,10 @@ namespace noodles.admin
         //接收base64格式的字符串
         public static string SaveImgj(string ImgCodingj)
         {
+            if (AdminforDal.CurrentUser() == null)
+            {
+                return "";
+            }
             //截图信息处理
             ImgCodingj = DisposeCodej(ImgCodingj);
             //截图转成字节码
@@ -348,6 +368,10 @@ namespace noodles.admin
         //接收base64格式的字符串
         public static string SaveImgz(string ImgCodingz)
         {
+            if (AdminforDal.CurrentUser() == null)
+            {
+                return "";
+            }
             //截图信息处理
             ImgCodingz = DisposeCodez(ImgCodingz);
             //截图转成字节码
@@ -410,6 +434,10 @@ namespace noodles.admin
         //接收base64格式的字符串
         public static string SaveImgm(string ImgCodingm)
         {
+            if (AdminforDal.CurrentUser() == null)
+            {
+                return "";
+            }
             //截图信息处理
             ImgCodingm = DisposeCodem(ImgCodingm);
             //截图转成字节码
@@ -473,6 +501,10 @@ namespace noodles.admin
         //接收base64格式的字符串
         public static string SaveImgb(string ImgCodingb)
         {
+            if (AdminforDal.CurrentUser() == null)
+            {
+                return "";
+            }
             //截图信息处理
             ImgCodingb = DisposeCodeb(ImgCodingb);
             //截图转成字节码
@@ -535,6 +567,10 @@ namespace noodles.admin
         //接收base64格式的字符串
         public static string SaveImgc(string ImgCodingc)
         {
+            if (AdminforDal.CurrentUser() == null)
+            {
+                return "";
+            }
             //截图信息处理
             ImgCodingc = DisposeCodec(ImgCodingc);
             //截图转成字节码

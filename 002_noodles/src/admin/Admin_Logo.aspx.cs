@@ -30,6 +30,10 @@ namespace noodles.admin
         [System.Web.Services.WebMethod]
         public static string SaveImg(string ImgCoding)
         {
+            if (AdminforDal.CurrentUser() == null)
+            {
+                return "";
+            }
             ImgCoding = DisposeCode(ImgCoding);
             byte[] bt = Convert.FromBase64String(ImgCoding);
             MemoryStream ms = new MemoryStream(bt);
@@ -73,6 +77,10 @@ namespace noodles.admin
         [System.Web.Services.WebMethod]
         public static string SaveImgico(string ImgCodingico)
         {
+            if (AdminforDal.CurrentUser() == null)
+            {
+                return "";
+            }
             ImgCodingico = DisposeCodeico(ImgCodingico);
             byte[] bt = Convert.FromBase64String(ImgCodingico);
             MemoryStream ms = new MemoryStream(bt);
@@ -115,6 +123,10 @@ namespace noodles.admin
         [System.Web.Services.WebMethod]
         public static string SaveImgm(string ImgCodingm)
         {
+            if (AdminforDal.CurrentUser() == null)
+            {
+                return "";
+            }
             ImgCodingm = DisposeCodem(ImgCodingm);
             byte[] bt = Convert.FromBase64String(ImgCodingm);
             MemoryStream ms = new MemoryStream(bt);

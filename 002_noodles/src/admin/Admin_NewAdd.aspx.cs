@@ -30,6 +30,10 @@ namespace noodles.admin
         [System.Web.Services.WebMethod]
         public static string SaveImg(string ImgCoding)
         {
+            if (AdminforDal.CurrentUser() == null)
+            {
+                return "";
+            }
             ImgCoding = DisposeCode(ImgCoding);
             byte[] bt = Convert.FromBase64String(ImgCoding);
             MemoryStream ms = new MemoryStream(bt);
@@ -70,6 +74,10 @@ namespace noodles.admin
         [System.Web.Services.WebMethod]
         public static string SaveImgs(string ImgCodings)
         {
+            if (AdminforDal.CurrentUser() == null)
+            {
+                return "";
+            }
             ImgCodings = DisposeCodes(ImgCodings);
             byte[] bt = Convert.FromBase64String(ImgCodings);
             MemoryStream ms = new MemoryStream(bt);

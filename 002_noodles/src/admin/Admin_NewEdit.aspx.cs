@@ -48,6 +48,10 @@ namespace noodles.admin
         [System.Web.Services.WebMethod]
         public static string SaveImg(string ImgCoding)
         {
+            if (AdminforDal.CurrentUser() == null)
+            {
+                return "";
+            }
             ImgCoding = DisposeCode(ImgCoding);
             byte[] bt = Convert.FromBase64String(ImgCoding);
             MemoryStream ms = new MemoryStream(bt);

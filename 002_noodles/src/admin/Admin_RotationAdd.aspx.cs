@@ -21,6 +21,10 @@ namespace noodles.admin
         [System.Web.Services.WebMethod]
         public static string SaveImg(string ImgCoding)
         {
+            if (AdminforDal.CurrentUser() == null)
+            {
+                return "";
+            }
             //进行图片的处理
             ImgCoding = DisposeCode(ImgCoding);
             byte[] arr = Convert.FromBase64String(ImgCoding);
