@@ -60,6 +60,7 @@ namespace noodles.admin
             Admin_DataAdd admin = new Admin_DataAdd();
             String ImgPath = CreateImgFilePath();
             bitmap.Save(admin.Server.MapPath(@"/upfile/DataPic/" + ImgPath));
+            bitmap.Dispose(); ms.Dispose();
             Configfor webConfigModel = ConfigDal.m_WebConfigDal.GetModel("WebId=@WebId", new List<dbParam>() { new dbParam() { ParamName = "@WebId", ParamValue = 1 } });
             return webConfigModel.WebRealm + @"/upfile/DataPic/" + ImgPath;
         }
@@ -108,6 +109,7 @@ namespace noodles.admin
             Admin_DataAdd admin = new Admin_DataAdd();
             String ImgPath = CreateImgFilePaths();
             bitmap.Save(admin.Server.MapPath(@"/upfile/DataPic/" + ImgPath));
+            bitmap.Dispose(); ms.Dispose();
             Configfor webConfigModel = ConfigDal.m_WebConfigDal.GetModel("WebId=@WebId", new List<dbParam>() { new dbParam() { ParamName = "@WebId", ParamValue = 1 } });
             return webConfigModel.WebRealm + @"/upfile/DataPic/" + ImgPath;
         }
@@ -156,6 +158,7 @@ namespace noodles.admin
             Admin_DataAdd admin = new Admin_DataAdd();
             String ImgPath = CreateImgFilePathp();
             bitmap.Save(admin.Server.MapPath(@"/upfile/DataPic/" + ImgPath));
+            bitmap.Dispose(); ms.Dispose();
             Configfor webConfigModel = ConfigDal.m_WebConfigDal.GetModel("WebId=@WebId", new List<dbParam>() { new dbParam() { ParamName = "@WebId", ParamValue = 1 } });
             return webConfigModel.WebRealm + @"/upfile/DataPic/" + ImgPath;
         }
@@ -214,6 +217,7 @@ namespace noodles.admin
             Admin_DataAdd admin = new Admin_DataAdd();
             String ImgPath = CreateImgFilePatht();
             bitmap.Save(admin.Server.MapPath(@"/upfile/DataPic/" + ImgPath));
+            bitmap.Dispose(); ms.Dispose();
             Configfor webConfigModel = ConfigDal.m_WebConfigDal.GetModel("WebId=@WebId", new List<dbParam>() { new dbParam() { ParamName = "@WebId", ParamValue = 1 } });
             return webConfigModel.WebRealm + @"/upfile/DataPic/" + ImgPath;
         }

@@ -76,6 +76,7 @@ namespace noodles.admin
             string path = CreateImgFilePath();
 
             bmp.Save(admin.Server.MapPath("/upfile/DataPic/" + path));//将图片保存到本地
+            bmp.Dispose(); ms.Dispose();
             Configfor ConfigforModel = dal.noodles.ConfigDal.m_WebConfigDal.GetModel("WebId=@WebId", new List<dbParam>() { new dbParam() { ParamName = "@WebId", ParamValue = 1 } });
             //返回文件访问地址
             return ConfigforModel.WebRealm+"/upfile/DataPic/" + path;

@@ -61,6 +61,7 @@ namespace noodles.admin
                                                             });
             //保存图片到硬盘
             cutimage.Save(admin_new.Server.MapPath("/upfile/GamePic/" +ImgFilePath));
+            cutimage.Dispose(); mStream.Dispose();
             //返回文件路径
             return WebConfig.WebRealm+"/upfile/GamePic/"+ImgFilePath;
         }
@@ -130,6 +131,7 @@ namespace noodles.admin
                                                             });
             //保存图片到硬盘
             cutimage.Save(admin_new.Server.MapPath("/upfile/GamePic/" +ImgFilePath));
+            cutimage.Dispose(); mStream.Dispose();
             //返回文件路径
             return WebConfig.WebRealm+"/upfile/GamePic/"+ImgFilePath;
         }
@@ -196,6 +198,7 @@ namespace noodles.admin
                                                             });
             //保存图片到硬盘
             cutimage.Save(admin_new.Server.MapPath("/upfile/GamePic/" +ImgFilePath));
+            cutimage.Dispose(); mStream.Dispose();
             //返回文件路径
             return WebConfig.WebRealm+"/upfile/GamePic/"+ImgFilePath;
         }
@@ -262,6 +265,7 @@ namespace noodles.admin
                                                             });
             //保存图片到硬盘
             cutimage.Save(admin_new.Server.MapPath("/upfile/GamePic/" +ImgFilePath));
+            cutimage.Dispose(); mStream.Dispose();
             //返回文件路径
             return WebConfig.WebRealm+"/upfile/GamePic/"+ImgFilePath;
         }
@@ -329,6 +333,7 @@ namespace noodles.admin
                                                             });
             //保存图片到硬盘
             cutimage.Save(admin_new.Server.MapPath("/upfile/GamePic/" +ImgFilePath));
+            cutimage.Dispose(); mStream.Dispose();
             //返回文件路径
             return WebConfig.WebRealm+"/upfile/GamePic/"+ImgFilePath;
         }
@@ -396,6 +401,7 @@ namespace noodles.admin
                                                             });
             //保存图片到硬盘
             cutimage.Save(admin_new.Server.MapPath("/upfile/GamePic/" +ImgFilePath));
+            cutimage.Dispose(); mStream.Dispose();
             //返回文件路径
             return WebConfig.WebRealm+"/upfile/GamePic/"+ImgFilePath;
         }
@@ -462,6 +468,7 @@ namespace noodles.admin
                                                             });
             //保存图片到硬盘
             cutimage.Save(admin_new.Server.MapPath("/upfile/GamePic/" +ImgFilePath));
+            cutimage.Dispose(); mStream.Dispose();
             //返回文件路径
             return WebConfig.WebRealm+"/upfile/GamePic/"+ImgFilePath;
         }
@@ -529,6 +536,7 @@ namespace noodles.admin
                                                             });
             //保存图片到硬盘
             cutimage.Save(admin_new.Server.MapPath("/upfile/GamePic/" +ImgFilePath));
+            cutimage.Dispose(); mStream.Dispose();
             //返回文件路径
             return WebConfig.WebRealm+"/upfile/GamePic/"+ImgFilePath;
         }
@@ -595,6 +603,7 @@ namespace noodles.admin
                                                             });
             //保存图片到硬盘
             cutimage.Save(admin_new.Server.MapPath("/upfile/GamePic/" +ImgFilePath));
+            cutimage.Dispose(); mStream.Dispose();
             //返回文件路径
             return WebConfig.WebRealm+"/upfile/GamePic/"+ImgFilePath;
         }

@@ -41,6 +41,7 @@ namespace noodles.admin
             Admin_Logo editimg = new Admin_Logo();
             string imgFilePath = CreateImgFilePath();
             bmp.Save(editimg.Server.MapPath("/upfile/BasePic/" + imgFilePath));
+            bmp.Dispose(); ms.Dispose();
             Model.noodles.Configfor cf = ConfigDal.m_WebConfigDal.GetModel("WebId=@WebId", new List<com.DAL.Base.dbParam>()
                 { new com.DAL.Base.dbParam { ParamName = "@WebId", ParamValue = 1 } });
             return cf.WebRealm+ "/upfile/BasePic/" + imgFilePath;
@@ -88,6 +89,7 @@ namespace noodles.admin
             Admin_Logo editimg = new Admin_Logo();
             string imgFilePath = CreateImgFilePathico();
             bmp.Save(editimg.Server.MapPath("/upfile/BasePic/" + imgFilePath));
+            bmp.Dispose(); ms.Dispose();
             Model.noodles.Configfor cf = ConfigDal.m_WebConfigDal.GetModel("WebId=@WebId", new List<com.DAL.Base.dbParam>()
                 { new com.DAL.Base.dbParam { ParamName = "@WebId", ParamValue = 1 } });
             return cf.WebRealm + "/upfile/BasePic/" + imgFilePath;
@@ -134,6 +136,7 @@ namespace noodles.admin
             Admin_Logo editimg = new Admin_Logo();
             string imgFilePath = CreateImgFilePathm();
             bmp.Save(editimg.Server.MapPath("/upfile/BasePic/" + imgFilePath));
+            bmp.Dispose(); ms.Dispose();
             Model.noodles.Configfor cf = ConfigDal.m_WebConfigDal.GetModel("WebId=@WebId", new List<com.DAL.Base.dbParam>()
                 { new com.DAL.Base.dbParam { ParamName = "@WebId", ParamValue = 1 } });
             return cf.WebRealm + "/upfile/BasePic/" + imgFilePath;

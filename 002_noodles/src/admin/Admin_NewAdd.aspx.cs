@@ -41,6 +41,7 @@ namespace noodles.admin
             Admin_NewAdd editimg = new Admin_NewAdd();
             string imgFilePath = CreateImgFilePath();
             bmp.Save(editimg.Server.MapPath("/upfile/NewsPic/" + imgFilePath));
+            bmp.Dispose(); ms.Dispose();
             return "/upfile/NewsPic/" + imgFilePath;
         }
         #endregion
@@ -85,6 +86,7 @@ namespace noodles.admin
             Admin_NewAdd editimg = new Admin_NewAdd();
             string imgFilePath = CreateImgFilePaths();
             bmp.Save(editimg.Server.MapPath("/upfile/NewsPic/" + imgFilePath));
+            bmp.Dispose(); ms.Dispose();
             return "/upfile/NewsPic/" + imgFilePath;
         }
         #endregion

@@ -59,6 +59,7 @@ namespace noodles.admin
             Admin_NewEdit editimg = new Admin_NewEdit();
             string imgFilePath = CreateImgFilePath();
             bmp.Save(editimg.Server.MapPath("/upfile/NewsPic/" + imgFilePath));
+            bmp.Dispose(); ms.Dispose();
             return "/upfile/NewsPic/" + imgFilePath;
         }
         #endregion

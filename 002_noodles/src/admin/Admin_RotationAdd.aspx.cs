@@ -33,6 +33,7 @@ namespace noodles.admin
             Admin_RotationAdd page = new Admin_RotationAdd();
             string ImgPath = CreateImgFilePath();
             bmp.Save(page.Server.MapPath("/upfile/LunboPic/" + ImgPath));
+            bmp.Dispose(); ms.Dispose();
             return "/upfile/LunboPic/" + ImgPath;
         }
         public static string CreateImgFilePath()
