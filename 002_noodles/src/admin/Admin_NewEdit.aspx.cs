@@ -203,12 +203,12 @@ namespace noodles.admin
             {
                 Model.noodles.Newfor nf = NewsforDal.m_WebNewsforDal.GetModel("NewsId=@NewsId", new List<com.DAL.Base.dbParam>()
                 { new com.DAL.Base.dbParam { ParamName = "@NewsId", ParamValue = Newsid } });
-                if (nf.NewsMent==0)
+                if (nf!=null && nf.NewsMent==0)
                 {
                     sb.Append(string.Format("<option value=\"0\"  selected>不置顶</option>"));
                     sb.Append(string.Format("<option value=\"1\">置顶</option>"));
                 }
-                if (nf.NewsMent==1)
+                if (nf!=null && nf.NewsMent==1)
                 {
                     sb.Append(string.Format("<option value=\"0\">不置顶</option>"));
                     sb.Append(string.Format("<option value=\"1\"  selected>置顶</option>"));
@@ -223,12 +223,12 @@ namespace noodles.admin
             {
                 Model.noodles.Newfor nf = NewsforDal.m_WebNewsforDal.GetModel("NewsId=@NewsId", new List<com.DAL.Base.dbParam>()
                 { new com.DAL.Base.dbParam { ParamName = "@NewsId", ParamValue = Newsid } });
-                if (nf.NewsRtionSh == 0)
+                if (nf!=null && nf.NewsRtionSh == 0)
                 {
                     sb.Append(string.Format("<option value=\"0\"  selected>不加入</option>"));
                     sb.Append(string.Format("<option value=\"1\">加入</option>"));
                 }
-                if (nf.NewsRtionSh == 1)
+                if (nf!=null && nf.NewsRtionSh == 1)
                 {
                     sb.Append(string.Format("<option value=\"0\">不加入</option>"));
                     sb.Append(string.Format("<option value=\"1\" selected>加入</option>"));
@@ -258,7 +258,7 @@ namespace noodles.admin
             {
                 Model.noodles.Newfor nf = NewsforDal.m_WebNewsforDal.GetModel("NewsId=@NewsId", new List<com.DAL.Base.dbParam>()
                 { new com.DAL.Base.dbParam { ParamName = "@NewsId", ParamValue = Newsid } });
-                if (nf.NewsRtionPic==null)
+                if (nf==null || nf.NewsRtionPic==null)
                 {
                     sb.Append(string.Format(""));
                 }
@@ -296,7 +296,7 @@ namespace noodles.admin
                         new List<com.DAL.Base.dbParam>()
                     { new com.DAL.Base.dbParam { ParamName = "@NewsId",
                                                         ParamValue = Newsid } });
-                    if (nf.CateId==lf.CateId)
+                    if (nf!=null && nf.CateId==lf.CateId)
                     {
                          sb.Append(string.Format("<option  value=\"{0}\" selected>{1}</option>", lf.CateId, lf.CateName, nf));
                     }
