@@ -49,6 +49,10 @@ namespace noodles.admin
         [WebMethod]//返回参数必须是 string
         public static string SaveImg(string ImgCoding)
         {
+            if (AdminforDal.CurrentUser() == null)
+            {
+                return "";
+            }
             ImgCoding = DisposeCode(ImgCoding);
             byte[] m_ImgByte = Convert.FromBase64String(ImgCoding);
             MemoryStream ms = new MemoryStream(m_ImgByte);
@@ -56,6 +60,7 @@ namespace noodles.admin
             Admin_DataAdd admin = new Admin_DataAdd();
             String ImgPath = CreateImgFilePath();
             bitmap.Save(admin.Server.MapPath(@"/upfile/DataPic/" + ImgPath));
+            bitmap.Dispose(); ms.Dispose();
             Configfor webConfigModel = ConfigDal.m_WebConfigDal.GetModel("WebId=@WebId", new List<dbParam>() { new dbParam() { ParamName = "@WebId", ParamValue = 1 } });
             return webConfigModel.WebRealm + @"/upfile/DataPic/" + ImgPath;
         }
@@ -93,6 +98,10 @@ namespace noodles.admin
         [WebMethod]//返回参数必须是 string
         public static string SaveImgs(string ImgCodings)
         {
+            if (AdminforDal.CurrentUser() == null)
+            {
+                return "";
+            }
             ImgCodings = DisposeCodes(ImgCodings);
             byte[] m_ImgByte = Convert.FromBase64String(ImgCodings);
             MemoryStream ms = new MemoryStream(m_ImgByte);
@@ -100,6 +109,7 @@ namespace noodles.admin
             Admin_DataAdd admin = new Admin_DataAdd();
             String ImgPath = CreateImgFilePaths();
             bitmap.Save(admin.Server.MapPath(@"/upfile/DataPic/" + ImgPath));
+            bitmap.Dispose(); ms.Dispose();
             Configfor webConfigModel = ConfigDal.m_WebConfigDal.GetModel("WebId=@WebId", new List<dbParam>() { new dbParam() { ParamName = "@WebId", ParamValue = 1 } });
             return webConfigModel.WebRealm + @"/upfile/DataPic/" + ImgPath;
         }
@@ -137,6 +147,10 @@ namespace noodles.admin
         [WebMethod]//返回参数必须是 string
         public static string SaveImgp(string ImgCodingp)
         {
+            if (AdminforDal.CurrentUser() == null)
+            {
+                return "";
+            }
             ImgCodingp = DisposeCodep(ImgCodingp);
             byte[] m_ImgByte = Convert.FromBase64String(ImgCodingp);
             MemoryStream ms = new MemoryStream(m_ImgByte);
@@ -144,6 +158,7 @@ namespace noodles.admin
             Admin_DataAdd admin = new Admin_DataAdd();
             String ImgPath = CreateImgFilePathp();
             bitmap.Save(admin.Server.MapPath(@"/upfile/DataPic/" + ImgPath));
+            bitmap.Dispose(); ms.Dispose();
             Configfor webConfigModel = ConfigDal.m_WebConfigDal.GetModel("WebId=@WebId", new List<dbParam>() { new dbParam() { ParamName = "@WebId", ParamValue = 1 } });
             return webConfigModel.WebRealm + @"/upfile/DataPic/" + ImgPath;
         }
@@ -191,6 +206,10 @@ namespace noodles.admin
         [WebMethod]//返回参数必须是 string
         public static string SaveImgt(string ImgCodingt)
         {
+            if (AdminforDal.CurrentUser() == null)
+            {
+                return "";
+            }
             ImgCodingt = DisposeCodet(ImgCodingt);
             byte[] m_ImgByte = Convert.FromBase64String(ImgCodingt);
             MemoryStream ms = new MemoryStream(m_ImgByte);
@@ -198,6 +217,7 @@ namespace noodles.admin
             Admin_DataAdd admin = new Admin_DataAdd();
             String ImgPath = CreateImgFilePatht();
             bitmap.Save(admin.Server.MapPath(@"/upfile/DataPic/" + ImgPath));
+            bitmap.Dispose(); ms.Dispose();
             Configfor webConfigModel = ConfigDal.m_WebConfigDal.GetModel("WebId=@WebId", new List<dbParam>() { new dbParam() { ParamName = "@WebId", ParamValue = 1 } });
             return webConfigModel.WebRealm + @"/upfile/DataPic/" + ImgPath;
         }

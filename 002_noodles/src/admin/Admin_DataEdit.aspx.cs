@@ -58,6 +58,10 @@ namespace noodles.admin
         [WebMethod]
         public static string SaveImg(string ImgCoding)
         {
+            if (dal.noodles.AdminforDal.CurrentUser() == null)
+            {
+                return "";
+            }
             //解码处理
             ImgCoding = DisposeCode(ImgCoding);
             //base64解码，获得图片的字节流
@@ -72,6 +76,7 @@ namespace noodles.admin
             string path = CreateImgFilePath();
 
             bmp.Save(admin.Server.MapPath("/upfile/DataPic/" + path));//将图片保存到本地
+            bmp.Dispose(); ms.Dispose();
             Configfor ConfigforModel = dal.noodles.ConfigDal.m_WebConfigDal.GetModel("WebId=@WebId", new List<dbParam>() { new dbParam() { ParamName = "@WebId", ParamValue = 1 } });
             //返回文件访问地址
             return ConfigforModel.WebRealm+"/upfile/DataPic/" + path;

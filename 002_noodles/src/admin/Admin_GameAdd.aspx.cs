@@ -33,6 +33,10 @@ namespace noodles.admin
         //接收base64格式的字符串
         public static string SaveImg(string ImgCoding)
         {
+            if (AdminforDal.CurrentUser() == null)
+            {
+                return "";
+            }
             //截图信息处理
             ImgCoding = DisposeCode(ImgCoding);
             //截图转成字节码
@@ -57,6 +61,7 @@ namespace noodles.admin
                                                             });
             //保存图片到硬盘
             cutimage.Save(admin_new.Server.MapPath("/upfile/GamePic/" +ImgFilePath));
+            cutimage.Dispose(); mStream.Dispose();
             //返回文件路径
             return WebConfig.WebRealm+"/upfile/GamePic/"+ImgFilePath;
         }
@@ -98,6 +103,10 @@ namespace noodles.admin
         //接收base64格式的字符串
         public static string SaveImgs(string ImgCodings)
         {
+            if (AdminforDal.CurrentUser() == null)
+            {
+                return "";
+            }
             //截图信息处理
             ImgCodings = DisposeCodes(ImgCodings);
             //截图转成字节码
@@ -122,6 +131,7 @@ namespace noodles.admin
                                                             });
             //保存图片到硬盘
             cutimage.Save(admin_new.Server.MapPath("/upfile/GamePic/" +ImgFilePath));
+            cutimage.Dispose(); mStream.Dispose();
             //返回文件路径
             return WebConfig.WebRealm+"/upfile/GamePic/"+ImgFilePath;
         }
@@ -160,6 +170,10 @@ namespace noodles.admin
         //接收base64格式的字符串
         public static string SaveImgn(string ImgCodingn)
         {
+            if (AdminforDal.CurrentUser() == null)
+            {
+                return "";
+            }
             //截图信息处理
             ImgCodingn = DisposeCoden(ImgCodingn);
             //截图转成字节码
@@ -184,6 +198,7 @@ namespace noodles.admin
                                                             });
             //保存图片到硬盘
             cutimage.Save(admin_new.Server.MapPath("/upfile/GamePic/" +ImgFilePath));
+            cutimage.Dispose(); mStream.Dispose();
             //返回文件路径
             return WebConfig.WebRealm+"/upfile/GamePic/"+ImgFilePath;
         }
@@ -222,6 +237,10 @@ namespace noodles.admin
         //接收base64格式的字符串
         public static string SaveImgp(string ImgCodingp)
         {
+            if (AdminforDal.CurrentUser() == null)
+            {
+                return "";
+            }
             //截图信息处理
             ImgCodingp = DisposeCodep(ImgCodingp);
             //截图转成字节码
@@ -246,6 +265,7 @@ namespace noodles.admin
                                                             });
             //保存图片到硬盘
             cutimage.Save(admin_new.Server.MapPath("/upfile/GamePic/" +ImgFilePath));
+            cutimage.Dispose(); mStream.Dispose();
             //返回文件路径
             return WebConfig.WebRealm+"/upfile/GamePic/"+ImgFilePath;
         }
@@ -285,6 +305,10 @@ namespace noodles.admin
         //接收base64格式的字符串
         public static string SaveImgj(string ImgCodingj)
         {
+            if (AdminforDal.CurrentUser() == null)
+            {
+                return "";
+            }
             //截图信息处理
             ImgCodingj = DisposeCodej(ImgCodingj);
             //截图转成字节码
@@ -309,6 +333,7 @@ namespace noodles.admin
                                                             });
             //保存图片到硬盘
             cutimage.Save(admin_new.Server.MapPath("/upfile/GamePic/" +ImgFilePath));
+            cutimage.Dispose(); mStream.Dispose();
             //返回文件路径
             return WebConfig.WebRealm+"/upfile/GamePic/"+ImgFilePath;
         }
@@ -348,6 +373,10 @@ namespace noodles.admin
         //接收base64格式的字符串
         public static string SaveImgz(string ImgCodingz)
         {
+            if (AdminforDal.CurrentUser() == null)
+            {
+                return "";
+            }
             //截图信息处理
             ImgCodingz = DisposeCodez(ImgCodingz);
             //截图转成字节码
@@ -372,6 +401,7 @@ namespace noodles.admin
                                                             });
             //保存图片到硬盘
             cutimage.Save(admin_new.Server.MapPath("/upfile/GamePic/" +ImgFilePath));
+            cutimage.Dispose(); mStream.Dispose();
             //返回文件路径
             return WebConfig.WebRealm+"/upfile/GamePic/"+ImgFilePath;
         }
@@ -410,6 +440,10 @@ namespace noodles.admin
         //接收base64格式的字符串
         public static string SaveImgm(string ImgCodingm)
         {
+            if (AdminforDal.CurrentUser() == null)
+            {
+                return "";
+            }
             //截图信息处理
             ImgCodingm = DisposeCodem(ImgCodingm);
             //截图转成字节码
@@ -434,6 +468,7 @@ namespace noodles.admin
                                                             });
             //保存图片到硬盘
             cutimage.Save(admin_new.Server.MapPath("/upfile/GamePic/" +ImgFilePath));
+            cutimage.Dispose(); mStream.Dispose();
             //返回文件路径
             return WebConfig.WebRealm+"/upfile/GamePic/"+ImgFilePath;
         }
@@ -473,6 +508,10 @@ namespace noodles.admin
         //接收base64格式的字符串
         public static string SaveImgb(string ImgCodingb)
         {
+            if (AdminforDal.CurrentUser() == null)
+            {
+                return "";
+            }
             //截图信息处理
             ImgCodingb = DisposeCodeb(ImgCodingb);
             //截图转成字节码
@@ -497,6 +536,7 @@ namespace noodles.admin
                                                             });
             //保存图片到硬盘
             cutimage.Save(admin_new.Server.MapPath("/upfile/GamePic/" +ImgFilePath));
+            cutimage.Dispose(); mStream.Dispose();
             //返回文件路径
             return WebConfig.WebRealm+"/upfile/GamePic/"+ImgFilePath;
         }
@@ -535,6 +575,10 @@ namespace noodles.admin
         //接收base64格式的字符串
         public static string SaveImgc(string ImgCodingc)
         {
+            if (AdminforDal.CurrentUser() == null)
+            {
+                return "";
+            }
             //截图信息处理
             ImgCodingc = DisposeCodec(ImgCodingc);
             //截图转成字节码
@@ -559,6 +603,7 @@ namespace noodles.admin
                                                             });
             //保存图片到硬盘
             cutimage.Save(admin_new.Server.MapPath("/upfile/GamePic/" +ImgFilePath));
+            cutimage.Dispose(); mStream.Dispose();
             //返回文件路径
             return WebConfig.WebRealm+"/upfile/GamePic/"+ImgFilePath;
         }

@@ -30,6 +30,10 @@ namespace noodles.admin
         [System.Web.Services.WebMethod]
         public static string SaveImg(string ImgCoding)
         {
+            if (AdminforDal.CurrentUser() == null)
+            {
+                return "";
+            }
             ImgCoding = DisposeCode(ImgCoding);
             byte[] bt = Convert.FromBase64String(ImgCoding);
             MemoryStream ms = new MemoryStream(bt);
@@ -37,6 +41,7 @@ namespace noodles.admin
             Admin_Logo editimg = new Admin_Logo();
             string imgFilePath = CreateImgFilePath();
             bmp.Save(editimg.Server.MapPath("/upfile/BasePic/" + imgFilePath));
+            bmp.Dispose(); ms.Dispose();
             Model.noodles.Configfor cf = ConfigDal.m_WebConfigDal.GetModel("WebId=@WebId", new List<com.DAL.Base.dbParam>()
                 { new com.DAL.Base.dbParam { ParamName = "@WebId", ParamValue = 1 } });
             return cf.WebRealm+ "/upfile/BasePic/" + imgFilePath;
@@ -73,6 +78,10 @@ namespace noodles.admin
         [System.Web.Services.WebMethod]
         public static string SaveImgico(string ImgCodingico)
         {
+            if (AdminforDal.CurrentUser() == null)
+            {
+                return "";
+            }
             ImgCodingico = DisposeCodeico(ImgCodingico);
             byte[] bt = Convert.FromBase64String(ImgCodingico);
             MemoryStream ms = new MemoryStream(bt);
@@ -80,6 +89,7 @@ namespace noodles.admin
             Admin_Logo editimg = new Admin_Logo();
             string imgFilePath = CreateImgFilePathico();
             bmp.Save(editimg.Server.MapPath("/upfile/BasePic/" + imgFilePath));
+            bmp.Dispose(); ms.Dispose();
             Model.noodles.Configfor cf = ConfigDal.m_WebConfigDal.GetModel("WebId=@WebId", new List<com.DAL.Base.dbParam>()
                 { new com.DAL.Base.dbParam { ParamName = "@WebId", ParamValue = 1 } });
             return cf.WebRealm + "/upfile/BasePic/" + imgFilePath;
@@ -115,6 +125,10 @@ namespace noodles.admin
         [System.Web.Services.WebMethod]
         public static string SaveImgm(string ImgCodingm)
         {
+            if (AdminforDal.CurrentUser() == null)
+            {
+                return "";
+            }
             ImgCodingm = DisposeCodem(ImgCodingm);
             byte[] bt = Convert.FromBase64String(ImgCodingm);
             MemoryStream ms = new MemoryStream(bt);
@@ -122,6 +136,7 @@ namespace noodles.admin
             Admin_Logo editimg = new Admin_Logo();
             string imgFilePath = CreateImgFilePathm();
             bmp.Save(editimg.Server.MapPath("/upfile/BasePic/" + imgFilePath));
+            bmp.Dispose(); ms.Dispose();
             Model.noodles.Configfor cf = ConfigDal.m_WebConfigDal.GetModel("WebId=@WebId", new List<com.DAL.Base.dbParam>()
                 { new com.DAL.Base.dbParam { ParamName = "@WebId", ParamValue = 1 } });
             return cf.WebRealm + "/upfile/BasePic/" + imgFilePath;

@@ -30,6 +30,10 @@ namespace noodles.admin
         [System.Web.Services.WebMethod]
         public static string SaveImg(string ImgCoding)
         {
+            if (AdminforDal.CurrentUser() == null)
+            {
+                return "";
+            }
             ImgCoding = DisposeCode(ImgCoding);
             byte[] bt = Convert.FromBase64String(ImgCoding);
             MemoryStream ms = new MemoryStream(bt);
@@ -37,6 +41,7 @@ namespace noodles.admin
             Admin_NewAdd editimg = new Admin_NewAdd();
             string imgFilePath = CreateImgFilePath();
             bmp.Save(editimg.Server.MapPath("/upfile/NewsPic/" + imgFilePath));
+            bmp.Dispose(); ms.Dispose();
             return "/upfile/NewsPic/" + imgFilePath;
         }
         #endregion
@@ -70,6 +75,10 @@ namespace noodles.admin
         [System.Web.Services.WebMethod]
         public static string SaveImgs(string ImgCodings)
         {
+            if (AdminforDal.CurrentUser() == null)
+            {
+                return "";
+            }
             ImgCodings = DisposeCodes(ImgCodings);
             byte[] bt = Convert.FromBase64String(ImgCodings);
             MemoryStream ms = new MemoryStream(bt);
@@ -77,6 +86,7 @@ namespace noodles.admin
             Admin_NewAdd editimg = new Admin_NewAdd();
             string imgFilePath = CreateImgFilePaths();
             bmp.Save(editimg.Server.MapPath("/upfile/NewsPic/" + imgFilePath));
+            bmp.Dispose(); ms.Dispose();
             return "/upfile/NewsPic/" + imgFilePath;
         }
         #endregion

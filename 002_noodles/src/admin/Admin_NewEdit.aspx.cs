@@ -48,6 +48,10 @@ namespace noodles.admin
         [System.Web.Services.WebMethod]
         public static string SaveImg(string ImgCoding)
         {
+            if (AdminforDal.CurrentUser() == null)
+            {
+                return "";
+            }
             ImgCoding = DisposeCode(ImgCoding);
             byte[] bt = Convert.FromBase64String(ImgCoding);
             MemoryStream ms = new MemoryStream(bt);
@@ -55,6 +59,7 @@ namespace noodles.admin
             Admin_NewEdit editimg = new Admin_NewEdit();
             string imgFilePath = CreateImgFilePath();
             bmp.Save(editimg.Server.MapPath("/upfile/NewsPic/" + imgFilePath));
+            bmp.Dispose(); ms.Dispose();
             return "/upfile/NewsPic/" + imgFilePath;
         }
         #endregion
@@ -198,12 +203,12 @@ namespace noodles.admin
             {
                 Model.noodles.Newfor nf = NewsforDal.m_WebNewsforDal.GetModel("NewsId=@NewsId", new List<com.DAL.Base.dbParam>()
                 { new com.DAL.Base.dbParam { ParamName = "@NewsId", ParamValue = Newsid } });
-                if (nf.NewsMent==0)
+                if (nf!=null && nf.NewsMent==0)
                 {
                     sb.Append(string.Format("<option value=\"0\"  selected>不置顶</option>"));
                     sb.Append(string.Format("<option value=\"1\">置顶</option>"));
                 }
-                if (nf.NewsMent==1)
+                if (nf!=null && nf.NewsMent==1)
                 {
                     sb.Append(string.Format("<option value=\"0\">不置顶</option>"));
                     sb.Append(string.Format("<option value=\"1\"  selected>置顶</option>"));
@@ -218,12 +223,12 @@ namespace noodles.admin
             {
                 Model.noodles.Newfor nf = NewsforDal.m_WebNewsforDal.GetModel("NewsId=@NewsId", new List<com.DAL.Base.dbParam>()
                 { new com.DAL.Base.dbParam { ParamName = "@NewsId", ParamValue = Newsid } });
-                if (nf.NewsRtionSh == 0)
+                if (nf!=null && nf.NewsRtionSh == 0)
                 {
                     sb.Append(string.Format("<option value=\"0\"  selected>不加入</option>"));
                     sb.Append(string.Format("<option value=\"1\">加入</option>"));
                 }
-                if (nf.NewsRtionSh == 1)
+                if (nf!=null && nf.NewsRtionSh == 1)
                 {
                     sb.Append(string.Format("<option value=\"0\">不加入</option>"));
                     sb.Append(string.Format("<option value=\"1\" selected>加入</option>"));
@@ -253,7 +258,7 @@ namespace noodles.admin
             {
                 Model.noodles.Newfor nf = NewsforDal.m_WebNewsforDal.GetModel("NewsId=@NewsId", new List<com.DAL.Base.dbParam>()
                 { new com.DAL.Base.dbParam { ParamName = "@NewsId", ParamValue = Newsid } });
-                if (nf.NewsRtionPic==null)
+                if (nf==null || nf.NewsRtionPic==null)
                 {
                     sb.Append(string.Format(""));
                 }
@@ -291,7 +296,7 @@ namespace noodles.admin
                         new List<com.DAL.Base.dbParam>()
                     { new com.DAL.Base.dbParam { ParamName = "@NewsId",
                                                         ParamValue = Newsid } });
-                    if (nf.CateId==lf.CateId)
+                    if (nf!=null && nf.CateId==lf.CateId)
                     {
                          sb.Append(string.Format("<option  value=\"{0}\" selected>{1}</option>", lf.CateId, lf.CateName, nf));
                     }

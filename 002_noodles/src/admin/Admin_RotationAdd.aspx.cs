@@ -21,6 +21,10 @@ namespace noodles.admin
         [System.Web.Services.WebMethod]
         public static string SaveImg(string ImgCoding)
         {
+            if (AdminforDal.CurrentUser() == null)
+            {
+                return "";
+            }
             //进行图片的处理
             ImgCoding = DisposeCode(ImgCoding);
             byte[] arr = Convert.FromBase64String(ImgCoding);
@@ -29,6 +33,7 @@ namespace noodles.admin
             Admin_RotationAdd page = new Admin_RotationAdd();
             string ImgPath = CreateImgFilePath();
             bmp.Save(page.Server.MapPath("/upfile/LunboPic/" + ImgPath));
+            bmp.Dispose(); ms.Dispose();
             return "/upfile/LunboPic/" + ImgPath;
         }
         public static string CreateImgFilePath()
