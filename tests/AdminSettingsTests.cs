@@ -46,8 +46,7 @@ namespace noodles.Tests
         internal static string SaveImage(Site site, string method, string param, string image = Png)
         {
             var body = new StringContent("{\"" + param + "\":\"data:image/png;base64," + image + "\"}", Encoding.UTF8, "application/json");
-            var client = (HttpClient)typeof(Site).GetField("client", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(site);
-            return JsonDocument.Parse(client.PostAsync("admin/" + method, body).Result.Content.ReadAsStringAsync().Result).RootElement.GetProperty("d").GetString();
+            return JsonDocument.Parse(site.Post("admin/" + method, body)).RootElement.GetProperty("d").GetString();
         }
 
         /// <summary>

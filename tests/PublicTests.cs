@@ -217,16 +217,16 @@ namespace noodles.Tests
         [Fact]
         public void LinkApplicationIsPendingUntilApprovedAndThenShownOnEveryPage()
         {
-            string name = Unique("友链"), url = "http://" + name + ".example.com/";
-            var answer = Post(Visitor(), "ajax/link.ashx", "cmd", "linkajax", "ids", "1", "web_link_name", name, "web_link_link", url, "web_link_weight", "1", "pContent", "交换链接");
+            string name = Unique("友链"), url = "http://" + name + ".example.com/?a=1&b=2";
+            var answer = Post(Visitor(), "ajax/link.ashx", "cmd", "linkajax", "ids", "1", "web_link_name", name + " <b>B</b>", "web_link_link", url, "web_link_weight", "1", "pContent", "交换链接");
             Assert.Equal("提交成功", answer.GetProperty("Info").GetString());
-            JsonElement stored = default(JsonElement);
-            foreach (var link in new Site().PostJson("ajax/link.ashx", "cmd", "2").EnumerateArray())
-                if (link.GetProperty("LinkName").GetString() == name) stored = link;
-            Assert.Equal(2, stored.GetProperty("Status").GetInt32());
-            string shown = "<a href=\"" + url + "\" target=\"_blank\" class=\"link-item\" rel=\"nofollow\">" + name + "</a>";
-            Assert.DoesNotContain(shown, new Site().Get("search.aspx"));
             var admin = new Site().Admin();
+            JsonElement stored = default(JsonElement);
+            foreach (var link in admin.PostJson("ajax/link.ashx", "cmd", "2").EnumerateArray())
+                if (link.GetProperty("LinkName").GetString() == name + " <b>B</b>") stored = link;
+            Assert.Equal(2, stored.GetProperty("Status").GetInt32());
+            string shown = "<a href=\"" + url.Replace("&", "&amp;") + "\" target=\"_blank\" class=\"link-item\" rel=\"nofollow\">" + name + " &lt;b&gt;B&lt;/b&gt;</a>";
+            Assert.DoesNotContain(shown, new Site().Get("search.aspx"));
             Assert.True(admin.PostJson("ajax/Admin_Other.ashx", "type", "2", "link_sh_id", stored.GetProperty("LinkId").ToString(), "link_sh_cate", "1").GetProperty("Success").GetBoolean());
             foreach (string page in new[] { "search.aspx", "Rank/Soft.aspx", "Rank/Game.aspx", "Rank/App.aspx", "Rank/News.aspx", "Questions.aspx?Clausesid=1" })
                 Assert.Contains(shown, new Site().Get(page));

@@ -39,7 +39,12 @@ namespace noodles.Tests
         {
             var form = new List<KeyValuePair<string, string>>();
             for (int i = 0; i < fields.Length; i += 2) form.Add(new KeyValuePair<string, string>(fields[i], fields[i + 1]));
-            return client.PostAsync(path, new FormUrlEncodedContent(form)).Result.Content.ReadAsStringAsync().Result;
+            return Post(path, new FormUrlEncodedContent(form));
+        }
+
+        public string Post(string path, HttpContent content)
+        {
+            return client.PostAsync(path, content).Result.Content.ReadAsStringAsync().Result;
         }
 
         public JsonElement PostJson(string path, params string[] fields)

@@ -28,9 +28,6 @@
 说明：<textarea name="pContent"></textarea>
 <input type="submit" value="提交申请" />
 </form>
-<form method="post" action="/ajax/link.ashx">
-<input type="hidden" name="cmd" value="2" /><input type="submit" value="友情链接列表" />
-</form>
 <p>QQ: <%= QQ() %></p>
 <p id="links"><%= Link() %></p>
 <div id="footer"><%= Footer() %></div>

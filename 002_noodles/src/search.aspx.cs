@@ -838,8 +838,8 @@ namespace noodles
                 if (item.Status == 1)
                 {
                     // The links open in a new tab and carry rel="nofollow". The URL and the name
-                    // are inserted without encoding.
-                    str.Append(string.Format(" <a href=\"{0}\" target=\"_blank\" class=\"link-item\" rel=\"nofollow\">{1}</a>", item.HyperLink, item.LinkName));
+                    // are inserted encoded.
+                    str.Append(string.Format(" <a href=\"{0}\" target=\"_blank\" class=\"link-item\" rel=\"nofollow\">{1}</a>", HttpUtility.HtmlAttributeEncode(item.HyperLink), HttpUtility.HtmlEncode(item.LinkName)));
 
                 }
 

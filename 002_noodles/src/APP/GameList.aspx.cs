@@ -840,8 +840,8 @@ namespace noodles.APP
                 if (model.Status == 1)
                 {
                     // rel="nofollow" and target="_blank" are set on every partner link. The
-                    // address and name go into the markup as stored.
-                    html.Append(string.Format(" <a href=\"{0}\" target=\"_blank\" class=\"link-item\" rel=\"nofollow\">{1}</a>", model.HyperLink, model.LinkName));
+                    // address and name go into the markup encoded.
+                    html.Append(string.Format(" <a href=\"{0}\" target=\"_blank\" class=\"link-item\" rel=\"nofollow\">{1}</a>", HttpUtility.HtmlAttributeEncode(model.HyperLink), HttpUtility.HtmlEncode(model.LinkName)));
                 }
             }
             return html.ToString();

@@ -694,8 +694,8 @@ namespace noodles.Game
                 if (model.Status == 1)
                 {
                     // Every link opens in a new tab with rel="nofollow". The URL and name are
-                    // written out without encoding.
-                    sb.Append(string.Format(" <a href=\"{0}\" target=\"_blank\" class=\"link-item\" rel=\"nofollow\">{1}</a>", model.HyperLink, model.LinkName));
+                    // written out encoded.
+                    sb.Append(string.Format(" <a href=\"{0}\" target=\"_blank\" class=\"link-item\" rel=\"nofollow\">{1}</a>", HttpUtility.HtmlAttributeEncode(model.HyperLink), HttpUtility.HtmlEncode(model.LinkName)));
                 }
             }
 

@@ -389,7 +389,7 @@ namespace noodles.News
                 // Any Status other than 1 hides the link without removing it.
                 if (model.Status==1)
                 {
-                     sb.Append(string.Format(" <a href=\"{0}\" target=\"_blank\" class=\"link-item\" rel=\"nofollow\">{1}</a>", model.HyperLink, model.LinkName));
+                     sb.Append(string.Format(" <a href=\"{0}\" target=\"_blank\" class=\"link-item\" rel=\"nofollow\">{1}</a>", HttpUtility.HtmlAttributeEncode(model.HyperLink), HttpUtility.HtmlEncode(model.LinkName)));
                 }    
                     
             }

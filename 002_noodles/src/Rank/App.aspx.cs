@@ -199,7 +199,7 @@ namespace noodles.Rank
             {
                 if (model.Status == 1)
                 {
-                    sb.Append(string.Format(" <a href=\"{0}\" target=\"_blank\" class=\"link-item\" rel=\"nofollow\">{1}</a>", model.HyperLink, model.LinkName));
+                    sb.Append(string.Format(" <a href=\"{0}\" target=\"_blank\" class=\"link-item\" rel=\"nofollow\">{1}</a>", HttpUtility.HtmlAttributeEncode(model.HyperLink), HttpUtility.HtmlEncode(model.LinkName)));
                 }
 
             }

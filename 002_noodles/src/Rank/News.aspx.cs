@@ -197,9 +197,9 @@ namespace noodles.Rank
                 // loaded.
                 if (info.Status == 1)
                 {
-                    // HyperLink and LinkName are inserted exactly as stored. Each link starts with
+                    // HyperLink and LinkName are inserted encoded. Each link starts with
                     // a space so that adjacent anchors are separated.
-                    strHTML.Append(string.Format(@" <a href=""{0}"" target=""_blank"" class=""link-item"" rel=""nofollow"">{1}</a>", info.HyperLink, info.LinkName));
+                    strHTML.Append(string.Format(@" <a href=""{0}"" target=""_blank"" class=""link-item"" rel=""nofollow"">{1}</a>", HttpUtility.HtmlAttributeEncode(info.HyperLink), HttpUtility.HtmlEncode(info.LinkName)));
                 }
             }
             return strHTML.ToString();

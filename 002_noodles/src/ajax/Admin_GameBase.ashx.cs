@@ -451,7 +451,7 @@ namespace noodles.ajax
                    <li class=""l5""><a href=""https://www.baidu.com/s?wd={5}"" target=""_blank"">{3}</a></li>
                    <li class=""l4"">{4}</li>
                    <li class=""l6""><a href=""Admin_GameCommentEdit.aspx?Commentid={0}"">回复</a><button style=""color: #fff;font-size: 14px;width: 60px;cursor: pointer;border: 0;background-color: #009688;border-radius: 2px;height: 25px;margin-top: 5px;"" onclick=""CommDel({0})"">删除</button></li>
-                   </ul>", m.GameComId, HttpUtility.HtmlEncode((GameforDal.m_WebGameforDal.GetModel("GameId=@GameId", new List<dbParam>() { new dbParam("@GameId", m.GameId) }) ?? new Gamefor()).GameSimple), HttpUtility.HtmlEncode(m.GameComTitle), HttpUtility.HtmlEncode(m.GameComIP), m.GameComTime.ToString("yyyy-MM-dd HH:mm:ss"), HttpUtility.HtmlAttributeEncode(HttpUtility.UrlEncode(m.GameComIP))));
+                   </ul>", m.GameComId, HttpUtility.HtmlEncode((GameforDal.m_WebGameforDal.GetModel("GameId=@GameId", new List<dbParam>() { new dbParam("@GameId", m.GameId) }) ?? new Gamefor()).GameSimple), HttpUtility.HtmlEncode(m.GameComTitle), HttpUtility.HtmlEncode(m.GameComIP), m.GameComTime.ToString("yyyy-MM-dd HH:mm:ss"), HttpUtility.UrlEncode(m.GameComIP)));
                 }
                 if (m.GameComStatus == 1)
                 {
@@ -463,7 +463,7 @@ namespace noodles.ajax
                    <li class=""l5""><a href=""https://www.baidu.com/s?wd={5}"" target=""_blank"">{3}</a></li>
                    <li class=""l4"">{4}</li>
                    <li class=""l6""><a href=""Admin_GameCommentEdit.aspx?Commentid={0}"">回复</a><button style=""color: #fff;font-size: 14px;width: 60px;cursor: pointer;border: 0;background-color: #009688;border-radius: 2px;height: 25px;margin-top: 5px;"" onclick=""CommDel({0})"">删除</button></li>
-                   </ul>", m.GameComId, HttpUtility.HtmlEncode((GameforDal.m_WebGameforDal.GetModel("GameId=@GameId", new List<dbParam>() { new dbParam("@GameId", m.GameId) }) ?? new Gamefor()).GameSimple), HttpUtility.HtmlEncode(m.GameComTitle), HttpUtility.HtmlEncode(m.GameComIP), m.GameComTime.ToString("yyyy-MM-dd HH:mm:ss"), HttpUtility.HtmlAttributeEncode(HttpUtility.UrlEncode(m.GameComIP))));
+                   </ul>", m.GameComId, HttpUtility.HtmlEncode((GameforDal.m_WebGameforDal.GetModel("GameId=@GameId", new List<dbParam>() { new dbParam("@GameId", m.GameId) }) ?? new Gamefor()).GameSimple), HttpUtility.HtmlEncode(m.GameComTitle), HttpUtility.HtmlEncode(m.GameComIP), m.GameComTime.ToString("yyyy-MM-dd HH:mm:ss"), HttpUtility.UrlEncode(m.GameComIP)));
                 }
             }
             dic.Add("pagelist", strHml.ToString());

@@ -187,7 +187,7 @@ namespace noodles.ajax
                    </ul>", model.NewsComId, HttpUtility.HtmlEncode((dal.noodles.NewsforDal.m_WebNewsforDal.GetModel("NewsId=@NewsId", new List<com.DAL.Base.dbParam>
             {
                 new com.DAL.Base.dbParam{ ParamName="@NewsId",ParamValue=model.NewsId }
-            }) ?? new Model.noodles.Newfor()).NewsName), HttpUtility.HtmlEncode(model.NewsComTitle), model.NewsComStatus, HttpUtility.HtmlEncode(model.NewsComIP), model.NewsComTime, HttpUtility.HtmlAttributeEncode(HttpUtility.UrlEncode(model.NewsComIP))));
+            }) ?? new Model.noodles.Newfor()).NewsName), HttpUtility.HtmlEncode(model.NewsComTitle), model.NewsComStatus, HttpUtility.HtmlEncode(model.NewsComIP), model.NewsComTime, HttpUtility.UrlEncode(model.NewsComIP)));
                 }
                 if (model.NewsComStatus == 1)
                 {
@@ -202,7 +202,7 @@ namespace noodles.ajax
                    </ul>", model.NewsComId, HttpUtility.HtmlEncode((dal.noodles.NewsforDal.m_WebNewsforDal.GetModel("NewsId=@NewsId", new List<com.DAL.Base.dbParam>
                 {
                     new com.DAL.Base.dbParam{ ParamName="@NewsId",ParamValue=model.NewsId }
-                }) ?? new Model.noodles.Newfor()).NewsName), HttpUtility.HtmlEncode(model.NewsComTitle), model.NewsComStatus, HttpUtility.HtmlEncode(model.NewsComIP), model.NewsComTime, HttpUtility.HtmlAttributeEncode(HttpUtility.UrlEncode(model.NewsComIP))));
+                }) ?? new Model.noodles.Newfor()).NewsName), HttpUtility.HtmlEncode(model.NewsComTitle), model.NewsComStatus, HttpUtility.HtmlEncode(model.NewsComIP), model.NewsComTime, HttpUtility.UrlEncode(model.NewsComIP)));
                 }
 
 
