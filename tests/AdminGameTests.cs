@@ -184,10 +184,10 @@ namespace noodles.Tests
         {
             var site = new Site().Admin();
             string top = Unique("top"), rotion = Unique("rotion");
-            AddGame(site, top, "1", "0");
+            AddGame(site, "<b>" + top + "</b>", "1", "0");
             AddGame(site, rotion, "0", "1");
             string topList = site.Get("admin/Admin_GameTopList.aspx"), rotionList = site.Get("admin/Admin_GameRotionList.aspx");
-            Assert.Contains("<li class=\"l2\">" + top + "</li>", topList);
+            Assert.Contains("<li class=\"l2\">&lt;b&gt;" + top + "&lt;/b&gt;</li>", topList);
             Assert.DoesNotContain(rotion, topList);
             Assert.Contains("<li class=\"l2\">" + rotion + "</li>", rotionList);
             Assert.DoesNotContain(top, rotionList);

@@ -158,7 +158,7 @@ namespace noodles.Tests
         public void FlagListsShowTheFlaggedItems()
         {
             var site = new Site().Admin();
-            string flagged = Unique("soft"), plain = Unique("soft"), id = Add(site, flagged, "1", "1");
+            string flagged = Unique("soft"), plain = Unique("soft"), id = Add(site, "<b>" + flagged + "</b>", "1", "1");
             Add(site, plain);
             var answer = site.PostJson(Handler, "type", "havelists", "pagesize", "1000", "pageindex", "1");
             Assert.Contains(flagged, answer.GetProperty("pagelist").GetString());
@@ -168,7 +168,7 @@ namespace noodles.Tests
             {
                 string html = site.Get("admin/Admin_Data" + page + "List.aspx?Datasid=" + id);
                 Assert.Contains("<p>编号：" + id + "</p>", html);
-                Assert.Contains(flagged, html);
+                Assert.Contains("<li class=\"l2\">&lt;b&gt;" + flagged + "&lt;/b&gt;</li>", html);
                 Assert.DoesNotContain(plain, html);
             }
         }

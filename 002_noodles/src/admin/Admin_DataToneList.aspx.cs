@@ -71,7 +71,7 @@ namespace noodles.admin
                     <li class=""l4"">{0}</li>
                     <li class=""l2"">{1}</li>
              <li class=""l3"">审核通过</li><li class=""l5"">{3}</li><li class=""16"">&emsp;&emsp;<a href=""Admin_DataEdit.aspx?Datasid={0}"">编辑</a>&emsp;|&emsp;<a href=""Admin_DataUpdate.aspx?Datasid={0}"">更新版本</a></li>
-                </ul>", Data.DataId, Data.DataName, Data.DataStatus, Data.DatasTime.ToString()));
+                </ul>", Data.DataId, HttpUtility.HtmlEncode(Data.DataName), Data.DataStatus, Data.DatasTime.ToString()));
                 }
             }
             return strscript.ToString();

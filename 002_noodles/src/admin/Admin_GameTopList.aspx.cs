@@ -67,7 +67,7 @@ namespace noodles.admin
                     <li class=""l4"">{0}</li>
                     <li class=""l2"">{1}</li>
              <li class=""l3"">审核通过</li><li class=""l5"">{3}</li><li class=""16"">&emsp;&emsp;<a href=""Admin_GameEdit.aspx?Gamesid={0}"">编辑</a>&emsp;|&emsp;<a href=""Admin_GameUpdate.aspx?Gamesid={0}"">更新版本</a></li>
-                </ul>", nf.GameId, nf.GameName,nf.GameStatus, nf.GameTime.ToString("yyyy-MM-dd  HH:mm:ss")));
+                </ul>", nf.GameId, HttpUtility.HtmlEncode(nf.GameName),nf.GameStatus, nf.GameTime.ToString("yyyy-MM-dd  HH:mm:ss")));
             }
             return sb.ToString();
         }
