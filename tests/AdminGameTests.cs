@@ -105,10 +105,12 @@ namespace noodles.Tests
         }
 
         [Fact]
-        public void EditPageNamesTheUploader()
+        public void EditPageNamesTheUploaderAndOpensWithoutAGame()
         {
             var site = new Site().Admin();
             string id = AddGame(site, Unique("game")), user = Unique("user");
+            Assert.Contains("<p>上传者：</p>", site.Get("admin/Admin_GameEdit.aspx"));
+            Assert.Contains("name=\"Game_Edit_Name\" value=\"\"", site.Get("admin/Admin_GameEdit.aspx?Gamesid=999999999"));
             Site.Sql("INSERT INTO Userfor (UserName) VALUES ('" + user + "'); UPDATE Gamefor SET UserId=last_insert_rowid() WHERE GameId=" + id);
             Assert.Contains("<p>上传者：" + user + "</p>", site.Get("admin/Admin_GameEdit.aspx?Gamesid=" + id));
         }

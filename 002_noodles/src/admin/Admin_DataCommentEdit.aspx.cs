@@ -72,11 +72,11 @@ namespace noodles.admin
             if (Commentid > 0)
             {
                 Commentfor comModel = CommentDal.m_CommentforDal.GetModel("CommentId=@CommentId", new List<dbParam>() { new dbParam() { ParamName = "@CommentId", ParamValue = Commentid } });
-                if (comModel.CommentText == "")
+                if (comModel != null && comModel.CommentText == "")
                 {
                     stbd.Append(string.Format("<font color=\"red\">管理员回复</font>：{0}", comModel.CommentText.ToString()));
                 }
-                else 
+                else if (comModel != null)
                 {
                     stbd.Append(string.Format("{0}", comModel.CommentText.ToString()));
                 }
@@ -101,12 +101,12 @@ namespace noodles.admin
             if (Commentid > 0)
             {
                 Commentfor comModel = CommentDal.m_CommentforDal.GetModel("CommentId=@CommentId", new List<dbParam>() { new dbParam() { ParamName = "@CommentId", ParamValue = Commentid } });
-                if (comModel.CommentStatus == 0)
+                if (comModel != null && comModel.CommentStatus == 0)
                 {
                     stbd.Append(string.Format("<option  value=\"0\" selected>待审核</option>"));
                     stbd.Append(string.Format("<option  value=\"1\">已审核</option>"));
                 }
-                if (comModel.CommentStatus == 1)
+                if (comModel != null && comModel.CommentStatus == 1)
                 {
                     stbd.Append(string.Format("<option  value=\"0\">待审核</option>"));
                     stbd.Append(string.Format("<option  value=\"1\" selected>已审核</option>"));

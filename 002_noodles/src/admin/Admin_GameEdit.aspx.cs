@@ -20,6 +20,7 @@ namespace noodles.admin
                 {
                     _Gamesid = Request.QueryString["Gamesid"] == null ? 0
                     : Int32.Parse(Request.QueryString["Gamesid"]);
+                    if (GameforDal.m_WebGameforDal.GetModel("GameId=@GameId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@GameId", ParamValue = _Gamesid } }) == null) _Gamesid = 0;
                 }
                 catch
                 {
@@ -207,7 +208,7 @@ namespace noodles.admin
         {
             var span = new StringBuilder();
             var gamesid = GameforDal.m_WebGameforDal.GetModel("GameId=@GameId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@GameId", ParamValue = Gamesid } });
-            var game = UserforDal.m_UserforDal.GetModel("UserId=@UserId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@UserId", ParamValue = gamesid.UserId } });
+            var game = gamesid == null ? null : UserforDal.m_UserforDal.GetModel("UserId=@UserId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@UserId", ParamValue = gamesid.UserId } });
             if (game != null) span.Append(string.Format("{0}", HttpUtility.HtmlEncode(game.UserName)));
 
             return span.ToString();

@@ -44,7 +44,7 @@ namespace noodles.admin
                 { 
                     new dbParam () { ParamName = "@NewsComId", ParamValue = Commentid }
                 });
-                sb.Append(string.Format(@"{0}", news.NewsComId));
+                if (news != null) sb.Append(string.Format(@"{0}", news.NewsComId));
             }
             return sb.ToString();
         }
@@ -57,7 +57,7 @@ namespace noodles.admin
                 { 
                     new dbParam () { ParamName = "@NewsComId", ParamValue = Commentid }
                 });
-                sb.Append(string.Format(@"{0}", news.NewsComTitle));
+                if (news != null) sb.Append(string.Format(@"{0}", news.NewsComTitle));
             }
             return sb.ToString();
         }
@@ -70,11 +70,11 @@ namespace noodles.admin
                 { 
                     new dbParam () { ParamName = "@NewsComId", ParamValue = Commentid }
                 });
-                if (news.NewsComText == "")
+                if (news != null && news.NewsComText == "")
                 {
                     sb.Append(string.Format(@"<font color=""red"">管理员回复</font>：{0}", news.NewsComText));
                 }
-                else
+                else if (news != null)
                     sb.Append(string.Format(@"{0}", news.NewsComText));
             }
             return sb.ToString();
@@ -88,12 +88,12 @@ namespace noodles.admin
                 { 
                     new dbParam () { ParamName = "@NewsComId", ParamValue = Commentid }
                 });
-                if (news.NewsComStatus == 0)
+                if (news != null && news.NewsComStatus == 0)
                 {
                     sb.Append(string.Format(@"<option  value=""0"" selected>待审核</option>"));
                     sb.Append(string.Format(@"<option  value=""1"">已审核</option>"));
                 }
-                if (news.NewsComStatus == 1)
+                if (news != null && news.NewsComStatus == 1)
                 {
                     sb.Append(string.Format(@"<option  value=""0"">待审核</option>"));
                     sb.Append(string.Format(@"<option  value=""1"" selected>已审核</option>"));
