@@ -105,10 +105,12 @@ namespace noodles.Tests
         }
 
         [Fact]
-        public void EditPageNamesTheUploader()
+        public void EditPageNamesTheUploaderAndOpensWithoutAGame()
         {
             var site = new Site().Admin();
             string id = AddGame(site, Unique("game")), user = Unique("user");
+            Assert.Contains("<p>上传者：</p>", site.Get("admin/Admin_GameEdit.aspx"));
+            Assert.Contains("name=\"Game_Edit_Name\" value=\"\"", site.Get("admin/Admin_GameEdit.aspx?Gamesid=999999999"));
             Site.Sql("INSERT INTO Userfor (UserName) VALUES ('" + user + "'); UPDATE Gamefor SET UserId=last_insert_rowid() WHERE GameId=" + id);
             Assert.Contains("<p>上传者：" + user + "</p>", site.Get("admin/Admin_GameEdit.aspx?Gamesid=" + id));
         }
@@ -190,10 +192,10 @@ namespace noodles.Tests
         {
             var site = new Site().Admin();
             string top = Unique("top"), rotion = Unique("rotion");
-            AddGame(site, top, "1", "0");
+            AddGame(site, "<b>" + top + "</b>", "1", "0");
             AddGame(site, rotion, "0", "1");
             string topList = site.Get("admin/Admin_GameTopList.aspx"), rotionList = site.Get("admin/Admin_GameRotionList.aspx");
-            Assert.Contains("<li class=\"l2\">" + top + "</li>", topList);
+            Assert.Contains("<li class=\"l2\">&lt;b&gt;" + top + "&lt;/b&gt;</li>", topList);
             Assert.DoesNotContain(rotion, topList);
             Assert.Contains("<li class=\"l2\">" + rotion + "</li>", rotionList);
             Assert.DoesNotContain(top, rotionList);
