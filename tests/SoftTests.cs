@@ -95,13 +95,12 @@ namespace noodles.Tests
         public void UnknownOrMissingIdsAnswerAsTheCodeDoes()
         {
             var site = new Site();
-            foreach (string path in new[] { "Soft/index.aspx", "Soft/index.aspx?Dataid=abc" })
+            foreach (string path in new[] { "Soft/index.aspx", "Soft/index.aspx?Dataid=abc", "Soft/index.aspx?Dataid=999999" })
             {
                 var response = site.GetResponse(path);
                 Assert.Equal(HttpStatusCode.OK, response.StatusCode);
                 Assert.Equal("", Section(response.Content.ReadAsStringAsync().Result, "DataName"));
             }
-            Assert.Equal(HttpStatusCode.InternalServerError, site.GetResponse("Soft/index.aspx?Dataid=999999").StatusCode);
             foreach (string path in new[] { "Soft/SoftList.aspx", "Soft/SoftList.aspx?Classid=999999" })
             {
                 string html = site.Get(path);

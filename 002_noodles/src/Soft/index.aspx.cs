@@ -53,13 +53,18 @@ namespace noodles.Soft
                 // Puts the current id into the page's hidden input so client script can read it.
                 datasid.Value = Dataid.ToString();
                 Model.noodles.Datafor m = dal.noodles.DataforDal.m_DataforDal.GetModel("DataId=@DataId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@DataId", ParamValue = Dataid } });
-                // Each page load adds one to DataMood. DataMood() and DataRenQi() sort by this
-                // column, so those rankings follow view counts. Two loads read the same value and
-                // each write it back plus one.
-                m.DataMood = m.DataMood + 1;
-                // Writes the whole model back. Anything read by GetModel is saved again along with
-                // the new count.
-                dal.noodles.DataforDal.m_DataforDal.Update(m);
+                // An id that matches no item counts nothing, and the page renders with the detail
+                // fields empty, as the single-field methods below do.
+                if (null != m)
+                {
+                    // Each page load adds one to DataMood. DataMood() and DataRenQi() sort by this
+                    // column, so those rankings follow view counts. Two loads read the same value and
+                    // each write it back plus one.
+                    m.DataMood = m.DataMood + 1;
+                    // Writes the whole model back. Anything read by GetModel is saved again along with
+                    // the new count.
+                    dal.noodles.DataforDal.m_DataforDal.Update(m);
+                }
             }
         }
         /// <summary>
@@ -1582,6 +1587,11 @@ namespace noodles.Soft
                 Model.noodles.Datafor m = dal.noodles.DataforDal.m_DataforDal.GetModel("DataId=@DataId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@DataId", ParamValue = Dataid } });
                 //站点设置
                 Model.noodles.Configfor cm = dal.noodles.ConfigDal.m_WebConfigDal.GetModel("WebId=@WebId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@WebId", ParamValue = 1 } });
+                // An id that matches no item yields no download block either.
+                if (null == m)
+                {
+                    return htmlstr.ToString();
+                }
                 // WebNoneStatis 0 shows four download slots. Any other value replaces them with
                 // the WebNotes text.
                 if (cm.WebNoneStatis == 0)
