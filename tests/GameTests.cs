@@ -73,6 +73,19 @@ namespace noodles.Tests
                 Assert.Contains(link, Regex.Match(new Site().Get("Game/index.aspx"), "<ul id=\"GameList\">(.*?)</ul>", RegexOptions.Singleline).Value);
                 Assert.DoesNotContain(link, Regex.Match(new Site().Get("App/index.aspx"), "<ul id=\"GameList\">(.*?)</ul>", RegexOptions.Singleline).Value);
             }
+            // A category's list holds its newest games even when twelve newer games of another category follow them.
+            int olderGame = Game(Unique("围棋"), Unique("棋类"), true), olderApp = Game(Unique("笔记"), Unique("效率"), false);
+            var admin = new Site().Admin();
+            string other = Unique("其他"), lang = AddLanguage(admin);
+            Assert.True(admin.PostJson("ajax/Admin_GameBase.ashx", "type", "CateAdd", "GameCateName", other).GetProperty("Success").GetBoolean());
+            other = Site.Sql("SELECT GameCateId FROM GameCategoryfor WHERE GameCateName='" + other + "'");
+            for (int i = 0; i < 12; i++)
+            {
+                Assert.True(admin.PostJson("ajax/Admin_GameBase.ashx", "type", "GameAdd", "Game_Name", Unique("新作"), "Game_Cate", other, "Game_Lang", lang,
+                    "Game_Grade", "4", "text", "<p>新作的内容</p>").GetProperty("Success").GetBoolean());
+            }
+            Assert.Contains("href=\"./index.aspx?Gamesid=" + olderGame + "\"", Regex.Match(new Site().Get("Game/index.aspx"), "<ul id=\"GameList\">(.*?)</ul>", RegexOptions.Singleline).Value);
+            Assert.Contains("href=\"./index.aspx?Gamesid=" + olderApp + "\"", Regex.Match(new Site().Get("App/index.aspx"), "<ul id=\"GameList\">(.*?)</ul>", RegexOptions.Singleline).Value);
         }
 
         [Fact]

@@ -331,11 +331,9 @@ namespace noodles.APP
         {
             System.Text.StringBuilder htmls = new System.Text.StringBuilder();
 
-            // The filter on pid runs in memory after the 12 newest active games are fetched. The
-            // result can therefore hold fewer than 12 games, or none, even when the category has
-            // more.
+            // The 12 newest active games of category pid.
             IEnumerable<Gamefor> Employees = GameforDal.m_WebGameforDal.GetList(
-              String.Format(@"GameStatus=1"), 12, 1, true, "GameId,GameName,GameSimple,GameImg,GameCateId,GameFen,GameCtt,GameTime", "GameTime").Where(c=>c.GameCateId.Equals(pid));
+              String.Format(@"GameStatus=1 and GameCateId=@GameCateId"), 12, 1, true, "GameId,GameName,GameSimple,GameImg,GameCateId,GameFen,GameCtt,GameTime", "GameTime", new List<dbParam>() { new dbParam() { ParamName = "@GameCateId", ParamValue = pid } }).Where(c=>c.GameCateId.Equals(pid));
             foreach (Gamefor item in Employees)
             {
                 // Same 150-character cut with "..." as in GameListMood.

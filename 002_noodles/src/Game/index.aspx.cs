@@ -297,15 +297,12 @@ namespace noodles.Game
 
         #region 游戏列表根据时间排行
         /// <summary>
-        /// Takes the 12 newest published games across all categories and then keeps only those
-        /// whose GameCateId equals pid. The result can therefore hold fewer than 12 items, or none,
-        /// even when the category has more games.
+        /// The 12 newest published games whose GameCateId equals pid.
         /// </summary>
         public String GameList(int pid)
         {
             StringBuilder s = new StringBuilder();
-            List<Model.noodles.Gamefor> gamedata = dal.noodles.GameforDal.m_WebGameforDal.GetList("GameStatus=1", 12, 1, true, "GameId,GameName,GameSimple,GameImg,GameCateId,GameFen,GameCtt,GameTime", "GameTime");
-            // The filter runs in memory on the page already fetched, not in SQL.
+            List<Model.noodles.Gamefor> gamedata = dal.noodles.GameforDal.m_WebGameforDal.GetList("GameStatus=1 and GameCateId=@GameCateId", 12, 1, true, "GameId,GameName,GameSimple,GameImg,GameCateId,GameFen,GameCtt,GameTime", "GameTime", new List<dbParam>() { new dbParam() { ParamName = "@GameCateId", ParamValue = pid } });
             var strSearchText = from p in gamedata
                                 where p.GameCateId.Equals(pid)
                                 select p;
