@@ -143,16 +143,14 @@ namespace noodles
                 if (dataCategoryfor != null && dataCategoryfor2.DataCateId == dataCategoryfor.DataCateId)
                 {
                     stringBuilder.Append(string.Format("<a href=\"./SoftList.aspx?Classid={0}\" class=\"tag-link  cur\">{1}</a>", dataCategoryfor2.DataCateId, dataCategoryfor2.DataCateName));
-                    // The subtree's HTML is passed to string.Format as the format string with no
-                    // arguments. A category name containing "{" or "}" makes it throw
-                    // FormatException, so names in a subtree must not contain braces. The same
-                    // applies on the plain branch below.
-                    stringBuilder.Append(string.Format(CataGoryList(dataCategoryfor2.DataCateId), new object[0]));
+                    // The subtree's HTML is appended as it is, so a category name may hold "{" or
+                    // "}". The same applies on the plain branch below.
+                    stringBuilder.Append(CataGoryList(dataCategoryfor2.DataCateId));
                 }
                 else
                 {
                     stringBuilder.Append(string.Format("<a href=\"./SoftList.aspx?Classid={0}\" class=\"tag-link\">{1}</a>", dataCategoryfor2.DataCateId, dataCategoryfor2.DataCateName));
-                    stringBuilder.Append(string.Format(CataGoryList(dataCategoryfor2.DataCateId), new object[0]));
+                    stringBuilder.Append(CataGoryList(dataCategoryfor2.DataCateId));
                 }
             }
             return stringBuilder.ToString();
@@ -350,10 +348,8 @@ namespace noodles
                 if (datafor2.DataStatus == 1 && datafor2.DataCateId == dataCategoryfor.DataCateId)
                 {
                     stringBuilder.Append(string.Format(" <li class=\"rank-item on\">\r\n                   <a href=\"./index.aspx?Dataid={0}\" title=\"{1}\" class=\"item-name ellipsis\" target=\"_blank\">\r\n                    \r\n                      <span class=\"g-sort-num top\">1</span>\r\n                       \r\n                     {1}</a>\r\n                     <div class=\"item-info fix m120\">\r\n                         <img class=\"fl vab mr10 lazy\"  data-original=\"{2}\" width=\"66\" height=\"66\" alt=\"{1}\" src=\"{2}\">\r\n                        <p class=\"item-grade\">     \r\n                           <span class=\"dib\">{3}</span>\r\n                            <span class=\"g-star sty-2 star-{4}\"></span>\r\n                          </p>\r\n                          <a href=\"./index.aspx?Dataid={0}\" title=\"{1}\"  target=\"_blank\" class=\"item-btn\">下载</a>\r\n                           </div>\r\n                           </li>", datafor2.DataId, datafor2.DataName, datafor2.DataImg, dataCategoryfor.DataCateName, datafor2.DataGrade));
-                    // This lists the children of the item's category, not the category itself. It
-                    // goes through string.Format with no arguments, so the same no-braces rule on
-                    // category names applies.
-                    stringBuilder.Append(string.Format(CataGoryList(datafor2.DataCateId), new object[0]));
+                    // This lists the children of the item's category, not the category itself.
+                    stringBuilder.Append(CataGoryList(datafor2.DataCateId));
                 }
             }
             // Rank 2. The blocks for ranks 2 to 8 differ only in the page number and the badge
@@ -378,7 +374,7 @@ namespace noodles
                 if (datafor2.DataStatus == 1 && datafor2.DataCateId == dataCategoryfor2.DataCateId)
                 {
                     stringBuilder.Append(string.Format(" <li class=\"rank-item\">\r\n                   <a href=\"./index.aspx?Dataid={0}\" title=\"{1}\" class=\"item-name ellipsis\" target=\"_blank\">\r\n                    \r\n                     <span class=\"g-sort-num  second\">2</span>\r\n                       \r\n                     {1}</a>\r\n                     <div class=\"item-info fix m120\">\r\n                         <img class=\"fl vab mr10 lazy\"  data-original=\"{2}\" width=\"66\" height=\"66\" alt=\"{1}\" src=\"{2}\">\r\n                        <p class=\"item-grade\">     \r\n                           <span class=\"dib\">{3}</span>\r\n                            <span class=\"g-star sty-2 star-{4}\"></span>\r\n                          </p>\r\n                          <a href=\"./index.aspx?Dataid={0}\" title=\"{1}\"  target=\"_blank\" class=\"item-btn\">下载</a>\r\n                           </div>\r\n                           </li>", datafor2.DataId, datafor2.DataName, datafor2.DataImg, dataCategoryfor2.DataCateName, datafor2.DataGrade));
-                    stringBuilder.Append(string.Format(CataGoryList(datafor2.DataCateId), new object[0]));
+                    stringBuilder.Append(CataGoryList(datafor2.DataCateId));
                 }
             }
             List<Datafor> list3 = DataforDal.m_DataforDal.GetList("DataStatus=1 and DataCateId=@DataCateId", 1, 3, true, "DataId,DataName,DataImg,DataCateId,DataStatus,DataGrade", "DataMood", new List<dbParam> { new dbParam("@DataCateId", pid) });
@@ -401,7 +397,7 @@ namespace noodles
                 if (datafor2.DataStatus == 1 && datafor2.DataCateId == dataCategoryfor3.DataCateId)
                 {
                     stringBuilder.Append(string.Format(" <li class=\"rank-item\">\r\n                   <a href=\"./index.aspx?Dataid={0}\" title=\"{1}\" class=\"item-name ellipsis\" target=\"_blank\">\r\n                    \r\n                     <span class=\"g-sort-num  third\">3</span>\r\n                       \r\n                     {1}</a>\r\n                     <div class=\"item-info fix m120\">\r\n                         <img class=\"fl vab mr10 lazy\"  data-original=\"{2}\" width=\"66\" height=\"66\" alt=\"{1}\" src=\"{2}\">\r\n                        <p class=\"item-grade\">     \r\n                           <span class=\"dib\">{3}</span>\r\n                            <span class=\"g-star sty-2 star-{4}\"></span>\r\n                          </p>\r\n                          <a href=\"./index.aspx?Dataid={0}\" title=\"{1}\"  target=\"_blank\" class=\"item-btn\">下载</a>\r\n                           </div>\r\n                           </li>", datafor2.DataId, datafor2.DataName, datafor2.DataImg, dataCategoryfor3.DataCateName, datafor2.DataGrade));
-                    stringBuilder.Append(string.Format(CataGoryList(datafor2.DataCateId), new object[0]));
+                    stringBuilder.Append(CataGoryList(datafor2.DataCateId));
                 }
             }
             List<Datafor> list4 = DataforDal.m_DataforDal.GetList("DataStatus=1 and DataCateId=@DataCateId", 1, 4, true, "DataId,DataName,DataImg,DataCateId,DataStatus,DataGrade", "DataMood", new List<dbParam> { new dbParam("@DataCateId", pid) });
@@ -424,7 +420,7 @@ namespace noodles
                 if (datafor2.DataStatus == 1 && datafor2.DataCateId == dataCategoryfor4.DataCateId)
                 {
                     stringBuilder.Append(string.Format(" <li class=\"rank-item\">\r\n                   <a href=\"./index.aspx?Dataid={0}\" title=\"{1}\" class=\"item-name ellipsis\" target=\"_blank\">\r\n                    \r\n                     <span class=\"g-sort-num\">4</span>\r\n                       \r\n                     {1}</a>\r\n                     <div class=\"item-info fix m120\">\r\n                         <img class=\"fl vab mr10 lazy\"  data-original=\"{2}\" width=\"66\" height=\"66\" alt=\"{1}\" src=\"{2}\">\r\n                        <p class=\"item-grade\">     \r\n                           <span class=\"dib\">{3}</span>\r\n                            <span class=\"g-star sty-2 star-{4}\"></span>\r\n                          </p>\r\n                          <a href=\"./index.aspx?Dataid={0}\" title=\"{1}\"  target=\"_blank\" class=\"item-btn\">下载</a>\r\n                           </div>\r\n                           </li>", datafor2.DataId, datafor2.DataName, datafor2.DataImg, dataCategoryfor4.DataCateName, datafor2.DataGrade));
-                    stringBuilder.Append(string.Format(CataGoryList(datafor2.DataCateId), new object[0]));
+                    stringBuilder.Append(CataGoryList(datafor2.DataCateId));
                 }
             }
             List<Datafor> list5 = DataforDal.m_DataforDal.GetList("DataStatus=1 and DataCateId=@DataCateId", 1, 5, true, "DataId,DataName,DataImg,DataCateId,DataStatus,DataGrade", "DataMood", new List<dbParam> { new dbParam("@DataCateId", pid) });
@@ -447,7 +443,7 @@ namespace noodles
                 if (datafor2.DataStatus == 1 && datafor2.DataCateId == dataCategoryfor5.DataCateId)
                 {
                     stringBuilder.Append(string.Format(" <li class=\"rank-item\">\r\n                   <a href=\"./index.aspx?Dataid={0}\" title=\"{1}\" class=\"item-name ellipsis\" target=\"_blank\">\r\n                    \r\n                     <span class=\"g-sort-num\">5</span>\r\n                       \r\n                     {1}</a>\r\n                     <div class=\"item-info fix m120\">\r\n                         <img class=\"fl vab mr10 lazy\"  data-original=\"{2}\" width=\"66\" height=\"66\" alt=\"{1}\" src=\"{2}\">\r\n                        <p class=\"item-grade\">     \r\n                           <span class=\"dib\">{3}</span>\r\n                            <span class=\"g-star sty-2 star-{4}\"></span>\r\n                          </p>\r\n                          <a href=\"./index.aspx?Dataid={0}\" title=\"{1}\"  target=\"_blank\" class=\"item-btn\">下载</a>\r\n                           </div>\r\n                           </li>", datafor2.DataId, datafor2.DataName, datafor2.DataImg, dataCategoryfor5.DataCateName, datafor2.DataGrade));
-                    stringBuilder.Append(string.Format(CataGoryList(datafor2.DataCateId), new object[0]));
+                    stringBuilder.Append(CataGoryList(datafor2.DataCateId));
                 }
             }
             List<Datafor> list6 = DataforDal.m_DataforDal.GetList("DataStatus=1 and DataCateId=@DataCateId", 1, 6, true, "DataId,DataName,DataImg,DataCateId,DataStatus,DataGrade", "DataMood", new List<dbParam> { new dbParam("@DataCateId", pid) });
@@ -470,7 +466,7 @@ namespace noodles
                 if (datafor2.DataStatus == 1 && datafor2.DataCateId == dataCategoryfor6.DataCateId)
                 {
                     stringBuilder.Append(string.Format(" <li class=\"rank-item\">\r\n                   <a href=\"./index.aspx?Dataid={0}\" title=\"{1}\" class=\"item-name ellipsis\" target=\"_blank\">\r\n                    \r\n                     <span class=\"g-sort-num\">6</span>\r\n                       \r\n                     {1}</a>\r\n                     <div class=\"item-info fix m120\">\r\n                         <img class=\"fl vab mr10 lazy\"  data-original=\"{2}\" width=\"66\" height=\"66\" alt=\"{1}\" src=\"{2}\">\r\n                        <p class=\"item-grade\">     \r\n                           <span class=\"dib\">{3}</span>\r\n                            <span class=\"g-star sty-2 star-{4}\"></span>\r\n                          </p>\r\n                          <a href=\"./index.aspx?Dataid={0}\" title=\"{1}\"  target=\"_blank\" class=\"item-btn\">下载</a>\r\n                           </div>\r\n                           </li>", datafor2.DataId, datafor2.DataName, datafor2.DataImg, dataCategoryfor6.DataCateName, datafor2.DataGrade));
-                    stringBuilder.Append(string.Format(CataGoryList(datafor2.DataCateId), new object[0]));
+                    stringBuilder.Append(CataGoryList(datafor2.DataCateId));
                 }
             }
             List<Datafor> list7 = DataforDal.m_DataforDal.GetList("DataStatus=1 and DataCateId=@DataCateId", 1, 7, true, "DataId,DataName,DataImg,DataCateId,DataStatus,DataGrade", "DataMood", new List<dbParam> { new dbParam("@DataCateId", pid) });
@@ -493,7 +489,7 @@ namespace noodles
                 if (datafor2.DataStatus == 1 && datafor2.DataCateId == dataCategoryfor7.DataCateId)
                 {
                     stringBuilder.Append(string.Format(" <li class=\"rank-item\">\r\n                   <a href=\"./index.aspx?Dataid={0}\" title=\"{1}\" class=\"item-name ellipsis\" target=\"_blank\">\r\n                    \r\n                     <span class=\"g-sort-num\">7</span>\r\n                       \r\n                     {1}</a>\r\n                     <div class=\"item-info fix m120\">\r\n                         <img class=\"fl vab mr10 lazy\"  data-original=\"{2}\" width=\"66\" height=\"66\" alt=\"{1}\" src=\"{2}\">\r\n                        <p class=\"item-grade\">     \r\n                           <span class=\"dib\">{3}</span>\r\n                            <span class=\"g-star sty-2 star-{4}\"></span>\r\n                          </p>\r\n                          <a href=\"./index.aspx?Dataid={0}\" title=\"{1}\"  target=\"_blank\" class=\"item-btn\">下载</a>\r\n                           </div>\r\n                           </li>", datafor2.DataId, datafor2.DataName, datafor2.DataImg, dataCategoryfor7.DataCateName, datafor2.DataGrade));
-                    stringBuilder.Append(string.Format(CataGoryList(datafor2.DataCateId), new object[0]));
+                    stringBuilder.Append(CataGoryList(datafor2.DataCateId));
                 }
             }
             List<Datafor> list8 = DataforDal.m_DataforDal.GetList("DataStatus=1 and DataCateId=@DataCateId", 1, 8, true, "DataId,DataName,DataImg,DataCateId,DataStatus,DataGrade", "DataMood", new List<dbParam> { new dbParam("@DataCateId", pid) });
@@ -516,7 +512,7 @@ namespace noodles
                 if (datafor2.DataStatus == 1 && datafor2.DataCateId == dataCategoryfor8.DataCateId)
                 {
                     stringBuilder.Append(string.Format(" <li class=\"rank-item\">\r\n                   <a href=\"./index.aspx?Dataid={0}\" title=\"{1}\" class=\"item-name ellipsis\" target=\"_blank\">\r\n                    \r\n                     <span class=\"g-sort-num\">8</span>\r\n                       \r\n                     {1}</a>\r\n                     <div class=\"item-info fix m120\">\r\n                         <img class=\"fl vab mr10 lazy\"  data-original=\"{2}\" width=\"66\" height=\"66\" alt=\"{1}\" src=\"{2}\">\r\n                        <p class=\"item-grade\">     \r\n                           <span class=\"dib\">{3}</span>\r\n                            <span class=\"g-star sty-2 star-{4}\"></span>\r\n                          </p>\r\n                          <a href=\"./index.aspx?Dataid={0}\" title=\"{1}\"  target=\"_blank\" class=\"item-btn\">下载</a>\r\n                           </div>\r\n                           </li>", datafor2.DataId, datafor2.DataName, datafor2.DataImg, dataCategoryfor8.DataCateName, datafor2.DataGrade));
-                    stringBuilder.Append(string.Format(CataGoryList(datafor2.DataCateId), new object[0]));
+                    stringBuilder.Append(CataGoryList(datafor2.DataCateId));
                 }
             }
             return stringBuilder.ToString();
