@@ -701,9 +701,8 @@ namespace noodles
             {
                 if (linkfor.Status == 1)
                 {
-                    // HyperLink and LinkName are inserted as stored, with no encoding. A stored
-                    // value containing a quote therefore changes the anchor markup.
-                    stringBuilder.Append(string.Format(" <a href=\"{0}\" target=\"_blank\" class=\"link-item\" rel=\"nofollow\">{1}</a>", linkfor.HyperLink, linkfor.LinkName));
+                    // HyperLink and LinkName are inserted encoded.
+                    stringBuilder.Append(string.Format(" <a href=\"{0}\" target=\"_blank\" class=\"link-item\" rel=\"nofollow\">{1}</a>", System.Web.HttpUtility.HtmlAttributeEncode(linkfor.HyperLink), System.Web.HttpUtility.HtmlEncode(linkfor.LinkName)));
                 }
             }
             return stringBuilder.ToString();

@@ -759,7 +759,7 @@ namespace noodles
             {
                 if (p.Status == 1)
                 {
-                    myJson.Append(string.Format(@" <a href=""{0}"" target=""_blank"" class=""link-item"" rel=""nofollow"">{1}</a>", p.HyperLink, p.LinkName));
+                    myJson.Append(string.Format(@" <a href=""{0}"" target=""_blank"" class=""link-item"" rel=""nofollow"">{1}</a>", HttpUtility.HtmlAttributeEncode(p.HyperLink), HttpUtility.HtmlEncode(p.LinkName)));
                 }
             }
             return myJson.ToString();

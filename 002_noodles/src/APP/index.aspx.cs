@@ -1898,7 +1898,7 @@ String.Format(@"GameCateId in(" + ClassIdList(configmodel.WebAppClassPara) + ") 
                 // Only status 1 is shown. Any other value, including 0, is left out.
                 if (item.Status == 1)
                 {
-                    htmls.Append(string.Format(@" <a href=""{0}"" target=""_blank"" class=""link-item"" rel=""nofollow"">{1}</a>", item.HyperLink, item.LinkName));
+                    htmls.Append(string.Format(@" <a href=""{0}"" target=""_blank"" class=""link-item"" rel=""nofollow"">{1}</a>", HttpUtility.HtmlAttributeEncode(item.HyperLink), HttpUtility.HtmlEncode(item.LinkName)));
                 }
             }
             return htmls.ToString();

@@ -1260,9 +1260,9 @@ namespace noodles.Game
             {
                 if (item.Status == 1)
                 {
-                    // HyperLink and LinkName are inserted without encoding. rel="nofollow" is
+                    // HyperLink and LinkName are inserted encoded. rel="nofollow" is
                     // fixed on every link.
-                    s.Append(string.Format(" <a href=\"{0}\" target=\"_blank\" class=\"link-item\" rel=\"nofollow\">{1}</a>", item.HyperLink, item.LinkName));
+                    s.Append(string.Format(" <a href=\"{0}\" target=\"_blank\" class=\"link-item\" rel=\"nofollow\">{1}</a>", HttpUtility.HtmlAttributeEncode(item.HyperLink), HttpUtility.HtmlEncode(item.LinkName)));
                 }
             }
             return s.ToString();

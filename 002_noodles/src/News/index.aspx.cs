@@ -1212,7 +1212,7 @@ namespace noodles.News
                 // query.
                 if (lurennb.Status == 1)
                 {
-                    htmllu.Append(string.Format(@" <a href=""{0}"" target=""_blank"" class=""link-item"" rel=""nofollow"">{1}</a>",lurennb.HyperLink,lurennb.LinkName));
+                    htmllu.Append(string.Format(@" <a href=""{0}"" target=""_blank"" class=""link-item"" rel=""nofollow"">{1}</a>",System.Web.HttpUtility.HtmlAttributeEncode(lurennb.HyperLink), System.Web.HttpUtility.HtmlEncode(lurennb.LinkName)));
                 }
             }
             return htmllu.ToString();

@@ -1819,7 +1819,7 @@ namespace noodles.Soft
                 // Only links with Status 1 are shown.
                 if (m.Status == 1)
                 {
-                    htmlstr.Append(string.Format(@" <a href=""{0}"" target=""_blank"" class=""link-item"" rel=""nofollow"">{1}</a>", m.HyperLink, m.LinkName));
+                    htmlstr.Append(string.Format(@" <a href=""{0}"" target=""_blank"" class=""link-item"" rel=""nofollow"">{1}</a>", HttpUtility.HtmlAttributeEncode(m.HyperLink), HttpUtility.HtmlEncode(m.LinkName)));
                 }
             }
             return htmlstr.ToString();
