@@ -197,6 +197,13 @@ namespace noodles.Tests
             Assert.Equal(1, list.GetProperty("pegecount").GetInt32());
             Assert.Contains(text, list.GetProperty("pagelist").GetString());
             Assert.Contains("<span id=\"CommentCount\">1</span>", site.Get("Game/index.aspx?Gamesid=" + g));
+            // The list gives the page asked for: with a second comment, page two of one comment a page holds the first one.
+            string second = Unique("第二条");
+            Assert.True(site.PostJson("ajax/game.ashx", "type", "PinLun", "gamesid", g.ToString(), "text", second).GetProperty("Success").GetBoolean());
+            list = site.PostJson("ajax/game.ashx", "type", "PinlunList", "gamesid", g.ToString(), "pid", "1", "pagesize", "1", "pageindex", "2");
+            Assert.Equal(2, list.GetProperty("pegecount").GetInt32());
+            Assert.Contains(text, list.GetProperty("pagelist").GetString());
+            Assert.DoesNotContain(second, list.GetProperty("pagelist").GetString());
         }
 
         [Fact]
@@ -224,12 +231,26 @@ namespace noodles.Tests
         }
 
         [Fact]
-        public void EmptyCommentIsRefusedAndNotStored()
+        public void EmptyCommentAndCommentWithAListedWordAreRefusedAndNotStored()
         {
             int g = Game(Unique("空评"), Unique("体育"), true);
-            // The word check runs first: any word list (the seeded one is '') is LIKE '%%', so the answer is No.
-            Assert.Equal("No", new Site().Post("ajax/game.ashx", "type", "PinLun", "gamesid", g.ToString(), "text", ""));
+            // An empty comment holds no listed word; it is refused as empty ("errer").
+            Assert.Equal("errer", new Site().Post("ajax/game.ashx", "type", "PinLun", "gamesid", g.ToString(), "text", ""));
             Assert.Equal("0", Site.Sql("SELECT COUNT(*) FROM GameCommentfor WHERE GameId=" + g));
+            // A comment that contains a word of the settings' list amid other text gets "No"; a plain one, or one that is only a piece of the list, passes.
+            string word = Unique("禁词"), before = Site.Sql("SELECT ifnull(WebSensitivePara, '') FROM Configfor WHERE WebId=1");
+            Site.Sql("UPDATE Configfor SET WebSensitivePara='" + Unique("脏话") + "," + word + "' WHERE WebId=1");
+            try
+            {
+                Assert.Equal("No", new Site().Post("ajax/game.ashx", "type", "PinLun", "gamesid", g.ToString(), "text", "这个游戏里有" + word + "这个词"));
+                Assert.True(new Site().PostJson("ajax/game.ashx", "type", "PinLun", "gamesid", g.ToString(), "text", "很好玩").GetProperty("Success").GetBoolean());
+                Assert.True(new Site().PostJson("ajax/game.ashx", "type", "PinLun", "gamesid", g.ToString(), "text", "禁词").GetProperty("Success").GetBoolean());
+                Assert.Equal("2", Site.Sql("SELECT COUNT(*) FROM GameCommentfor WHERE GameId=" + g));
+            }
+            finally
+            {
+                Site.Sql("UPDATE Configfor SET WebSensitivePara='" + before + "' WHERE WebId=1");
+            }
         }
     }
 }

@@ -105,6 +105,12 @@ namespace noodles.Tests
             Assert.Equal(1, list.GetProperty("pagecount").GetInt32());
             Assert.Contains("&lt;b&gt;好&lt;/b&gt;文章", list.GetProperty("pagelist").GetString());
             Assert.Contains("<span id=\"CommentCount\">1</span>", site.Get("News/index.aspx?Newsid=" + id));
+            // The list gives the page asked for: with a second comment, page two of one comment a page holds the first one.
+            Assert.True(site.PostJson("ajax/Overall.ashx", "type", "PinLun", "hidqid", id.ToString(), "text", "第二条评论").GetProperty("Success").GetBoolean());
+            list = site.PostJson("ajax/Overall.ashx", "type", "PinlunList", "hidqid", id.ToString(), "pid", "1", "pagesize", "1", "pageindex", "2");
+            Assert.Equal(2, list.GetProperty("pagecount").GetInt32());
+            Assert.Contains("&lt;b&gt;好&lt;/b&gt;文章", list.GetProperty("pagelist").GetString());
+            Assert.DoesNotContain("第二条评论", list.GetProperty("pagelist").GetString());
         }
 
         [Fact]
@@ -129,14 +135,28 @@ namespace noodles.Tests
         }
 
         [Fact]
-        public void EmptyCommentIsRefusedByTheWordCheck()
+        public void EmptyCommentAndCommentWithAListedWordAreRefused()
         {
             var site = new Site().Admin();
             int id = AddArticle(site);
-            // The word check runs first: the word list LIKE '%%' matches, so an empty comment gets "No".
-            Assert.Equal("No", site.Post("ajax/Overall.ashx", "type", "PinLun", "hidqid", id.ToString(), "text", ""));
-            Assert.Equal("No", site.Post("ajax/Overall.ashx", "type", "PinLun", "hidqid", id.ToString(), "text", "<p></p>"));
+            // An empty comment holds no listed word; it is refused as empty ("errer").
+            Assert.Equal("errer", site.Post("ajax/Overall.ashx", "type", "PinLun", "hidqid", id.ToString(), "text", ""));
+            Assert.Equal("errer", site.Post("ajax/Overall.ashx", "type", "PinLun", "hidqid", id.ToString(), "text", "<p></p>"));
             Assert.Equal(0, Comments(site, id, "1").GetProperty("pagecount").GetInt32());
+            // A comment that contains a word of the settings' list amid other text gets "No"; a plain one, or one that is only a piece of the list, passes.
+            string word = Unique("禁词"), before = Site.Sql("SELECT ifnull(WebSensitivePara, '') FROM Configfor WHERE WebId=1");
+            Site.Sql("UPDATE Configfor SET WebSensitivePara='" + Unique("脏话") + "," + word + "' WHERE WebId=1");
+            try
+            {
+                Assert.Equal("No", site.Post("ajax/Overall.ashx", "type", "PinLun", "hidqid", id.ToString(), "text", "这篇文章里有" + word + "这个词"));
+                Assert.True(site.PostJson("ajax/Overall.ashx", "type", "PinLun", "hidqid", id.ToString(), "text", "写得很好").GetProperty("Success").GetBoolean());
+                Assert.True(site.PostJson("ajax/Overall.ashx", "type", "PinLun", "hidqid", id.ToString(), "text", "禁词").GetProperty("Success").GetBoolean());
+                Assert.Equal(2, Comments(site, id, "1").GetProperty("pagecount").GetInt32());
+            }
+            finally
+            {
+                Site.Sql("UPDATE Configfor SET WebSensitivePara='" + before + "' WHERE WebId=1");
+            }
         }
     }
 }

@@ -111,6 +111,16 @@ namespace noodles.Tests
             found = Search(site, "News", news);
             Assert.Equal(1, found.GetProperty("pagecount").GetInt32());
             Assert.Contains("/News/index.aspx?Newsid=" + newsId + "\" title=\"" + news + "\"", found.GetProperty("pagelist").GetString());
+            // The searches give the page asked for: of two finds, page two of one find a page holds the older one.
+            string same = Unique("翻页");
+            string olderSoft = AddSoft(site, same + "甲"), newerSoft = AddSoft(site, same + "乙"), olderNews = AddNews(site, same + "甲"), newerNews = AddNews(site, same + "乙");
+            foreach (string[] t in new[] { new[] { "Soft", "/Soft/index.aspx?Dataid=", olderSoft, newerSoft }, new[] { "News", "/News/index.aspx?Newsid=", olderNews, newerNews } })
+            {
+                found = site.PostJson("ajax/Overall.ashx", "type", t[0], "title", same, "pagesize", "1", "pageindex", "2");
+                Assert.Equal(2, found.GetProperty("pagecount").GetInt32());
+                Assert.Contains(t[1] + t[2] + "\"", found.GetProperty("pagelist").GetString());
+                Assert.DoesNotContain(t[1] + t[3] + "\"", found.GetProperty("pagelist").GetString());
+            }
         }
 
         [Fact]

@@ -176,11 +176,16 @@ namespace noodles.ajax
             int Id = Convert.ToInt32(context.Request.Form["hidqid"].ToString());
             string content = context.Request.Form["text"];
             string contenttext = CRegex.FilterHTML(content);
-            //验证是否存在敏感词
-            List<dbParam> param = new List<dbParam>(){
-              new dbParam(){ParamName="@SensiTive",ParamValue="%"+contenttext+"%"}
-            };
-            int count = ConfigDal.m_WebConfigDal.GetCount("WebSensitivePara like @SensiTive",param);
+            //验证是否存在敏感词（词表中的词以逗号、竖线或换行分隔）
+            Configfor sc = ConfigDal.m_WebConfigDal.GetModel("WebId=@WebId", new List<dbParam>() { new dbParam() { ParamName = "@WebId", ParamValue = 1 } });
+            int count = 0;
+            foreach (string word in (sc.WebSensitivePara ?? "").Split(new char[] { ',', '，', '|', '\r', '\n' }))
+            {
+                if (word.Trim() != "" && contenttext.Contains(word.Trim()))
+                {
+                    count++;
+                }
+            }
             if (count > 0)
             {
                 return "No";
@@ -331,7 +336,7 @@ namespace noodles.ajax
               new dbParam(){ParamName="@NewsName",ParamValue="%"+title+"%"}
             };
             int count = NewsforDal.m_WebNewsforDal.GetCount("NewsName like @NewsName", param);
-            List<Newfor> list2 = NewsforDal.m_WebNewsforDal.GetList("NewsName like @NewsName", 10, 1, true, "NewsId,NewsName,NewsTion,NewsImg,NewsCtt,CateId,NewsTime", "NewsTime", param);
+            List<Newfor> list2 = NewsforDal.m_WebNewsforDal.GetList("NewsName like @NewsName", pagesize, pageindex, true, "NewsId,NewsName,NewsTion,NewsImg,NewsCtt,CateId,NewsTime", "NewsTime", param);
             dic.Add("pagecount", count);
             foreach (Newfor n in list2)
             {
@@ -374,7 +379,7 @@ namespace noodles.ajax
             };
             int count = DataforDal.m_DataforDal.GetCount("DataStatus=1 and DataName like @DataName", param);
             dic.Add("pagecount", count);
-            List<Datafor> list2 = DataforDal.m_DataforDal.GetList("DataStatus=1 and DataName like @DataName", 10, 1, true, "DataId,DataName,DataImg,DataBig,DatasTime,DataLang,DataCtt,DataCateId,DataStatus,DataGrade,DataPower", "DatasTime", param);
+            List<Datafor> list2 = DataforDal.m_DataforDal.GetList("DataStatus=1 and DataName like @DataName", pagesize, pageindex, true, "DataId,DataName,DataImg,DataBig,DatasTime,DataLang,DataCtt,DataCateId,DataStatus,DataGrade,DataPower", "DatasTime", param);
             if (list2 != null && list2.Count > 0)
             {
                 foreach (Datafor d in list2)
@@ -440,7 +445,7 @@ namespace noodles.ajax
             };
             int count = NewsCommentforDal.m_NewsCommentforDal.GetCount("NewsId=@NewsId and 1=1", param);
             Configfor wc = ConfigDal.m_WebConfigDal.GetModel("WebId=@WebId", new List<dbParam>() { new dbParam() { ParamName = "@WebId", ParamValue = pid } });
-            List<NewsCommentfor> list = NewsCommentforDal.m_NewsCommentforDal.GetList("NewsId=@NewsId", 10, 1, true, "NewsComTitle,NewsComText,NewsComTime,NewsComStatus", "NewsComTime", param);
+            List<NewsCommentfor> list = NewsCommentforDal.m_NewsCommentforDal.GetList("NewsId=@NewsId", pagesize, pageindex, true, "NewsComTitle,NewsComText,NewsComTime,NewsComStatus", "NewsComTime", param);
             dic.Add("pagecount", count);
             foreach (NewsCommentfor nc in list)
             {

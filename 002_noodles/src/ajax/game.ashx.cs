@@ -176,7 +176,7 @@ namespace noodles.ajax
             int pageindex = Convert.ToInt32(context.Request.Form["pageindex"]);
             List<dbParam> p = new List<dbParam>() { new dbParam() { ParamName = "@GameId", ParamValue = gameid } };
             int pagecount = GameCommentforDal.m_GameCommentforDal.GetCount("GameId=@GameId and 1=1", p);
-            var gamelist = GameCommentforDal.m_GameCommentforDal.GetList("GameId=@GameId", 10, 1, true, "GameComTitle,GameComTime,GameComText,GameComStatus", "GameComTime", p);
+            var gamelist = GameCommentforDal.m_GameCommentforDal.GetList("GameId=@GameId", pagesize, pageindex, true, "GameComTitle,GameComTime,GameComText,GameComStatus", "GameComTime", p);
             dic.Add("pegecount", pagecount);
             var gw = ConfigDal.m_WebConfigDal.GetModel("WebId=@WebId", new List<dbParam>() { new dbParam() { ParamName = "@WebId", ParamValue = id } });
             foreach (var item in gamelist)
@@ -211,8 +211,16 @@ namespace noodles.ajax
             int gameid = Convert.ToInt32(context.Request.Form["gamesid"]);
             string text = context.Request.Form["text"];
             string cot = CRegex.FilterHTML(text);
-            List<dbParam> p = new List<dbParam>() { new dbParam() { ParamName = "@SensiTive", ParamValue = "%" + cot + "%" } };
-            int no = ConfigDal.m_WebConfigDal.GetCount("WebSensitivePara like @SensiTive", p);
+            //敏感词表中的词以逗号、竖线或换行分隔
+            var sc = ConfigDal.m_WebConfigDal.GetModel("WebId=@WebId", new List<dbParam>() { new dbParam() { ParamName = "@WebId", ParamValue = 1 } });
+            int no = 0;
+            foreach (string word in (sc.WebSensitivePara ?? "").Split(new char[] { ',', '，', '|', '\r', '\n' }))
+            {
+                if (word.Trim() != "" && cot.Contains(word.Trim()))
+                {
+                    no++;
+                }
+            }
             if (no > 0)
             {
                 return "No";
