@@ -144,6 +144,12 @@ namespace noodles.Tests
             Assert.Equal("ok", AdminSettingsTests.Post(site, Other, form));
             Assert.DoesNotContain(text, site.PostJson(Other, "type", "feed", "pagesize", "5", "pageindex", "1").GetProperty("pagelist").GetString());
             Assert.Equal("error", AdminSettingsTests.Post(site, Other, form));
+            // Feedback on an item that was deleted since is still listed, with no item name.
+            string later = Unique("资源已删除");
+            Assert.True(new Site().PostJson("ajax/Overall.ashx", "type", "feed", "pid", data, "ids", "1", "pcontent", later).GetProperty("Success").GetBoolean());
+            Assert.Equal("ok", site.Post("ajax/Admin_DateBase.ashx", "type", "del", "datadelid", data));
+            rows = site.PostJson(Other, "type", "feed", "pagesize", "5", "pageindex", "1").GetProperty("pagelist").GetString();
+            Assert.Contains("<li class=\"l5\"></li>\n             <li class=\"l2\">" + later + "</li>", rows);
         }
 
         [Fact]

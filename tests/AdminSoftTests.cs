@@ -225,6 +225,11 @@ namespace noodles.Tests
             Assert.Equal("谢谢|" + status, Site.Sql("SELECT CommentText, CommentStatus FROM Commentfor WHERE CommentId=" + com));
             Assert.Equal("ok", site.Post(Handler, "type", "CommDel", "id", com));
             Assert.Equal("error", site.Post(Handler, "type", "CommDel", "id", com));
+            // A comment whose item was deleted is still listed, with no item name.
+            string gone = Add(site, Unique("soft")), orphan = Unique("评论");
+            Site.Sql("INSERT INTO Commentfor (UserId, DataId, CommentStatus, CommentTitle, CommentText, CommentIP, CommentTime) VALUES (0, " + gone + ", 0, '" + orphan + "', '', '10.0.0.1', datetime('now', 'localtime'))");
+            Assert.Equal("ok", site.Post(Handler, "type", "del", "datadelid", gone));
+            Assert.Contains("<li class=\"l4\"></li>\n                   <li class=\"l2\">" + orphan + "</li>", List(site, "type", "PinLun"));
         }
 
         [Fact]

@@ -469,7 +469,7 @@ namespace noodles.ajax
                  </ul>"
                       ,
                       headDF.FeedId,
-                        HttpUtility.HtmlEncode(DataforDal.m_DataforDal.GetModel("DataId=@DataId", new List<dbParam>() { new dbParam() { ParamName = "@DataId", ParamValue = headDF.DataId } }).DataSimple),
+                        HttpUtility.HtmlEncode((DataforDal.m_DataforDal.GetModel("DataId=@DataId", new List<dbParam>() { new dbParam() { ParamName = "@DataId", ParamValue = headDF.DataId } }) ?? new Datafor()).DataSimple),
                         HttpUtility.HtmlEncode(headDF.FeedCtt),
                         HttpUtility.HtmlEncode(headDF.FeedIP),
                        headDF.FeedTime.ToString(),
