@@ -58,11 +58,10 @@ namespace noodles.admin
                 // so no tabs are shown.
                 if (Clauseid > 0)
                 {
-                    // Unlike the other helpers, Main is used below without a null check. A missing
-                    // row raises NullReferenceException, which the catch turns into the generic
-                    // exception.
+                    // A missing row stands as an empty clause (id 0), which matches no branch, so
+                    // no tabs are shown.
                     Clausefor Main = dal.noodles.ClauseforDal.m_ClauseforDal.GetModel("ClauseId=@ClauseId",
-                        new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@ClauseId", ParamValue = Clauseid } });
+                        new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@ClauseId", ParamValue = Clauseid } }) ?? new Clausefor();
                     // Each branch writes the full list in the same order, from 1 to 11, and
                     // differs only in where class "a1" sits. Adding a clause means adding a link
                     // to every branch and a new branch.

@@ -20,7 +20,7 @@ namespace noodles.admin
     /// Code-behind for the settings editor. Each public method returns one stored setting as text,
     /// or as pre-built option, radio or input markup for the page to insert. Methods that use
     /// GetList read one column from the first settings row. Methods that use GetModel look up a row
-    /// by WebId and render nothing unless the query gives a positive id.
+    /// by WebId and render nothing unless the query gives the positive id of a stored row.
     /// </summary>
     public class Admin_Config : System.Web.UI.Page
     {
@@ -574,6 +574,7 @@ namespace noodles.admin
             if (WebsId > 0)
             {
                 Configfor cm = ConfigDal.m_WebConfigDal.GetModel("WebId=@WebId", new List<dbParam> { new dbParam { ParamName = "@WebId", ParamValue = WebsId } });
+                if (cm == null) return "";
                 // Only 0 and 1 produce options. Any other stored status makes this return an empty
                 // string, so the select would be empty.
                 if (cm.WebTorkStatus == 0)
@@ -599,6 +600,7 @@ namespace noodles.admin
             if (WebsId > 0)
             {
                 Configfor cm = ConfigDal.m_WebConfigDal.GetModel("WebId=@WebId", new List<dbParam> { new dbParam { ParamName = "@WebId", ParamValue = WebsId } });
+                if (cm == null) return "";
                 // Unlike TorkKg, any non-zero status selects the "on" option, so the select always
                 // has two entries.
                 if (cm.WebNoneStatis == 0)
@@ -624,6 +626,7 @@ namespace noodles.admin
             if (WebsId > 0)
             {
                 Configfor cm = ConfigDal.m_WebConfigDal.GetModel("WebId=@WebId", new List<dbParam> { new dbParam { ParamName = "@WebId", ParamValue = WebsId } });
+                if (cm == null) return "";
                 // Zero selects "off". Every other value selects "on".
                 if (cm.WebGameComStatus == 0)
                 {
@@ -665,6 +668,7 @@ namespace noodles.admin
                 // The same WebNoneStatis column drives NotesKg. Both must agree on 0 meaning off
                 // for the select and the visible input to match.
                 Configfor cm = ConfigDal.m_WebConfigDal.GetModel("WebId=@WebId", new List<dbParam> { new dbParam { ParamName = "@WebId", ParamValue = WebsId } });
+                if (cm == null) return "";
 
                 // The warning input is rendered in both branches, so Web_Notes is always in the
                 // page. Only the inline display:none differs, and status 1 is the only value that
@@ -699,6 +703,7 @@ namespace noodles.admin
             if (WebsId > 0)
             {
                 Configfor cm = ConfigDal.m_WebConfigDal.GetModel("WebId=@WebId", new List<dbParam> { new dbParam { ParamName = "@WebId", ParamValue = WebsId } });
+                if (cm == null) return "";
 
                 // Works like Notes, driven by WebGameStatis. Only 1 shows the Rtionsts block, and
                 // every other value hides it while keeping Web_Game_Notes in the page.
@@ -747,6 +752,7 @@ namespace noodles.admin
             if (WebsId > 0)
             {
                 Configfor cm = ConfigDal.m_WebConfigDal.GetModel("WebId=@WebId", new List<dbParam> { new dbParam { ParamName = "@WebId", ParamValue = WebsId } });
+                if (cm == null) return "";
                 // Shares WebGameStatis with GameNotes. Here 0 means off and any other value means
                 // on.
                 if (cm.WebGameStatis == 0)
@@ -772,6 +778,7 @@ namespace noodles.admin
             if (WebsId > 0)
             {
                 Configfor cm = ConfigDal.m_WebConfigDal.GetModel("WebId=@WebId", new List<dbParam> { new dbParam { ParamName = "@WebId", ParamValue = WebsId } });
+                if (cm == null) return "";
                 // Like TorkKg, values other than 0 and 1 yield no options.
                 if (cm.WebNewsComStatus == 0)
                 {
@@ -796,6 +803,7 @@ namespace noodles.admin
             if (WebsId > 0)
             {
                 Configfor cm = ConfigDal.m_WebConfigDal.GetModel("WebId=@WebId", new List<dbParam> { new dbParam { ParamName = "@WebId", ParamValue = WebsId } });
+                if (cm == null) return "";
                 // Only 0 and 1 render options. Any other stored value returns an empty string.
                 if (cm.WebDataComStatus == 0)
                 {
@@ -993,6 +1001,7 @@ namespace noodles.admin
             {
                 // Unlike dataeditsta, this reads the row matching the query id.
                 Configfor cm = ConfigDal.m_WebConfigDal.GetModel("WebId=@WebId", new List<dbParam> { new dbParam { ParamName = "@WebId", ParamValue = WebsId } });
+                if (cm == null) return "";
                 // The closing-message input is always emitted. Its Radiost block is visible only
                 // when the switch is 1, otherwise it carries display:none, and any value other
                 // than 1 hides it.

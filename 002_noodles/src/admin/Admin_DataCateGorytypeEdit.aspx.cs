@@ -63,7 +63,7 @@ namespace noodles.admin
                 foreach (DataCategoryfor item in DataCatefors)
                 {
                     DataCategoryfor Datecatefor = DataCategoryforDal.m_DataCategoryfor.GetModel("DataCateId=@DataCateId", new List<dbParam>() { new dbParam() { ParamName = "@DataCateId", ParamValue = Catesid } });
-                    if (Datecatefor.DataCateEid == item.DataCateId)
+                    if (Datecatefor != null && Datecatefor.DataCateEid == item.DataCateId)
                     {
                         stbd.Append(string.Format("{0}", item.DataCateName.ToString()));
                     }

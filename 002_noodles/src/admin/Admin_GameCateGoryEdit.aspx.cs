@@ -73,9 +73,9 @@ namespace noodles.admin
             // The id goes to the lookup as a parameter, never concatenated into the filter text.
             // The lookup runs before the Catesid check, so it also runs when the id is 0.
             GameCategoryfor _GameCategoryfor = dal.noodles.GameCategoryforDal.m_GameGategoryforDal.GetModel("GameCateId=@GameCateId", sqlParams);
-            // Only a positive id writes anything. Ids 0 and below, including unparsable input,
-            // leave the output empty.
-            if (Catesid > 0)
+            // Only a positive id of a stored category writes anything. Ids 0 and below, including
+            // unparsable input, and ids with no category leave the output empty.
+            if (Catesid > 0 && _GameCategoryfor != null)
             {
                 strcontent.Append(string.Format("{0}", _GameCategoryfor.GameCateId));
             }
@@ -96,7 +96,7 @@ namespace noodles.admin
             // Same lookup as GameCateId, with the parameter named "GameCateId" as it stands
             // against the "@GameCateId" placeholder.
             GameCategoryfor _GameCategoryfor = dal.noodles.GameCategoryforDal.m_GameGategoryforDal.GetModel("GameCateId=@GameCateId", sqlParams);
-            if (Catesid > 0)
+            if (Catesid > 0 && _GameCategoryfor != null)
             {
                 strcontent.Append(string.Format("{0}", _GameCategoryfor.GameCateName));
             }
