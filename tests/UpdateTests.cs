@@ -112,7 +112,7 @@ namespace noodles.Tests
         }
 
         [Fact]
-        public void VersionsCompareDigitByDigitFromTheLeft()
+        public void VersionsComparePartByPartFromTheLeft()
         {
             Serve(Path.Combine(Top, "stubs", "update-server", "root"));
             var site = new Site().Admin();
@@ -124,6 +124,47 @@ namespace noodles.Tests
             html = site.Get(Page);
             Assert.DoesNotContain("btnUpdate", html);
             Assert.Equal("已是最新版本，不需要更新！", Span(html, "lblDisplay"));
+            // Parts of more than one digit and versions of fewer parts compare as numbers too.
+            foreach (string older in new[] { "0.10.0.0", "1.0" })
+            {
+                Install(older);
+                Assert.Contains("name=\"btnUpdate\"", site.Get(Page));
+            }
+            Install("1.0.0.10");
+            Assert.Equal("已是最新版本，不需要更新！", Span(site.Get(Page), "lblDisplay"));
+        }
+
+        [Fact]
+        public void TextFileIsFetchedAFailedDownloadIsNoUpdateAndAListWithNothingToFetchIsDone()
+        {
+            string folder = Directory.CreateTempSubdirectory("noodles-update-").FullName;
+            try
+            {
+                // A listed .txt file is fetched from the server under its name with .aspx; missing.htm is not on the server.
+                Directory.CreateDirectory(Path.Combine(folder, "files", "update", "patch"));
+                File.WriteAllText(Path.Combine(folder, "files", "update", "patch", "readme.aspx"), "readme");
+                File.WriteAllText(Path.Combine(folder, "server.xml"), "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n<update><version>1.0.0.1</version>" +
+                    "<filelist sourcepath=\"http://127.0.0.1:@PORT@/files/\"><file filesname=\"update/patch\"><item name=\"readme.txt\"/><item name=\"missing.htm\"/></file></filelist></update>");
+                // A list whose only file would leave the site folder, so that nothing is fetched.
+                File.WriteAllText(Path.Combine(folder, "nothing.xml"), "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n<update><version>1.0.0.1</version>" +
+                    "<filelist sourcepath=\"http://127.0.0.1/files/\"><file filesname=\"..\"><item name=\"noodles-outside.htm\"/></file></filelist></update>");
+                Serve(folder);
+                var site = new Site().Admin();
+                string html = Click(site);
+                Assert.Equal("更新失败，请重试。", Span(html, "lblDisplay"));
+                Assert.Equal("1.0.0.0", Span(html, "CurrentVersion"));
+                Assert.Contains("name=\"btnUpdate\"", html);
+                Assert.Equal(userVersion, File.ReadAllText(UserVersion));
+                Assert.Equal("readme", File.ReadAllText(Path.Combine(Web, "update", "patch", "readme.txt")));
+                File.WriteAllText(AutoUpdate, Regex.Replace(autoUpdate, "<url>.*</url>", "<url>http://127.0.0.1:" + port + "/nothing.xml</url>"));
+                html = Click(site);
+                Assert.Equal("更新完成。", Span(html, "lblDisplay"));
+                Assert.Equal("1.0.0.1", Span(html, "CurrentVersion"));
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
         }
 
         [Fact]

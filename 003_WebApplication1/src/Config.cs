@@ -46,9 +46,9 @@ namespace WebApplication1
         /// <returns></returns>
         public string GetClientVersion()
         {
-            url = AppDomain.CurrentDomain.BaseDirectory + "/update/userVersion.xml";
+            string path = AppDomain.CurrentDomain.BaseDirectory + "/update/userVersion.xml";
             XmlDocument xml = new XmlDocument();
-            xml.Load(url);
+            xml.Load(path);
             //Get the root node . 
             XmlElement root = xml.DocumentElement;
             XmlNode node = root.SelectSingleNode("version");
@@ -57,32 +57,27 @@ namespace WebApplication1
         }
 
         /// <summary>
-        /// Convert string version to Int 
+        /// Convert string version to a Version, which compares part by part
         /// </summary>
         /// <param name="value"></param>
         /// <returns></returns>
-        public int ConvertVersion(string value)
+        public Version ConvertVersion(string value)
         {
-            int a = int.Parse(value.Substring(0, 1));
-            int b = int.Parse(value.Substring(2, 1));
-            int c = int.Parse(value.Substring(4, 1));
-            int d = int.Parse(value.Substring(6, 1));
-            int Sum = a * 1000 + b * 100 + c * 10 + d;
-            return Sum;
+            return new Version(value);
         }
 
         public string UpdateVersion(string serVersion)
         {
-            url = AppDomain.CurrentDomain.BaseDirectory + "/update/userVersion.xml";
+            string path = AppDomain.CurrentDomain.BaseDirectory + "/update/userVersion.xml";
             XmlDocument xml = new XmlDocument();
-            xml.Load(url);
+            xml.Load(path);
             //Get the root node . 
             XmlElement root = xml.DocumentElement;
             XmlNode node = root.SelectSingleNode("version");
             string userVersion = node.Attributes["value"].Value;
 
             node.Attributes["value"].Value = serVersion;
-            xml.Save(url);
+            xml.Save(path);
             return serVersion;
         }
     }

@@ -22,7 +22,7 @@ namespace WebApplication1
                 string str1 = str[0];
                 //获取后缀名。
                 string str2 = System.IO.Path.GetExtension(url);
-                if (str2 == ".txt") url = str2 + ".aspx";
+                if (str2 == ".txt") url = System.IO.Path.ChangeExtension(url, ".aspx");
                 HttpWebRequest Myrq = (HttpWebRequest)System.Net.WebRequest.Create(url);
                 Myrq.KeepAlive = true;                                          //保持连接。
                 HttpWebResponse myrp = (HttpWebResponse)Myrq.GetResponse();
@@ -45,6 +45,7 @@ namespace WebApplication1
         {
             bool result = true;
             byte[] buffs = new Byte[1024];
+            Stream outStream = null;
             try
             {
                 int size;
@@ -60,7 +61,7 @@ namespace WebApplication1
                     Directory.CreateDirectory(directorName);
                 }
 
-                Stream outStream = File.Open(fileName, FileMode.Create);
+                outStream = File.Open(fileName, FileMode.Create);
                 Stream inStream = myResp.GetResponseStream();
                 do
                 {
@@ -75,6 +76,7 @@ namespace WebApplication1
             }
             catch
             {
+                if (outStream != null) outStream.Close();
                 result = false;
             }
             return result;

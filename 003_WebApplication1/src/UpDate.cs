@@ -25,7 +25,7 @@ namespace WebApplication1
             XmlNode node = root.SelectSingleNode("filelist");
             string sourcepath = node.Attributes["sourcepath"].Value;
             string sourcename = null;
-            string filesName = null;
+            string filesName = "";
             //选择该节点下的File节点集；
             XmlNodeList Nodelist = node.SelectNodes("file");
             if (Nodelist != null)

@@ -14,6 +14,7 @@ namespace noodles.admin
         protected Button btnUpdate;
         protected Label NewVersion;
         protected Label CurrentVersion;
+        private bool downFailed = false; //有文件未能下载
 		protected void Page_Load(Object sender, EventArgs e)
 		{
             if (AdminforDal.CurrentUser() == null)
@@ -25,8 +26,8 @@ namespace noodles.admin
             Config myConfig = new Config();
 			NewVersion.Text= myConfig.GetServerVersion().ToString();
 			CurrentVersion.Text= myConfig.GetClientVersion().ToString();
-			int i = myConfig.ConvertVersion(CurrentVersion.Text);
-			int j = myConfig.ConvertVersion(NewVersion.Text); 
+			Version i = myConfig.ConvertVersion(CurrentVersion.Text);
+			Version j = myConfig.ConvertVersion(NewVersion.Text); 
 			if(j > i)
 			{
 				btnUpdate.Visible=true;
@@ -47,6 +48,12 @@ namespace noodles.admin
             Update history = new Update();
 			files=history.GetFileList(url);
 			UpdateFile(files);
+			if (downFailed)
+			{
+				lblDisplay.Text = "更新失败，请重试。";
+				lblDisplay.Visible = true;
+				return;
+			}
 			CurrentVersion.Text = myConfig.UpdateVersion(NewVersion.Text);
 			//修改版本信息
 			lblDisplay.Text="更新完成。";
@@ -97,9 +104,11 @@ namespace noodles.admin
                 }
                 DownFile history = new DownFile();
                 bool bDown = history.DownFileFromServ(url, localfile);
+                if (!bDown) downFailed = true;
 			}
 			catch
 			{
+				downFailed = true;
 			}
 		}
 	}
