@@ -251,8 +251,12 @@ namespace noodles.Tests
             Assert.Equal("errer", new Site().Post("ajax/game.ashx", "type", "PinLun", "gamesid", g.ToString(), "text", ""));
             Assert.Equal("0", Site.Sql("SELECT COUNT(*) FROM GameCommentfor WHERE GameId=" + g));
             // A comment that contains a word of the settings' list amid other text gets "No"; a plain one, or one that is only a piece of the list, passes.
-            string word = Unique("禁词"), before = Site.Sql("SELECT ifnull(WebSensitivePara, '') FROM Configfor WHERE WebId=1");
-            Site.Sql("UPDATE Configfor SET WebSensitivePara='" + Unique("脏话") + "," + word + "' WHERE WebId=1");
+            var admin = new Site().Admin();
+            string word = Unique("禁词");
+            var before = AdminSettingsTests.Form(admin.Get("admin/Admin_ParaMeter.aspx?mg=1"), "Admin_Other.ashx");
+            var words = new Dictionary<string, string>(before);
+            words["SensitivePara"] = Unique("脏话") + "," + word;
+            AdminSettingsTests.Post(admin, "ajax/Admin_Other.ashx", words);
             try
             {
                 Assert.Equal("No", new Site().Post("ajax/game.ashx", "type", "PinLun", "gamesid", g.ToString(), "text", "这个游戏里有" + word + "这个词"));
@@ -262,7 +266,7 @@ namespace noodles.Tests
             }
             finally
             {
-                Site.Sql("UPDATE Configfor SET WebSensitivePara='" + before + "' WHERE WebId=1");
+                AdminSettingsTests.Post(admin, "ajax/Admin_Other.ashx", before);
             }
         }
     }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Text.Json;
 using Xunit;
 using static noodles.Tests.Site;
@@ -144,8 +145,11 @@ namespace noodles.Tests
             Assert.Equal("errer", site.Post("ajax/Overall.ashx", "type", "PinLun", "hidqid", id.ToString(), "text", "<p></p>"));
             Assert.Equal(0, Comments(site, id, "1").GetProperty("pagecount").GetInt32());
             // A comment that contains a word of the settings' list amid other text gets "No"; a plain one, or one that is only a piece of the list, passes.
-            string word = Unique("禁词"), before = Site.Sql("SELECT ifnull(WebSensitivePara, '') FROM Configfor WHERE WebId=1");
-            Site.Sql("UPDATE Configfor SET WebSensitivePara='" + Unique("脏话") + "," + word + "' WHERE WebId=1");
+            string word = Unique("禁词");
+            var before = AdminSettingsTests.Form(site.Get("admin/Admin_ParaMeter.aspx?mg=1"), "Admin_Other.ashx");
+            var words = new Dictionary<string, string>(before);
+            words["SensitivePara"] = Unique("脏话") + "," + word;
+            AdminSettingsTests.Post(site, "ajax/Admin_Other.ashx", words);
             try
             {
                 Assert.Equal("No", site.Post("ajax/Overall.ashx", "type", "PinLun", "hidqid", id.ToString(), "text", "这篇文章里有" + word + "这个词"));
@@ -155,7 +159,7 @@ namespace noodles.Tests
             }
             finally
             {
-                Site.Sql("UPDATE Configfor SET WebSensitivePara='" + before + "' WHERE WebId=1");
+                AdminSettingsTests.Post(site, "ajax/Admin_Other.ashx", before);
             }
         }
     }
