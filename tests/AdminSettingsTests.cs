@@ -179,6 +179,19 @@ namespace noodles.Tests
             }
         }
 
+        /// <summary>
+        /// Saves words as the sensitive words through the parameters page's form; gives the form as
+        /// it was, to post back.
+        /// </summary>
+        internal static Dictionary<string, string> SetSensitiveWords(Site admin, string words)
+        {
+            var before = Form(admin.Get("admin/Admin_ParaMeter.aspx?mg=1"), "Admin_Other.ashx");
+            var changed = new Dictionary<string, string>(before);
+            changed["SensitivePara"] = words;
+            Post(admin, "ajax/Admin_Other.ashx", changed);
+            return before;
+        }
+
         [Fact]
         public void ParametersPageSavesTheCategoryListsAndSensitiveWords()
         {

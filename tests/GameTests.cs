@@ -253,10 +253,7 @@ namespace noodles.Tests
             // A comment that contains a word of the settings' list amid other text gets "No"; a plain one, or one that is only a piece of the list, passes.
             var admin = new Site().Admin();
             string word = Unique("禁词");
-            var before = AdminSettingsTests.Form(admin.Get("admin/Admin_ParaMeter.aspx?mg=1"), "Admin_Other.ashx");
-            var words = new Dictionary<string, string>(before);
-            words["SensitivePara"] = Unique("脏话") + "," + word;
-            AdminSettingsTests.Post(admin, "ajax/Admin_Other.ashx", words);
+            var before = AdminSettingsTests.SetSensitiveWords(admin, Unique("脏话") + "," + word);
             try
             {
                 Assert.Equal("No", new Site().Post("ajax/game.ashx", "type", "PinLun", "gamesid", g.ToString(), "text", "这个游戏里有" + word + "这个词"));

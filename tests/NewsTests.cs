@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Text.Json;
 using Xunit;
 using static noodles.Tests.Site;
@@ -146,10 +145,7 @@ namespace noodles.Tests
             Assert.Equal(0, Comments(site, id, "1").GetProperty("pagecount").GetInt32());
             // A comment that contains a word of the settings' list amid other text gets "No"; a plain one, or one that is only a piece of the list, passes.
             string word = Unique("禁词");
-            var before = AdminSettingsTests.Form(site.Get("admin/Admin_ParaMeter.aspx?mg=1"), "Admin_Other.ashx");
-            var words = new Dictionary<string, string>(before);
-            words["SensitivePara"] = Unique("脏话") + "," + word;
-            AdminSettingsTests.Post(site, "ajax/Admin_Other.ashx", words);
+            var before = AdminSettingsTests.SetSensitiveWords(site, Unique("脏话") + "," + word);
             try
             {
                 Assert.Equal("No", site.Post("ajax/Overall.ashx", "type", "PinLun", "hidqid", id.ToString(), "text", "这篇文章里有" + word + "这个词"));
