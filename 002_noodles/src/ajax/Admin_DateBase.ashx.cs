@@ -560,7 +560,7 @@ namespace noodles.ajax
                    <li class=""l5""><a href=""https://www.baidu.com/s?wd={5}"" target=""_blank"">{3}</a></li>
                    <li class=""l4"">{4}</li>
                    <li class=""l6""><a href=""Admin_DataCommentEdit.aspx?Commentid={0}"">回复</a><button style=""color: #fff;font-size: 14px;width: 60px;cursor: pointer;border: 0;background-color: #009688;border-radius: 2px;height: 25px;margin-top: 5px;"" onclick=""CommDel({0})"">删除</button></li>
-                   </ul>", model.CommentId, (DataforDal.m_DataforDal.GetModel("DataId=@DataId", new List<dbParam> { new dbParam { ParamName = "@DataId", ParamValue = model.DataId } }) ?? new Datafor()).DataSimple, System.Web.HttpUtility.HtmlEncode(model.CommentTitle), System.Web.HttpUtility.HtmlEncode(model.CommentIP), model.CommentTime, System.Web.HttpUtility.HtmlAttributeEncode(System.Web.HttpUtility.UrlEncode(model.CommentIP))));
+                   </ul>", model.CommentId, System.Web.HttpUtility.HtmlEncode((DataforDal.m_DataforDal.GetModel("DataId=@DataId", new List<dbParam> { new dbParam { ParamName = "@DataId", ParamValue = model.DataId } }) ?? new Datafor()).DataSimple), System.Web.HttpUtility.HtmlEncode(model.CommentTitle), System.Web.HttpUtility.HtmlEncode(model.CommentIP), model.CommentTime, System.Web.HttpUtility.HtmlAttributeEncode(System.Web.HttpUtility.UrlEncode(model.CommentIP))));
                 }
                 if (model.CommentStatus == 1)
                 {
@@ -573,7 +573,7 @@ namespace noodles.ajax
                    <li class=""l5""><a href=""https://www.baidu.com/s?wd={5}"" target=""_blank"">{3}</a></li>
                    <li class=""l4"">{4}</li>
                    <li class=""l6""><a href=""Admin_DataCommentEdit.aspx?Commentid={0}"">回复</a><button style=""color: #fff;font-size: 14px;width: 60px;cursor: pointer;border: 0;background-color: #009688;border-radius: 2px;height: 25px;margin-top: 5px;"" onclick=""CommDel({0})"">删除</button></li>
-                   </ul>", model.CommentId, (DataforDal.m_DataforDal.GetModel("DataId=@DataId", new List<dbParam> { new dbParam { ParamName = "@DataId", ParamValue = model.DataId } }) ?? new Datafor()).DataSimple, System.Web.HttpUtility.HtmlEncode(model.CommentTitle), System.Web.HttpUtility.HtmlEncode(model.CommentIP), model.CommentTime, System.Web.HttpUtility.HtmlAttributeEncode(System.Web.HttpUtility.UrlEncode(model.CommentIP))));
+                   </ul>", model.CommentId, System.Web.HttpUtility.HtmlEncode((DataforDal.m_DataforDal.GetModel("DataId=@DataId", new List<dbParam> { new dbParam { ParamName = "@DataId", ParamValue = model.DataId } }) ?? new Datafor()).DataSimple), System.Web.HttpUtility.HtmlEncode(model.CommentTitle), System.Web.HttpUtility.HtmlEncode(model.CommentIP), model.CommentTime, System.Web.HttpUtility.HtmlAttributeEncode(System.Web.HttpUtility.UrlEncode(model.CommentIP))));
                 }
             }
             dic.Add("pagelist", sbL.ToString());  //列表内容
