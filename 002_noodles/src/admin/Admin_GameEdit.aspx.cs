@@ -12,6 +12,7 @@ namespace noodles.admin
     public partial class Admin_GameEdit : System.Web.UI.Page
     {
         private int _Gamesid;
+        private bool? _GameFound;
         public int Gamesid
         {
             get
@@ -20,7 +21,9 @@ namespace noodles.admin
                 {
                     _Gamesid = Request.QueryString["Gamesid"] == null ? 0
                     : Int32.Parse(Request.QueryString["Gamesid"]);
-                    if (GameforDal.m_WebGameforDal.GetModel("GameId=@GameId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@GameId", ParamValue = _Gamesid } }) == null) _Gamesid = 0;
+                    // An id with no game reads as 0; the game is looked up once a request.
+                    if (_GameFound == null) _GameFound = GameforDal.m_WebGameforDal.GetModel("GameId=@GameId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@GameId", ParamValue = _Gamesid } }) != null;
+                    if (!_GameFound.Value) _Gamesid = 0;
                 }
                 catch
                 {
