@@ -176,16 +176,8 @@ namespace noodles.ajax
             int Id = Convert.ToInt32(context.Request.Form["hidqid"].ToString());
             string content = context.Request.Form["text"];
             string contenttext = CRegex.FilterHTML(content);
-            //验证是否存在敏感词（词表中的词以逗号、竖线或换行分隔）
-            Configfor sc = ConfigDal.m_WebConfigDal.GetModel("WebId=@WebId", new List<dbParam>() { new dbParam() { ParamName = "@WebId", ParamValue = 1 } });
-            int count = 0;
-            foreach (string word in (sc.WebSensitivePara ?? "").Split(new char[] { ',', '，', '|', '\r', '\n' }))
-            {
-                if (word.Trim() != "" && contenttext.Contains(word.Trim()))
-                {
-                    count++;
-                }
-            }
+            //验证是否存在敏感词
+            int count = ConfigDal.SensitiveWords(contenttext);
             if (count > 0)
             {
                 return "No";

@@ -211,16 +211,7 @@ namespace noodles.ajax
             int gameid = Convert.ToInt32(context.Request.Form["gamesid"]);
             string text = context.Request.Form["text"];
             string cot = CRegex.FilterHTML(text);
-            //敏感词表中的词以逗号、竖线或换行分隔
-            var sc = ConfigDal.m_WebConfigDal.GetModel("WebId=@WebId", new List<dbParam>() { new dbParam() { ParamName = "@WebId", ParamValue = 1 } });
-            int no = 0;
-            foreach (string word in (sc.WebSensitivePara ?? "").Split(new char[] { ',', '，', '|', '\r', '\n' }))
-            {
-                if (word.Trim() != "" && cot.Contains(word.Trim()))
-                {
-                    no++;
-                }
-            }
+            int no = ConfigDal.SensitiveWords(cot);
             if (no > 0)
             {
                 return "No";
