@@ -4,12 +4,12 @@
 #   ./run.sh stop      stop the site started with the same settings
 #   ./run.sh test [F]  start a copy on a fresh database and test ports, run tests/ (those matching
 #                      the dotnet test filter F, if given), stop it
-# Settings (environment): PORT (8080), FCGI_PORT (9000), NOODLES_DB (002_noodles/src/App_Data/noodles.db);
+# Settings (environment): PORT (8080), FCGI_PORT (9000), NOODLES_DB (noodles/src/App_Data/noodles.db);
 # for test: TEST_PORT (18080), TEST_FCGI_PORT (19000).
 set -euo pipefail
 cd "$(dirname "$0")"
 TOP=$(pwd)
-ROOT=$TOP/002_noodles/src
+ROOT=$TOP/noodles/src
 PORT=${PORT:-8080}
 FCGI_PORT=${FCGI_PORT:-9000}
 export NOODLES_DB=${NOODLES_DB:-$ROOT/App_Data/noodles.db}

@@ -20,7 +20,7 @@ namespace noodles.Tests
     {
         const string Page = "admin/Admin_Update.aspx";
         static readonly string Top = FindTop(AppContext.BaseDirectory);
-        static readonly string Web = Path.Combine(Top, "002_noodles", "src");
+        static readonly string Web = Path.Combine(Top, "noodles", "src");
         static readonly string AutoUpdate = Path.Combine(Web, "update", "autoUpdate.xml");
         static readonly string UserVersion = Path.Combine(Web, "update", "userVersion.xml");
         readonly string autoUpdate = File.ReadAllText(AutoUpdate), userVersion = File.ReadAllText(UserVersion);

@@ -1,9 +1,9 @@
 #!/usr/bin/env bash
-# Stand-in of the update server that admin/Admin_Update.aspx (003_WebApplication1) asks for a newer
+# Stand-in of the update server that admin/Admin_Update.aspx (WebApplication1) asks for a newer
 # version; the real one is not part of this program. Python's http.server serves, on 127.0.0.1, a copy
 # of a folder of static files: server.xml (the offered version and the files it lists) and the files.
 # In the copy, @PORT@ in server.xml becomes the port, so the listed files are fetched from this server.
-#   stubs/update-server/serve.sh [PORT [FOLDER]]     PORT 8600 (002_noodles/src/update/autoUpdate.xml),
+#   stubs/update-server/serve.sh [PORT [FOLDER]]     PORT 8600 (noodles/src/update/autoUpdate.xml),
 #                                                    FOLDER root/ beside this script
 set -euo pipefail
 PORT=${1:-8600}
