@@ -74,8 +74,6 @@ namespace WebApplication1
             //Get the root node . 
             XmlElement root = xml.DocumentElement;
             XmlNode node = root.SelectSingleNode("version");
-            string userVersion = node.Attributes["value"].Value;
-
             node.Attributes["value"].Value = serVersion;
             xml.Save(path);
             return serVersion;

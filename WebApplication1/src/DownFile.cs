@@ -18,15 +18,13 @@ namespace WebApplication1
             bool retVal = false;
             try
             {
-                string[] str = url.Split(char.Parse("."));
-                string str1 = str[0];
                 //获取后缀名。
-                string str2 = System.IO.Path.GetExtension(url);
-                if (str2 == ".txt") url = System.IO.Path.ChangeExtension(url, ".aspx");
-                HttpWebRequest Myrq = (HttpWebRequest)System.Net.WebRequest.Create(url);
-                Myrq.KeepAlive = true;                                          //保持连接。
-                HttpWebResponse myrp = (HttpWebResponse)Myrq.GetResponse();
-                retVal = CopyFileAndDirectory(myrp, fileName);
+                string extension = Path.GetExtension(url);
+                if (extension == ".txt") url = Path.ChangeExtension(url, ".aspx");
+                HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
+                request.KeepAlive = true;                                       //保持连接。
+                WebResponse response = request.GetResponse();
+                retVal = CopyFileAndDirectory(response, fileName);
             }
             catch (Exception e)
             {
@@ -55,10 +53,10 @@ namespace WebApplication1
                 }
 
                 // Files using the server path need to create a directory path;
-                string directorName = Path.GetDirectoryName(fileName);
-                if (!Directory.Exists(directorName))
+                string directoryName = Path.GetDirectoryName(fileName);
+                if (!Directory.Exists(directoryName))
                 {
-                    Directory.CreateDirectory(directorName);
+                    Directory.CreateDirectory(directoryName);
                 }
 
                 outStream = File.Open(fileName, FileMode.Create);

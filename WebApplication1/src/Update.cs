@@ -27,10 +27,10 @@ namespace WebApplication1
             string sourcename = null;
             string filesName = "";
             //选择该节点下的File节点集；
-            XmlNodeList Nodelist = node.SelectNodes("file");
-            if (Nodelist != null)
+            XmlNodeList nodeList = node.SelectNodes("file");
+            if (nodeList != null)
             {
-                foreach (XmlNode itemNode in Nodelist)
+                foreach (XmlNode itemNode in nodeList)
                 {
                     foreach (XmlNode childnode in itemNode)
                     {
