@@ -50,7 +50,7 @@ namespace noodles.ajax
                 return jss.Serialize(rm);
             }
             Clausefor Cdm=  ClauseforDal.m_ClauseforDal.GetModel("ClauseId=@ClauseId",new List<dbParam>(){
-                new dbParam(){ ParamName="@ClauseId",ParamValue=Convert.ToInt32(Clause_id)}
+                new dbParam(){ ParamName="@ClauseId",ParamValue=Clause_id}
             });
             Cdm.ClauseId = Clause_id;
             Cdm.ClauseName = Clause_name;

@@ -77,7 +77,7 @@ namespace noodles.ajax
 
 
             Configfor dm = ConfigDal.m_WebConfigDal.GetModel("WebId=@WebId", new List<com.DAL.Base.dbParam>(){
-                new com.DAL.Base.dbParam(){ ParamName="@WebId",ParamValue=Convert.ToInt32(pid)}
+                new com.DAL.Base.dbParam(){ ParamName="@WebId",ParamValue=pid}
             });
  
             dm.WebId = pid;

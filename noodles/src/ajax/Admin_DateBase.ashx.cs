@@ -269,13 +269,13 @@ namespace noodles.ajax
         /// </summary>
         public string CommentAjax()
         {
-           int id1= Convert.ToInt32(context.Request.Form["comsid"].ToString());
+           int id= Convert.ToInt32(context.Request.Form["comsid"].ToString());
             string text = context.Request.Form["text"];
             string con = context.Request.Form["con"];
 
             Configfor ModelConfig = ConfigDal.m_WebConfigDal.GetModel("WebId=@WebId", new List<dbParam> { new dbParam { ParamName = "@WebId", ParamValue = 1 } });
-            Commentfor model = CommentDal.m_CommentforDal.GetModel("CommentId=@CommentId", new List<dbParam> { new dbParam { ParamName = "@CommentId", ParamValue = id1 } });
-            model.CommentId = id1;
+            Commentfor model = CommentDal.m_CommentforDal.GetModel("CommentId=@CommentId", new List<dbParam> { new dbParam { ParamName = "@CommentId", ParamValue = id } });
+            model.CommentId = id;
             if (ModelConfig.WebDataComStatus == 1)
             {
                 int com = Convert.ToInt32(context.Request.Form["commenteditstatus"].ToString());
@@ -294,8 +294,8 @@ namespace noodles.ajax
         public string DataeditAjax()
         {
             int id= Convert.ToInt32(context.Request.Form["id"]);
-            int DataCateId = Convert.ToInt32(context.Request.Form["data_edit_id"].ToString());
-            string DataNmae= context.Request.Form["data_Edit_name"];
+            int DataId = Convert.ToInt32(context.Request.Form["data_edit_id"].ToString());
+            string DataName= context.Request.Form["data_Edit_name"];
             string DataSimple= context.Request.Form["data_edit_simple"];
             int DataCate = Convert.ToInt32(context.Request.Form["data_edit_cate"].ToString());
             int Have = Convert.ToInt32(context.Request.Form["data_edit_have"].ToString());
@@ -334,9 +334,9 @@ namespace noodles.ajax
                 rm.Info = "内容不能为空";
                 return jss.Serialize(rm);
             }
-            Datafor model = DataforDal.m_DataforDal.GetModel("DataId=@DataId", new List<dbParam> { new dbParam { ParamName = "@DataId", ParamValue = Convert.ToInt32(DataCateId) } });
-            model.DataCateId = DataCateId;
-            model.DataName = DataNmae;
+            Datafor model = DataforDal.m_DataforDal.GetModel("DataId=@DataId", new List<dbParam> { new dbParam { ParamName = "@DataId", ParamValue = DataId } });
+            model.DataId = DataId;
+            model.DataName = DataName;
             model.DataSimple = DataSimple;
             model.DataCateId = DataCate;
             model.DataImg = DataImg;
@@ -405,7 +405,7 @@ namespace noodles.ajax
         {
             int DataCateId = Convert.ToInt32(context.Request.Form["dataxcateid"].ToString());
             string DataCateName = context.Request.Form["dataxcateedit"];
-            DataCategoryfor model = DataCategoryforDal.m_DataCategoryfor.GetModel("DataCateId=@DataCateId", new List<dbParam> { new dbParam { ParamName = "@DataCateId", ParamValue = Convert.ToInt32(DataCateId) } });
+            DataCategoryfor model = DataCategoryforDal.m_DataCategoryfor.GetModel("DataCateId=@DataCateId", new List<dbParam> { new dbParam { ParamName = "@DataCateId", ParamValue = DataCateId } });
             model.DataCateId = DataCateId;
             model.DataCateName = DataCateName;
             DataCategoryforDal.m_DataCategoryfor.Update(model);
@@ -423,8 +423,8 @@ namespace noodles.ajax
              {
                        new dbParam{ParamName="@DataCateId",ParamValue=DataCateId}
              };
-            int countaaa = DataforDal.m_DataforDal.GetCount("DataCateId=@DataCateId and DataCateId=@DataCateId ", listPm);
-            if (countaaa > 0)
+            int count = DataforDal.m_DataforDal.GetCount("DataCateId=@DataCateId and DataCateId=@DataCateId ", listPm);
+            if (count > 0)
             {
                 rm.Success = false;
             }

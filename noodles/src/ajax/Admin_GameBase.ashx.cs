@@ -115,8 +115,8 @@ namespace noodles.ajax
          new dbParam("@GameCateId",id),
 
             };
-            int gamecid = GameforDal.m_WebGameforDal.GetCount("GameCateId=@GameCateId and GameCateId=@GameCateId", param);
-            if (gamecid > 0)
+            int gameCount = GameforDal.m_WebGameforDal.GetCount("GameCateId=@GameCateId and GameCateId=@GameCateId", param);
+            if (gameCount > 0)
             {
                 rm.Success = false;
                 return jss.Serialize(rm);
@@ -291,8 +291,8 @@ namespace noodles.ajax
 
             dic.Add("pagecount", pagecount);
 
-            List<Gamefor> listgage = GameforDal.m_WebGameforDal.GetList("GameStatus=1", pagesize, pageindex, true, "GameId,GameName,GameStatus,GameTime", "GameTime", listPm);
-            foreach (Gamefor m in listgage)
+            List<Gamefor> listgame = GameforDal.m_WebGameforDal.GetList("GameStatus=1", pagesize, pageindex, true, "GameId,GameName,GameStatus,GameTime", "GameTime", listPm);
+            foreach (Gamefor m in listgame)
             {
                 if (m.GameStatus == 1)
                 {
@@ -311,22 +311,22 @@ namespace noodles.ajax
         }
         public string GameQueryListsAjax()
         {
-            StringBuilder strHml = new StringBuilder();
+            StringBuilder strHtml = new StringBuilder();
             string gameType = context.Request.Form["GameQueryName"];
             int pagesize = System.Convert.ToInt32(context.Request.Form["pagesize"]);
             int pageindex = System.Convert.ToInt32(context.Request.Form["pageindex"]);
             //添加指定要查询游戏的参数
-            List<dbParam> listgame = new List<dbParam>() { new dbParam("@GameName", "%" + gameType + "%") };
-            int pagecount = GameforDal.m_WebGameforDal.GetCount("GameName like @GameName", listgame);
+            List<dbParam> param = new List<dbParam>() { new dbParam("@GameName", "%" + gameType + "%") };
+            int pagecount = GameforDal.m_WebGameforDal.GetCount("GameName like @GameName", param);
 
             dic.Add("pagecount", pagecount);
 
-            List<Gamefor> listgage = GameforDal.m_WebGameforDal.GetList("GameName like @GameName", pagesize, pageindex, false, "GameId,GameName,GameStatus,GameTime", "GameTime", listgame);
-            foreach (Gamefor m in listgage)
+            List<Gamefor> listgame = GameforDal.m_WebGameforDal.GetList("GameName like @GameName", pagesize, pageindex, false, "GameId,GameName,GameStatus,GameTime", "GameTime", param);
+            foreach (Gamefor m in listgame)
             {
                 if (m.GameStatus == 1)
                 {
-                    strHml.Append(string.Format(@"<ul class=""renwulist"">
+                    strHtml.Append(string.Format(@"<ul class=""renwulist"">
                     <li class=""l4"">{0}</li>
                     <li class=""l2"">{1}</li>
              <li class=""l3"">审核通过</li><li class=""l5"">{3}</li><li class=""16"">&emsp;&emsp;<a href=""Admin_GameEdit.aspx?Gamesid={0}"">编辑</a>&emsp;|&emsp;<a href=""Admin_GameUpdate.aspx?Gamesid={0}"">更新版本</a></li>
@@ -334,7 +334,7 @@ namespace noodles.ajax
                 }
                 if (m.GameStatus == 0)
                 {
-                    strHml.Append(string.Format(@"<ul class=""renwulist"">
+                    strHtml.Append(string.Format(@"<ul class=""renwulist"">
                     <li class=""l4"">{0}</li>
                     <li class=""l2"">{1}</li>
              <li class=""l3"">等待审核</li><li class=""l5"">{3}</li><li class=""16"">&emsp;&emsp;<a href=""Admin_GameEdit.aspx?Gamesid={0}"">编辑</a>&emsp;|&emsp;<a href=""Admin_GameUpdate.aspx?Gamesid={0}"">更新版本</a></li>
@@ -342,36 +342,36 @@ namespace noodles.ajax
                 }
                 if (m.GameStatus == 2)
                 {
-                    strHml.Append(string.Format(@"<ul class=""renwulist"">
+                    strHtml.Append(string.Format(@"<ul class=""renwulist"">
                     <li class=""l4"">{0}</li>
                     <li class=""l2"">{1}</li>
              <li class=""l3""><font color=""red"">审核不通过</font></li><li class=""l5"">{3}</li><li class=""16"">&emsp;&emsp;<a href=""Admin_GameEdit.aspx?Gamesid={0}"">编辑</a>&emsp;|&emsp;<a href=""Admin_GameUpdate.aspx?Gamesid={0}"">更新版本</a></li>
                 </ul>", m.GameId, m.GameName, m.GameStatus, m.GameTime.ToString("yyyy-MM-dd  HH:mm:ss")));
                 }
             }
-            dic.Add("pagelist", strHml.ToString());
+            dic.Add("pagelist", strHtml.ToString());
 
             return jss.Serialize(dic);
 
         }
         public string GameQueryListAjax()
         {
-            StringBuilder strHml = new StringBuilder();
+            StringBuilder strHtml = new StringBuilder();
             int gameId = System.Convert.ToInt32(context.Request.Form["GameQueryId"]);
             int pagesize = System.Convert.ToInt32(context.Request.Form["pagesize"]);
             int pageindex = System.Convert.ToInt32(context.Request.Form["pageindex"]);
             //添加指定要查询游戏的参数
-            List<dbParam> listgame = new List<dbParam>() { new dbParam("@GameId", "%" + gameId + "%") };
-            int pagecount = GameforDal.m_WebGameforDal.GetCount("GameId like @GameId", listgame);
+            List<dbParam> param = new List<dbParam>() { new dbParam("@GameId", "%" + gameId + "%") };
+            int pagecount = GameforDal.m_WebGameforDal.GetCount("GameId like @GameId", param);
 
             dic.Add("pagecount", pagecount);
 
-            List<Gamefor> listgage = GameforDal.m_WebGameforDal.GetList("GameId like @GameId", pagesize, pageindex, false, "GameId,GameName,GameStatus,GameTime", "GameTime", listgame);
-            foreach (Gamefor m in listgage)
+            List<Gamefor> listgame = GameforDal.m_WebGameforDal.GetList("GameId like @GameId", pagesize, pageindex, false, "GameId,GameName,GameStatus,GameTime", "GameTime", param);
+            foreach (Gamefor m in listgame)
             {
                 if (m.GameStatus == 1)
                 {
-                    strHml.Append(string.Format(@"<ul class=""renwulist"">
+                    strHtml.Append(string.Format(@"<ul class=""renwulist"">
                     <li class=""l4"">{0}</li>
                     <li class=""l2"">{1}</li>
              <li class=""l3"">审核通过</li><li class=""l5"">{3}</li><li class=""16"">&emsp;&emsp;<a href=""Admin_GameEdit.aspx?Gamesid={0}"">编辑</a>&emsp;|&emsp;<a href=""Admin_GameUpdate.aspx?Gamesid={0}"">更新版本</a></li>
@@ -379,7 +379,7 @@ namespace noodles.ajax
                 }
                 if (m.GameStatus == 0)
                 {
-                    strHml.Append(string.Format(@"<ul class=""renwulist"">
+                    strHtml.Append(string.Format(@"<ul class=""renwulist"">
                     <li class=""l4"">{0}</li>
                     <li class=""l2"">{1}</li>
              <li class=""l3"">等待审核</li><li class=""l5"">{3}</li><li class=""16"">&emsp;&emsp;<a href=""Admin_GameEdit.aspx?Gamesid={0}"">编辑</a>&emsp;|&emsp;<a href=""Admin_GameUpdate.aspx?Gamesid={0}"">更新版本</a></li>
@@ -387,14 +387,14 @@ namespace noodles.ajax
                 }
                 if (m.GameStatus == 2)
                 {
-                    strHml.Append(string.Format(@"<ul class=""renwulist"">
+                    strHtml.Append(string.Format(@"<ul class=""renwulist"">
                     <li class=""l4"">{0}</li>
                     <li class=""l2"">{1}</li>
              <li class=""l3""><font color=""red"">审核不通过</font></li><li class=""l5"">{3}</li><li class=""16"">&emsp;&emsp;<a href=""Admin_GameEdit.aspx?Gamesid={0}"">编辑</a>&emsp;|&emsp;<a href=""Admin_GameUpdate.aspx?Gamesid={0}"">更新版本</a></li>
                 </ul>", m.GameId, m.GameName, m.GameStatus, m.GameTime.ToString("yyyy-MM-dd  HH:mm:ss")));
                 }
             }
-            dic.Add("pagelist", strHml.ToString());
+            dic.Add("pagelist", strHtml.ToString());
 
             return jss.Serialize(dic);
 
@@ -412,8 +412,8 @@ namespace noodles.ajax
                  new dbParam("@GameId",id),
 
             };
-            int sAdd = GameforDal.m_WebGameforDal.Delete("GameId=@GameId", param);
-            if (sAdd > 0)
+            int rows = GameforDal.m_WebGameforDal.Delete("GameId=@GameId", param);
+            if (rows > 0)
             {
                 return "ok";
             }
@@ -428,7 +428,7 @@ namespace noodles.ajax
         {
 
 
-            StringBuilder strHml = new StringBuilder();
+            StringBuilder strHtml = new StringBuilder();
 
             int pagesize = System.Convert.ToInt32(context.Request.Form["pagesize"]);
             int pageindex = System.Convert.ToInt32(context.Request.Form["pageindex"]);
@@ -443,7 +443,7 @@ namespace noodles.ajax
             {
                 if (m.GameComStatus == 0)
                 {
-                    strHml.Append(string.Format(@"<ul class=""commentlist"">
+                    strHtml.Append(string.Format(@"<ul class=""commentlist"">
             <li class=""l5"">{0}</li>
                    <li class=""l4"">{1}</li>
                    <li class=""l2"">{2}</li>
@@ -455,7 +455,7 @@ namespace noodles.ajax
                 }
                 if (m.GameComStatus == 1)
                 {
-                    strHml.Append(string.Format(@"<ul class=""commentlist"">
+                    strHtml.Append(string.Format(@"<ul class=""commentlist"">
             <li class=""l5"">{0}</li>
                    <li class=""l4"">{1}</li>
                    <li class=""l2"">{2}</li>
@@ -466,7 +466,7 @@ namespace noodles.ajax
                    </ul>", m.GameComId, HttpUtility.HtmlEncode((GameforDal.m_WebGameforDal.GetModel("GameId=@GameId", new List<dbParam>() { new dbParam("@GameId", m.GameId) }) ?? new Gamefor()).GameSimple), HttpUtility.HtmlEncode(m.GameComTitle), HttpUtility.HtmlEncode(m.GameComIP), m.GameComTime.ToString("yyyy-MM-dd HH:mm:ss"), HttpUtility.UrlEncode(m.GameComIP)));
                 }
             }
-            dic.Add("pagelist", strHml.ToString());
+            dic.Add("pagelist", strHtml.ToString());
             return jss.Serialize(dic);
         }
         #endregion
@@ -480,8 +480,8 @@ namespace noodles.ajax
             new dbParam("@GameComId",id),
 
             };
-            int sAdd = GameCommentforDal.m_GameCommentforDal.Delete("GameComId=@GameComId", param);
-            if (sAdd > 0)
+            int rows = GameCommentforDal.m_GameCommentforDal.Delete("GameComId=@GameComId", param);
+            if (rows > 0)
             {
                 return "ok";
             }
@@ -495,7 +495,7 @@ namespace noodles.ajax
         public string CommentAjax()//序列化模型
         {
             int Commentid = System.Convert.ToInt32(context.Request.Form["gamecomsid"]);
-            string jujue = context.Request.Form["text"];
+            string comtext = context.Request.Form["text"];
             string comtitle = context.Request.Form["con"];
 
             Configfor c = ConfigDal.m_WebConfigDal.GetModel("WebId=@WebId", new List<dbParam>() { new dbParam("@WebId", 1) });
@@ -507,7 +507,7 @@ namespace noodles.ajax
                 model.GameComStatus = comstatus;
 
             }
-            model.GameComText = jujue;
+            model.GameComText = comtext;
             model.GameComTitle = comtitle;
             GameCommentforDal.m_GameCommentforDal.Update(model);
 

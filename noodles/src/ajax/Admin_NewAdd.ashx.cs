@@ -50,7 +50,7 @@ namespace noodles.ajax
             string catenotes = context.Request.Form["cateedinotes"].ToString();//分类简介
             Model.noodles.NewCategoryfor categoryfornew = dal.noodles.NewCategoryforDal.m_WebNewCategoryforDal.GetModel("CateId=@CateId", new List<com.DAL.Base.dbParam>
             {
-                new com.DAL.Base.dbParam{ ParamName="@CateId", ParamValue=Convert.ToInt32(Cateid) }
+                new com.DAL.Base.dbParam{ ParamName="@CateId", ParamValue=Cateid }
             });
             categoryfornew.CateId = Cateid;
             categoryfornew.CateName = catename;
@@ -69,8 +69,8 @@ namespace noodles.ajax
             {
                 new com.DAL.Base.dbParam{ ParamName="@NewCateName", ParamValue=cateName }
             };
-            var user = dal.noodles.NewCategoryforDal.m_WebNewCategoryforDal.GetModel("CateName=@NewCateName", dlp);
-            if (user != null)
+            var category = dal.noodles.NewCategoryforDal.m_WebNewCategoryforDal.GetModel("CateName=@NewCateName", dlp);
+            if (category != null)
             {
                 rm.Info = "对不起，该分类已存在";
                 return jss.Serialize(rm);
@@ -92,8 +92,8 @@ namespace noodles.ajax
             {
                 new com.DAL.Base.dbParam { ParamName = "@CateId",ParamValue=Cateid }
             };
-            int CateidWeb = dal.noodles.NewsforDal.m_WebNewsforDal.GetCount("CateId=@CateId and CateId=@CateId ", listpm);
-            if (CateidWeb > 0)
+            int newsCount = dal.noodles.NewsforDal.m_WebNewsforDal.GetCount("CateId=@CateId and CateId=@CateId ", listpm);
+            if (newsCount > 0)
             {
                 rm.Success= false;
             }
@@ -107,7 +107,7 @@ namespace noodles.ajax
         //新闻名称
         public string NewsNameAjax()
         {
-            string newworld = context.Request.Form["newname"];
+            string newname = context.Request.Form["newname"];
             string newtion = context.Request.Form["newtion"];
             string text = context.Request.Form["text"];
             string Newimg = context.Request.Form["newimg"];
@@ -131,7 +131,7 @@ namespace noodles.ajax
             }
 
             Model.noodles.Newfor nf = new Model.noodles.Newfor();
-            nf.NewsName = newworld;
+            nf.NewsName = newname;
             nf.NewsTion = newtion;
             nf.NewsCtt = text;
             nf.NewsRtionSh = newrtions;
@@ -152,8 +152,8 @@ namespace noodles.ajax
         //新闻查询分类
         public string Newscatalist()
         {
-            List<Model.noodles.NewCategoryfor> uslabel = dal.noodles.NewCategoryforDal.m_WebNewCategoryforDal.GetList("", 10000, 1, false, "CateId,CateName,CateNotes", "CateTime");
-            return jss.Serialize(uslabel);
+            List<Model.noodles.NewCategoryfor> list = dal.noodles.NewCategoryforDal.m_WebNewCategoryforDal.GetList("", 10000, 1, false, "CateId,CateName,CateNotes", "CateTime");
+            return jss.Serialize(list);
         }
         public bool IsReusable
         {

@@ -93,8 +93,8 @@ namespace noodles.ajax
         //新闻列表
         public string NewlistAjax()
         {
-            List<Model.noodles.Newfor> uslabel = dal.noodles.NewsforDal.m_WebNewsforDal.GetList();
-            return jss.Serialize(uslabel);
+            List<Model.noodles.Newfor> list = dal.noodles.NewsforDal.m_WebNewsforDal.GetList();
+            return jss.Serialize(list);
         }
         //修改新闻
         public string NeweditAjax()
@@ -126,7 +126,7 @@ namespace noodles.ajax
                     }
                 Model.noodles.Newfor nf = dal.noodles.NewsforDal.m_WebNewsforDal.GetModel("NewsId=@NewsId", new List<com.DAL.Base.dbParam>
                 {
-                   new com.DAL.Base.dbParam{ParamName = "NewsId",ParamValue=Convert.ToInt32(newseditid)}
+                   new com.DAL.Base.dbParam{ParamName = "NewsId",ParamValue=newseditid}
                 });
                 nf.NewsId = newseditid;
                 nf.NewsName = newsname;
@@ -156,13 +156,13 @@ namespace noodles.ajax
         //新闻简介的查询
         public string NeweditQuery()
         {
-            string newstioon = context.Request.Form["txtBody1"];
+            string newsctt = context.Request.Form["txtBody1"];
             List<com.DAL.Base.dbParam> dlp = new List<com.DAL.Base.dbParam>
             {
-                new com.DAL.Base.dbParam{ ParamName="@NewsCtt", ParamValue="%"+newstioon+"%" }
+                new com.DAL.Base.dbParam{ ParamName="@NewsCtt", ParamValue="%"+newsctt+"%" }
             };
-            List<Model.noodles.Newfor> name = dal.noodles.NewsforDal.m_WebNewsforDal.GetList("NewsCtt like @NewsCtt", 1, 1, false, "NewsCtt", "NewsTime", dlp);
-            return jss.Serialize(name);
+            List<Model.noodles.Newfor> list = dal.noodles.NewsforDal.m_WebNewsforDal.GetList("NewsCtt like @NewsCtt", 1, 1, false, "NewsCtt", "NewsTime", dlp);
+            return jss.Serialize(list);
         }
         public string PinLunListAjax()
         {
@@ -214,23 +214,23 @@ namespace noodles.ajax
         {
             int commentid = Convert.ToInt32(context.Request.Form["comsid"].ToString());
             string commenttext = context.Request.Form["text"];
-            string commentest = context.Request.Form["con"];
+            string commenttitle = context.Request.Form["con"];
             Model.noodles.Configfor configforPS = dal.noodles.ConfigDal.m_WebConfigDal.GetModel("WebId=@WebId", new List<com.DAL.Base.dbParam>
                 {
                     new com.DAL.Base.dbParam{ ParamName="@WebId", ParamValue=1}
                 });
             Model.noodles.NewsCommentfor model = dal.noodles.NewsCommentforDal.m_NewsCommentforDal.GetModel("NewsComId=@NewsComId", new List<com.DAL.Base.dbParam>
                 {
-                    new com.DAL.Base.dbParam{ ParamName="@NewsComId", ParamValue=Convert.ToInt32(commentid)}
+                    new com.DAL.Base.dbParam{ ParamName="@NewsComId", ParamValue=commentid}
                 });
             model.NewsComId = commentid;
             if (configforPS.WebNewsComStatus == 1)
             {
-                int commentestatus = Convert.ToInt32(context.Request.Form["commenteditstatus"].ToString());
-                model.NewsComStatus = commentestatus;
+                int commentstatus = Convert.ToInt32(context.Request.Form["commenteditstatus"].ToString());
+                model.NewsComStatus = commentstatus;
             }
             model.NewsComText = commenttext;
-            model.NewsComTitle = commentest;
+            model.NewsComTitle = commenttitle;
             dal.noodles.NewsCommentforDal.m_NewsCommentforDal.Update(model);
             rm.Success = true;
             return jss.Serialize(rm);

@@ -16,7 +16,7 @@ namespace noodles.ajax
         System.Web.Script.Serialization.JavaScriptSerializer jss = new System.Web.Script.Serialization.JavaScriptSerializer();
         Dictionary<string, object> dic = new Dictionary<string, object>();
         private HttpContext context = null;
-        private string sQuey = "";
+        private string sQuery = "";
         public void ProcessRequest(HttpContext context)
         {
             this.context = context;
@@ -25,16 +25,16 @@ namespace noodles.ajax
             switch (q)
             {
                 case "1":
-                    sQuey = QueryIdAjax();
+                    sQuery = QueryIdAjax();
                     break;
                 case "2":
-                    sQuey = QueryNameAjax();
+                    sQuery = QueryNameAjax();
                     break;
                 case "del":
-                    sQuey = DelQueryAjax();
+                    sQuery = DelQueryAjax();
                     break;
             }
-            context.Response.Write(sQuey);
+            context.Response.Write(sQuery);
         }
         //删除
         public string DelQueryAjax()
@@ -55,17 +55,17 @@ namespace noodles.ajax
         public string QueryIdAjax()
         {
             System.Text.StringBuilder sb = new System.Text.StringBuilder();
-            string newworid = context.Request.Form["newid"];
+            string newid = context.Request.Form["newid"];
             int pageSize = Convert.ToInt32(context.Request.Form["pagesize"]);
             int pageIndex = Convert.ToInt32(context.Request.Form["pageindex"]);
-            List<com.DAL.Base.dbParam> function = new List<com.DAL.Base.dbParam>
+            List<com.DAL.Base.dbParam> listpm = new List<com.DAL.Base.dbParam>
             {
-                new com.DAL.Base.dbParam{ ParamName="@NewsId", ParamValue="%"+newworid+"%" }
+                new com.DAL.Base.dbParam{ ParamName="@NewsId", ParamValue="%"+newid+"%" }
             };
-            int recordCount = dal.noodles.NewsforDal.m_WebNewsforDal.GetCount("NewsId like @NewsId", function);
+            int recordCount = dal.noodles.NewsforDal.m_WebNewsforDal.GetCount("NewsId like @NewsId", listpm);
             dic.Add("pagecount", recordCount);
-            List<Model.noodles.Newfor> newsi = dal.noodles.NewsforDal.m_WebNewsforDal.GetList("NewsId like @NewsId", pageSize, pageIndex, true, "NewsId,NewsName,NewsCtt,NewsTime", "NewsTime", function);
-            foreach (Model.noodles.Newfor model in newsi)
+            List<Model.noodles.Newfor> list = dal.noodles.NewsforDal.m_WebNewsforDal.GetList("NewsId like @NewsId", pageSize, pageIndex, true, "NewsId,NewsName,NewsCtt,NewsTime", "NewsTime", listpm);
+            foreach (Model.noodles.Newfor model in list)
             {
                 string newstion = CRegex.FilterHTML(model.NewsCtt).Length > 50 ? CRegex.FilterHTML(model.NewsCtt).Substring(0, 50) + "..." : CRegex.FilterHTML(model.NewsCtt); ;
 
@@ -86,14 +86,14 @@ namespace noodles.ajax
             string newname = context.Request.Form["newname"];
             int pageSize = Convert.ToInt32(context.Request.Form["pagesize"]);
             int pageIndex = Convert.ToInt32(context.Request.Form["pageindex"]);
-            List<com.DAL.Base.dbParam> function1 = new List<com.DAL.Base.dbParam>
+            List<com.DAL.Base.dbParam> listpm = new List<com.DAL.Base.dbParam>
             {
                 new com.DAL.Base.dbParam{ ParamName="@NewsName", ParamValue="%"+newname+"%" }
             };
-            int recordCount = dal.noodles.NewsforDal.m_WebNewsforDal.GetCount("NewsName like @NewsName", function1);
+            int recordCount = dal.noodles.NewsforDal.m_WebNewsforDal.GetCount("NewsName like @NewsName", listpm);
             dic.Add("pagecount", recordCount);
-            List<Model.noodles.Newfor> newsi = dal.noodles.NewsforDal.m_WebNewsforDal.GetList("NewsName like @NewsName", pageSize, pageIndex, true, "NewsId,NewsName,NewsCtt,NewsTime", "NewsTime", function1);
-            foreach (Model.noodles.Newfor model in newsi)
+            List<Model.noodles.Newfor> list = dal.noodles.NewsforDal.m_WebNewsforDal.GetList("NewsName like @NewsName", pageSize, pageIndex, true, "NewsId,NewsName,NewsCtt,NewsTime", "NewsTime", listpm);
+            foreach (Model.noodles.Newfor model in list)
             {
                 string newstion = CRegex.FilterHTML(model.NewsCtt).Length > 50 ? CRegex.FilterHTML(model.NewsCtt).Substring(0, 50) + "..." : CRegex.FilterHTML(model.NewsCtt); ;
                 sb.Append(String.Format(@"<ul class=""newslist"">

@@ -35,7 +35,7 @@ namespace noodles.ajax
                     sAdd = linklistAjax();
                     break;
                 case "del":
-                    sAdd = DalTortAjax();
+                    sAdd = DelTortAjax();
                     break;
                 case "2":
                     sAdd = linkshAjax();
@@ -124,7 +124,7 @@ namespace noodles.ajax
         {
             int LinkId = Convert.ToInt32(context.Request.Form["link_sh_id"].ToString());
             int LinkState = Convert.ToInt32(context.Request.Form["link_sh_cate"].ToString());
-            Linkfor Linkfordf = LinkforDal.m_LinkforDal.GetModel("LinkId=@LinkId", new List<dbParam>() { new dbParam() { ParamName = "@LinkId", ParamValue = Convert.ToInt32(LinkId) } });
+            Linkfor Linkfordf = LinkforDal.m_LinkforDal.GetModel("LinkId=@LinkId", new List<dbParam>() { new dbParam() { ParamName = "@LinkId", ParamValue = LinkId } });
             Linkfordf.LinkId = LinkId;
             Linkfordf.Status = LinkState;
             LinkforDal.m_LinkforDal.Update(Linkfordf);
@@ -143,8 +143,8 @@ namespace noodles.ajax
             int pagecount = LinkforDal.m_LinkforDal.GetCount("1=1", listPm);
             dic.Add("pagecount", pagecount);
 
-            List<Linkfor> listTort = LinkforDal.m_LinkforDal.GetList("1=1", pagesize, pageindex, true, "LinkId,LinkName,HyperLink,Status,LinkTime", "LinkTime", listPm);
-            foreach (Linkfor headDF in listTort)
+            List<Linkfor> listLink = LinkforDal.m_LinkforDal.GetList("1=1", pagesize, pageindex, true, "LinkId,LinkName,HyperLink,Status,LinkTime", "LinkTime", listPm);
+            foreach (Linkfor headDF in listLink)
             {
                 if (headDF.Status == 1)
                 {
@@ -187,7 +187,7 @@ namespace noodles.ajax
         }
 
         //删除侵权记录
-        public string DalTortAjax()
+        public string DelTortAjax()
         {
             string id = context.Request.Form["id"];
             List<dbParam> listPm_1 = new List<dbParam>()
@@ -254,7 +254,7 @@ namespace noodles.ajax
             string AliMobanB = context.Request.Form["AliMobanB"];
             string AliDuct= context.Request.Form["AliDuct"];
 
-            Smsfor Smsfordf = SmsforDal.m_SmsforDal.GetModel("SmsID=@SmsID", new List<dbParam>() { new dbParam() { ParamName = "@SmsID", ParamValue = Convert.ToInt32(ids) } });
+            Smsfor Smsfordf = SmsforDal.m_SmsforDal.GetModel("SmsID=@SmsID", new List<dbParam>() { new dbParam() { ParamName = "@SmsID", ParamValue = ids } });
             Smsfordf.SmsID = ids;
             Smsfordf.SmsSSID = AliId;
             Smsfordf.SmsSecret = AliSecret;
@@ -272,14 +272,14 @@ namespace noodles.ajax
         public string LogoPicAjax()
         {
             int id = Convert.ToInt32(context.Request.Form["Id"].ToString());
-            string imgico = context.Request.Form["img"];
-            string imgmS = context.Request.Form["imgico"];
-            string imgmO = context.Request.Form["imgm"];
-            Configfor Configfordf = ConfigDal.m_WebConfigDal.GetModel("WebId=@WebId", new List<dbParam>() { new dbParam() { ParamName = "@WebId", ParamValue = Convert.ToInt32(id) } });
+            string logo = context.Request.Form["img"];
+            string ico = context.Request.Form["imgico"];
+            string mLogo = context.Request.Form["imgm"];
+            Configfor Configfordf = ConfigDal.m_WebConfigDal.GetModel("WebId=@WebId", new List<dbParam>() { new dbParam() { ParamName = "@WebId", ParamValue = id } });
             Configfordf.WebId = id;
-            Configfordf.WebLogo = imgico;
-            Configfordf.WebIco= imgmS;
-            Configfordf.WebMLogo = imgmO;
+            Configfordf.WebLogo = logo;
+            Configfordf.WebIco= ico;
+            Configfordf.WebMLogo = mLogo;
             
             ConfigDal.m_WebConfigDal.Update(Configfordf);
             rm.Success = true;
@@ -305,7 +305,7 @@ namespace noodles.ajax
             string SoftuClassPara = context.Request.Form["SoftuClassPara"];
 
 
-            Configfor Configfordf = ConfigDal.m_WebConfigDal.GetModel("WebId=@WebId", new List<dbParam>() { new dbParam() { ParamName = "@WebId", ParamValue = Convert.ToInt32(pid) } });
+            Configfor Configfordf = ConfigDal.m_WebConfigDal.GetModel("WebId=@WebId", new List<dbParam>() { new dbParam() { ParamName = "@WebId", ParamValue = pid } });
             Configfordf.WebId = pid;
             Configfordf.WebGameClassPara = GameClassPara;
             Configfordf.WebAppClassPara = AppClassPara;
@@ -384,7 +384,7 @@ namespace noodles.ajax
             int ids = Convert.ToInt32(context.Request.Form["lang_edit_id"].ToString());
             string lang_edit_name = context.Request.Form["lang_edit_name"];
 
-            Languagefor Languagefordf = LanguageDal.m_LanguageforDal.GetModel("LanguageId=@LanguageId", new List<dbParam>() { new dbParam() { ParamName = "@LanguageId", ParamValue = Convert.ToInt32(ids) } });
+            Languagefor Languagefordf = LanguageDal.m_LanguageforDal.GetModel("LanguageId=@LanguageId", new List<dbParam>() { new dbParam() { ParamName = "@LanguageId", ParamValue = ids } });
             Languagefordf.LanguageId = ids;
             Languagefordf.LanguageName = lang_edit_name;
             LanguageDal.m_LanguageforDal.Update(Languagefordf);
@@ -397,12 +397,12 @@ namespace noodles.ajax
         //修改轮播图
         public string LunBoeditAjax()
         {
-            int pagesize = Convert.ToInt32(context.Request.Form["lunboid"].ToString());
+            int lunboid = Convert.ToInt32(context.Request.Form["lunboid"].ToString());
             string LunEditName = context.Request.Form["LunEditName"].ToString();
             string LunPic = context.Request.Form["img"].ToString();
             string LunLink = context.Request.Form["LunEditLink"].ToString();
-            Rotationfor Rotationfordf = RotationDal.m_RotationforDal.GetModel("RotationId=@RotationId", new List<dbParam>() { new dbParam() { ParamName = "@RotationId", ParamValue = pagesize } });
-            Rotationfordf.RotationId = pagesize;
+            Rotationfor Rotationfordf = RotationDal.m_RotationforDal.GetModel("RotationId=@RotationId", new List<dbParam>() { new dbParam() { ParamName = "@RotationId", ParamValue = lunboid } });
+            Rotationfordf.RotationId = lunboid;
             Rotationfordf.RotationName = LunEditName;
             Rotationfordf.RotationPic = LunPic;
             Rotationfordf.RotationLink = LunLink;
@@ -458,8 +458,8 @@ namespace noodles.ajax
             int pagecount = FeedforDal.m_FeedforDal.GetCount("1=1", listPm);
             dic.Add("pagecount", pagecount);
 
-            List<Feedfor> listTort = FeedforDal.m_FeedforDal.GetList("1=1", pagesize, pageindex, true, "FeedId,DataId,FeedCtt,FeedIP,FeedTime", "FeedTime");
-            foreach (Feedfor headDF in listTort)
+            List<Feedfor> listFeed = FeedforDal.m_FeedforDal.GetList("1=1", pagesize, pageindex, true, "FeedId,DataId,FeedCtt,FeedIP,FeedTime", "FeedTime");
+            foreach (Feedfor headDF in listFeed)
             {
                 sbAdd.Append(string.Format(
                     @"<ul class=""newslists"">

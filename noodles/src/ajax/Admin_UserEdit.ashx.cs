@@ -44,7 +44,7 @@ namespace noodles.ajax
             int Status = Convert.ToInt32(context.Request.Form["UserStatus"]);
             string Notes = context.Request.Form["UserNotes"];
             int Auth = Convert.ToInt32(context.Request.Form["UserAuth"]);
-            Userfor info = UserforDal.m_UserforDal.GetModel("UserId=@UserId", new List<dbParam> { new dbParam { ParamName = "@UserId", ParamValue = Convert.ToInt32(UserId) } });
+            Userfor info = UserforDal.m_UserforDal.GetModel("UserId=@UserId", new List<dbParam> { new dbParam { ParamName = "@UserId", ParamValue = UserId } });
 
             info.UserId = UserId;
             info.UserName = UserName;
@@ -77,7 +77,7 @@ namespace noodles.ajax
             }
 
             OpenMessagefor oinfo;
-            string strusername;
+            string groupname;
             if (info.UserState == 2 || info.UserState == 3 || info.UserState == 4)
             {
                 return;
@@ -88,24 +88,24 @@ namespace noodles.ajax
                 //认证成功
               oinfo = new OpenMessagefor();
 
-                strusername = "";
+                groupname = "";
                 switch (info.Usergrous)
                 {
 
                     case (int)Enumgrous.Customer:
-                        strusername = "普通用户";
+                        groupname = "普通用户";
                         break;
                     case (int)Enumgrous.Personal:
-                        strusername = "个人开发者";
+                        groupname = "个人开发者";
                         break;
                     case (int)Enumgrous.Enterprise:
-                        strusername = "企业开发者";
+                        groupname = "企业开发者";
                         break;
                 }
                 oinfo.UserId = info.UserId;
-                oinfo.OpenMessageName = "["+ strusername + "]认证成功";
+                oinfo.OpenMessageName = "["+ groupname + "]认证成功";
 
-                oinfo.OpenMessageCtt = "尊敬的["+ HttpUtility.HtmlEncode(info.UserName) + "]，你好！</br></br>你提交[" + strusername+"]，认证已审核通过，你可以使用开发平台更多功能！！！</br></br>审核时间：" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+                oinfo.OpenMessageCtt = "尊敬的["+ HttpUtility.HtmlEncode(info.UserName) + "]，你好！</br></br>你提交[" + groupname+"]，认证已审核通过，你可以使用开发平台更多功能！！！</br></br>审核时间：" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
                 oinfo.OpenMessageType = 0;
                 oinfo.OpenMessageState = 0;
                 oinfo.OpenMessageTime = DateTime.Now;
@@ -116,24 +116,24 @@ namespace noodles.ajax
                 //认证失败
                 oinfo = new OpenMessagefor();
 
-                strusername = "";
+                groupname = "";
                 switch (info.Usergrous)
                 {
 
                     case (int)Enumgrous.Customer:
-                        strusername = "普通用户";
+                        groupname = "普通用户";
                         break;
                     case (int)Enumgrous.Personal:
-                        strusername = "个人开发者";
+                        groupname = "个人开发者";
                         break;
                     case (int)Enumgrous.Enterprise:
-                        strusername = "企业开发者";
+                        groupname = "企业开发者";
                         break;
                 }
                 oinfo.UserId = info.UserId;
-                oinfo.OpenMessageName = "[" + strusername + "]认证失败";
+                oinfo.OpenMessageName = "[" + groupname + "]认证失败";
 
-                oinfo.OpenMessageCtt = "尊敬的[" + HttpUtility.HtmlEncode(info.UserName) + "]，你好！</br></br>你提交[" + strusername + "]，认证审核不通过，不通过原因：【"+HttpUtility.HtmlEncode(info.UserNotes)+"】，请按原因进行整改，如恶意提交，将进行限制相应功能！！！</br></br>审核时间：" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+                oinfo.OpenMessageCtt = "尊敬的[" + HttpUtility.HtmlEncode(info.UserName) + "]，你好！</br></br>你提交[" + groupname + "]，认证审核不通过，不通过原因：【"+HttpUtility.HtmlEncode(info.UserNotes)+"】，请按原因进行整改，如恶意提交，将进行限制相应功能！！！</br></br>审核时间：" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
                 oinfo.OpenMessageType = 0;
                 oinfo.OpenMessageState = 0;
                 oinfo.OpenMessageTime = DateTime.Now;

@@ -215,28 +215,28 @@ namespace noodles.ajax
             dic.Add("pagecount", pagecount);
 
             List<Userfor> list = UserforDal.m_UserforDal.GetList("UserStatus=0", pagesize, pageindex, true, "UserId,UserName,UserQQ,Useremail,UserPhone,UserCard,CreatedTime,Usergrous", "CreatedTime", listPm);
-            string strusername;
+            string groupname;
             foreach (Userfor info in list)
             {
-                strusername = "";
+                groupname = "";
                 switch (info.Usergrous)
                 {
 
                     case (int)Enumgrous.Customer:
-                        strusername = "普通用户";
+                        groupname = "普通用户";
                         break;
                     case (int)Enumgrous.Personal:
-                        strusername = "个人开发者";
+                        groupname = "个人开发者";
                         break;
                     case (int)Enumgrous.Enterprise:
-                        strusername = "企业开发者";
+                        groupname = "企业开发者";
                         break;
                 }
                 sb.Append(string.Format(@"<ul class=""userlist"">
                     <li class=""l2"">{0}</li>
                     <li class=""l3"">{1}</li>
              <li class=""l4"">{2}</li><li class=""l5"">{3}</li><li class=""l9"">{4}</li><li class=""l9"">{5}</li><li class=""l7"">{6}</li><li class=""l8""><a href=""Admin_UserEdit.aspx?id={0}"">编辑</a>|<a href=""Admin_UserMess.aspx?id={0}"">站内信</a>|<a href=""Admin_UserMail.aspx?id={0}"">发邮箱</a>|&emsp;<button style=""color: #fff;font-size: 14px;width: 60px;cursor: pointer;border: 0;background-color: #009688;border-radius: 2px;height: 25px;margin-top: -5px;"" onclick=""userdel_btn({0})"">删除</button></li>
-                </ul>", info.UserId, HttpUtility.HtmlEncode(info.UserName), HttpUtility.HtmlEncode(info.UserPhone), HttpUtility.HtmlEncode(info.UserCard), HttpUtility.HtmlEncode(info.UserQQ), strusername, info.CreatedTime.ToString("yyyy-MM-dd HH:mm:ss")));
+                </ul>", info.UserId, HttpUtility.HtmlEncode(info.UserName), HttpUtility.HtmlEncode(info.UserPhone), HttpUtility.HtmlEncode(info.UserCard), HttpUtility.HtmlEncode(info.UserQQ), groupname, info.CreatedTime.ToString("yyyy-MM-dd HH:mm:ss")));
 
 
             }
@@ -247,26 +247,26 @@ namespace noodles.ajax
         }
         public string PersonAjax()
         {
-            int idd = Convert.ToInt32(context.Request.Form["id"]);
+            int id = Convert.ToInt32(context.Request.Form["id"]);
 
          
-            string status = context.Request.Form["UserNames"];
-            string status1 = context.Request.Form["UserAddress"];
-            string status2 = context.Request.Form["UserCard"];
-            string status3 = context.Request.Form["UserWebSite"];
+            string names = context.Request.Form["UserNames"];
+            string address = context.Request.Form["UserAddress"];
+            string card = context.Request.Form["UserCard"];
+            string website = context.Request.Form["UserWebSite"];
 
             string imgSelf = context.Request.Form["imgSelf"];
             string imgSelfs = context.Request.Form["imgSelfs"];
             string imgSelfz = context.Request.Form["imgSelfz"];
 
 
-            Userfor info = UserforDal.m_UserforDal.GetModel("UserId=@UserId", new List<dbParam> { new dbParam { ParamName = "@UserId", ParamValue = idd } });
+            Userfor info = UserforDal.m_UserforDal.GetModel("UserId=@UserId", new List<dbParam> { new dbParam { ParamName = "@UserId", ParamValue = id } });
 
-            info.UserId = idd;
-            info.UserNames = status;
-            info.UserAddress = status1;
-            info.UserCard = status2;
-            info.UserWebSite = status3;
+            info.UserId = id;
+            info.UserNames = names;
+            info.UserAddress = address;
+            info.UserCard = card;
+            info.UserWebSite = website;
             info.UserImgFront = imgSelfs;
             info.UserImgBack = imgSelf;
             info.UserHolding = imgSelfz;
@@ -278,26 +278,26 @@ namespace noodles.ajax
         }
         public string PriseAjax()
         {
-            int idd = Convert.ToInt32(context.Request.Form["id"]);
+            int id = Convert.ToInt32(context.Request.Form["id"]);
 
-            string status = context.Request.Form["UserPrise"];
-            string status1 = context.Request.Form["UserCredit"];
-            string status2 = context.Request.Form["UserAddress"];
-            string status3 = context.Request.Form["UserWebSite"];
-            string status4 = context.Request.Form["UserNames"];
-            string status5 = context.Request.Form["UserCard"];
+            string prisename = context.Request.Form["UserPrise"];
+            string credit = context.Request.Form["UserCredit"];
+            string address = context.Request.Form["UserAddress"];
+            string website = context.Request.Form["UserWebSite"];
+            string names = context.Request.Form["UserNames"];
+            string card = context.Request.Form["UserCard"];
 
             string imgSelf = context.Request.Form["imgSelf"];
 
-            Userfor info = UserforDal.m_UserforDal.GetModel("UserId=@UserId", new List<dbParam> { new dbParam { ParamName = "@UserId", ParamValue = idd } });
+            Userfor info = UserforDal.m_UserforDal.GetModel("UserId=@UserId", new List<dbParam> { new dbParam { ParamName = "@UserId", ParamValue = id } });
 
-            info.UserId = idd;
-            info.UserPriseName = status;
-            info.UserCredit = status1;
-            info.UserAddress = status2;
-            info.UserWebSite = status3;
-            info.UserNames = status4;
-            info.UserCard = status5;
+            info.UserId = id;
+            info.UserPriseName = prisename;
+            info.UserCredit = credit;
+            info.UserAddress = address;
+            info.UserWebSite = website;
+            info.UserNames = names;
+            info.UserCard = card;
 
             info.UserImgLicense = imgSelf;
 

@@ -23,8 +23,8 @@ namespace noodles.ajax
         public void ProcessRequest(HttpContext context)
         {
             this.context = context;
-            string url = context.Request.Form["type"];
-            switch (url)
+            string type = context.Request.Form["type"];
+            switch (type)
             {
                 case "1":
                     returnMsg = LoginAjax();

@@ -101,7 +101,7 @@ namespace noodles.ajax
 
 
             int count = FeedforDal.m_FeedforDal.GetCount("FeedIP=@FeedIP and DataId=@DataId and  CONVERT(varchar(100), FeedTime, 23)=@Time", dbPar);
-            Configfor wc = ConfigDal.m_WebConfigDal.GetModel("WebId=@WebId", new List<dbParam>() { new dbParam() { ParamName = "@WebId", ParamValue = Convert.ToInt32(Ids) } });
+            Configfor wc = ConfigDal.m_WebConfigDal.GetModel("WebId=@WebId", new List<dbParam>() { new dbParam() { ParamName = "@WebId", ParamValue = Ids } });
             Feedfor fo = FeedforDal.m_FeedforDal.GetModel("FeedCtt=@pcontent", dbPar);          
             if (count >= wc.WebFeed)
             {
@@ -210,16 +210,16 @@ namespace noodles.ajax
             string title = context.Request.Form["title"];
             int pagesize = Convert.ToInt32(context.Request.Form["pagesize"]);
             int pageindex = Convert.ToInt32(context.Request.Form["pageindex"]);
-            Configfor ai = ConfigDal.m_WebConfigDal.GetModel("WebId=@WebId", new List<dbParam>() { new dbParam() { ParamName = "@WebId", ParamValue = 1 } });
+            Configfor wc = ConfigDal.m_WebConfigDal.GetModel("WebId=@WebId", new List<dbParam>() { new dbParam() { ParamName = "@WebId", ParamValue = 1 } });
             List<dbParam> param = new List<dbParam>(){
               new dbParam(){ParamName="@GameName",ParamValue="%"+title+"%"}
             };
-            int count = GameforDal.m_WebGameforDal.GetCount("GameName like @GameName and GameCateId in (" + ai.WebAppClassPara + ") and GameStatus=1 and 1=1", param);
+            int count = GameforDal.m_WebGameforDal.GetCount("GameName like @GameName and GameCateId in (" + wc.WebAppClassPara + ") and GameStatus=1 and 1=1", param);
             dic.Add("pagecount", count);
-            List<Gamefor> list2 = GameforDal.m_WebGameforDal.GetList("GameName like @GameName and GameCateId in (" + ai.WebAppClassPara + ") and GameStatus=1 and 1=1", pagesize, pageindex, true, "GameId,GameName,GameImg,GameBig,GameTime,GameLang,GameCtt,GameCateId,GameStatus,GameGrade", "GameTime", param);
-            if (list2 != null && list2.Count > 0)
+            List<Gamefor> list = GameforDal.m_WebGameforDal.GetList("GameName like @GameName and GameCateId in (" + wc.WebAppClassPara + ") and GameStatus=1 and 1=1", pagesize, pageindex, true, "GameId,GameName,GameImg,GameBig,GameTime,GameLang,GameCtt,GameCateId,GameStatus,GameGrade", "GameTime", param);
+            if (list != null && list.Count > 0)
             {
-                foreach (Gamefor g in list2)
+                foreach (Gamefor g in list)
                 {
 
                     string gctt = CRegex.FilterHTML(g.GameCtt).Length > 150 ? CRegex.FilterHTML(g.GameCtt).Substring(0, 150) + "..." : CRegex.FilterHTML(g.GameCtt);
@@ -267,16 +267,16 @@ namespace noodles.ajax
             string title = context.Request.Form["title"];
             int pagesize = Convert.ToInt32(context.Request.Form["pagesize"]);
             int pageindex = Convert.ToInt32(context.Request.Form["pageindex"]);
-            Configfor ai = ConfigDal.m_WebConfigDal.GetModel("WebId=@WebId", new List<dbParam>() { new dbParam() { ParamName = "@WebId", ParamValue = 1 } });
+            Configfor wc = ConfigDal.m_WebConfigDal.GetModel("WebId=@WebId", new List<dbParam>() { new dbParam() { ParamName = "@WebId", ParamValue = 1 } });
             List<dbParam> param = new List<dbParam>(){
               new dbParam(){ParamName="@GameName",ParamValue="%"+title+"%"}
             };
-            int count = GameforDal.m_WebGameforDal.GetCount("GameName like @GameName and GameCateId in (" + ai.WebGameClassPara + ") and GameStatus=1 and 1=1", param);
+            int count = GameforDal.m_WebGameforDal.GetCount("GameName like @GameName and GameCateId in (" + wc.WebGameClassPara + ") and GameStatus=1 and 1=1", param);
             dic.Add("pagecount", count);
-            List<Gamefor> list2 = GameforDal.m_WebGameforDal.GetList("GameName like @GameName and GameCateId in (" + ai.WebGameClassPara + ") and GameStatus=1 and 1=1", pagesize, pageindex, true, "GameId,GameName,GameImg,GameBig,GameTime,GameLang,GameCtt,GameCateId,GameStatus,GameGrade", "GameTime", param);
-            if (list2 != null && list2.Count > 0)
+            List<Gamefor> list = GameforDal.m_WebGameforDal.GetList("GameName like @GameName and GameCateId in (" + wc.WebGameClassPara + ") and GameStatus=1 and 1=1", pagesize, pageindex, true, "GameId,GameName,GameImg,GameBig,GameTime,GameLang,GameCtt,GameCateId,GameStatus,GameGrade", "GameTime", param);
+            if (list != null && list.Count > 0)
             {
-                foreach (Gamefor g in list2)
+                foreach (Gamefor g in list)
                 {
 
                     string gctt = CRegex.FilterHTML(g.GameCtt).Length > 150 ? CRegex.FilterHTML(g.GameCtt).Substring(0, 150) + "..." : CRegex.FilterHTML(g.GameCtt);
@@ -328,9 +328,9 @@ namespace noodles.ajax
               new dbParam(){ParamName="@NewsName",ParamValue="%"+title+"%"}
             };
             int count = NewsforDal.m_WebNewsforDal.GetCount("NewsName like @NewsName", param);
-            List<Newfor> list2 = NewsforDal.m_WebNewsforDal.GetList("NewsName like @NewsName", pagesize, pageindex, true, "NewsId,NewsName,NewsTion,NewsImg,NewsCtt,CateId,NewsTime", "NewsTime", param);
+            List<Newfor> list = NewsforDal.m_WebNewsforDal.GetList("NewsName like @NewsName", pagesize, pageindex, true, "NewsId,NewsName,NewsTion,NewsImg,NewsCtt,CateId,NewsTime", "NewsTime", param);
             dic.Add("pagecount", count);
-            foreach (Newfor n in list2)
+            foreach (Newfor n in list)
             {
 
                 string gctt = CRegex.FilterHTML(n.NewsCtt).Length > 150 ? CRegex.FilterHTML(n.NewsCtt).Substring(0, 150) + "..." : CRegex.FilterHTML(n.NewsCtt);
@@ -371,10 +371,10 @@ namespace noodles.ajax
             };
             int count = DataforDal.m_DataforDal.GetCount("DataStatus=1 and DataName like @DataName", param);
             dic.Add("pagecount", count);
-            List<Datafor> list2 = DataforDal.m_DataforDal.GetList("DataStatus=1 and DataName like @DataName", pagesize, pageindex, true, "DataId,DataName,DataImg,DataBig,DatasTime,DataLang,DataCtt,DataCateId,DataStatus,DataGrade,DataPower", "DatasTime", param);
-            if (list2 != null && list2.Count > 0)
+            List<Datafor> list = DataforDal.m_DataforDal.GetList("DataStatus=1 and DataName like @DataName", pagesize, pageindex, true, "DataId,DataName,DataImg,DataBig,DatasTime,DataLang,DataCtt,DataCateId,DataStatus,DataGrade,DataPower", "DatasTime", param);
+            if (list != null && list.Count > 0)
             {
-                foreach (Datafor d in list2)
+                foreach (Datafor d in list)
                 {
                     string sq = "";
                     switch (d.DataPower)
@@ -517,10 +517,10 @@ namespace noodles.ajax
 
             int count = DataforDal.m_DataforDal.GetCount("DataStatus=1", param);
             dic.Add("pagecount", count);
-            List<Datafor> list2 = DataforDal.m_DataforDal.GetList("DataStatus=1", pagesize, pageindex, true, "DataId,DataName,DataImg,DataBig,DatasTime,DataLang,DataCtt,DataCateId,DataStatus,DataGrade,DataPower", "DatasTime", param);
-            if (list2 != null && list2.Count > 0)
+            List<Datafor> list = DataforDal.m_DataforDal.GetList("DataStatus=1", pagesize, pageindex, true, "DataId,DataName,DataImg,DataBig,DatasTime,DataLang,DataCtt,DataCateId,DataStatus,DataGrade,DataPower", "DatasTime", param);
+            if (list != null && list.Count > 0)
             {
-                foreach (Datafor d in list2)
+                foreach (Datafor d in list)
                 {
                     if (d.DataStatus == 1)
                     {
@@ -554,9 +554,9 @@ namespace noodles.ajax
 
             int count = NewsforDal.m_WebNewsforDal.GetCount("1=1", param);
             dic.Add("pagecount", count);
-            List<Newfor> list2 = NewsforDal.m_WebNewsforDal.GetList("1=1", pagesize, pageindex, true, "NewsId,NewsName,NewsTion,NewsImg,NewsCtt,CateId,NewsTime", "NewsTime", param);
+            List<Newfor> list = NewsforDal.m_WebNewsforDal.GetList("1=1", pagesize, pageindex, true, "NewsId,NewsName,NewsTion,NewsImg,NewsCtt,CateId,NewsTime", "NewsTime", param);
 
-            foreach (Newfor n in list2)
+            foreach (Newfor n in list)
             {
                 sb.Append(string.Format(@"<tr>
                                 <td>
@@ -577,11 +577,11 @@ namespace noodles.ajax
             int pagesize = Convert.ToInt32(context.Request.Form["pagesize"]);
             int pageindex = Convert.ToInt32(context.Request.Form["pageindex"]);
 
-            Configfor ai = ConfigDal.m_WebConfigDal.GetModel("WebId=@WebId", new List<dbParam>() { new dbParam() { ParamName = "@WebId", ParamValue = 1 } });
-            int count = GameforDal.m_WebGameforDal.GetCount("GameCateId in (" + ai.WebGameClassPara + ") and GameStatus=1 and 1=1", param);
+            Configfor wc = ConfigDal.m_WebConfigDal.GetModel("WebId=@WebId", new List<dbParam>() { new dbParam() { ParamName = "@WebId", ParamValue = 1 } });
+            int count = GameforDal.m_WebGameforDal.GetCount("GameCateId in (" + wc.WebGameClassPara + ") and GameStatus=1 and 1=1", param);
             dic.Add("pagecount", count);
-            List<Gamefor> list2 = GameforDal.m_WebGameforDal.GetList("GameCateId in (" + ai.WebGameClassPara + ") and GameStatus=1 and 1=1", pagesize, pageindex, true, "GameId,GameName,GameImg,GameBig,GameTime,GameLang,GameCtt,GameCateId,GameStatus,GameGrade", "GameTime", param);
-            foreach (Gamefor g in list2)
+            List<Gamefor> list = GameforDal.m_WebGameforDal.GetList("GameCateId in (" + wc.WebGameClassPara + ") and GameStatus=1 and 1=1", pagesize, pageindex, true, "GameId,GameName,GameImg,GameBig,GameTime,GameLang,GameCtt,GameCateId,GameStatus,GameGrade", "GameTime", param);
+            foreach (Gamefor g in list)
             {
                 if (g.GameStatus == 1)
                 {
@@ -612,11 +612,11 @@ namespace noodles.ajax
             StringBuilder sb = new StringBuilder();
             int pagesize = Convert.ToInt32(context.Request.Form["pagesize"]);
             int pageindex = Convert.ToInt32(context.Request.Form["pageindex"]);
-            Configfor ai = ConfigDal.m_WebConfigDal.GetModel("WebId=@WebId", new List<dbParam>() { new dbParam() { ParamName = "@WebId", ParamValue = 1 } });
-            int count = GameforDal.m_WebGameforDal.GetCount("GameCateId in (" + ai.WebAppClassPara + ") and GameStatus=1 and 1=1", param);
+            Configfor wc = ConfigDal.m_WebConfigDal.GetModel("WebId=@WebId", new List<dbParam>() { new dbParam() { ParamName = "@WebId", ParamValue = 1 } });
+            int count = GameforDal.m_WebGameforDal.GetCount("GameCateId in (" + wc.WebAppClassPara + ") and GameStatus=1 and 1=1", param);
             dic.Add("pagecount", count);
-            List<Gamefor> list2 = GameforDal.m_WebGameforDal.GetList("GameCateId in (" + ai.WebAppClassPara + ") and GameStatus=1 and 1=1", pagesize, pageindex, true, "GameId,GameName,GameImg,GameBig,GameTime,GameLang,GameCtt,GameCateId,GameStatus,GameGrade", "GameTime", param);
-            foreach (Gamefor g in list2)
+            List<Gamefor> list = GameforDal.m_WebGameforDal.GetList("GameCateId in (" + wc.WebAppClassPara + ") and GameStatus=1 and 1=1", pagesize, pageindex, true, "GameId,GameName,GameImg,GameBig,GameTime,GameLang,GameCtt,GameCateId,GameStatus,GameGrade", "GameTime", param);
+            foreach (Gamefor g in list)
             {
                 if (g.GameStatus == 1)
                 {

@@ -87,9 +87,9 @@ namespace noodles.ajax
                 zanmo.DianZanIP = WebHelp.GetIP();
                 zanmo.DianZanTime = System.DateTime.Now;
                 ZanRecordforDal.m_ZanRecordforDal.Add(zanmo);
-                var opp = GameforDal.m_WebGameforDal.GetModel("GameId=@GameId", new List<dbParam>() { new dbParam() { ParamName = "@GameId", ParamValue = gameid } });
-                opp.GameZan += 1;
-                GameforDal.m_WebGameforDal.Update(opp);
+                var game = GameforDal.m_WebGameforDal.GetModel("GameId=@GameId", new List<dbParam>() { new dbParam() { ParamName = "@GameId", ParamValue = gameid } });
+                game.GameZan += 1;
+                GameforDal.m_WebGameforDal.Update(game);
 
             }
 
@@ -121,9 +121,9 @@ namespace noodles.ajax
                 caimo.CaiIP = WebHelp.GetIP();
                 caimo.CaiTime = System.DateTime.Now;
                 CaiRecordforDal.m_CaiRecordforDal.Add(caimo);
-                var opp = GameforDal.m_WebGameforDal.GetModel("GameId=@GameId", new List<dbParam>() { new dbParam() { ParamName = "@GameId", ParamValue = gameid } });
-                opp.GameCai += 1;
-                GameforDal.m_WebGameforDal.Update(opp);
+                var game = GameforDal.m_WebGameforDal.GetModel("GameId=@GameId", new List<dbParam>() { new dbParam() { ParamName = "@GameId", ParamValue = gameid } });
+                game.GameCai += 1;
+                GameforDal.m_WebGameforDal.Update(game);
 
             }
 
@@ -155,9 +155,9 @@ namespace noodles.ajax
                 dowsModel.DowsIP = WebHelp.GetIP();
                 dowsModel.DowsTime = System.DateTime.Now;
                 DowsRecordforDal.m_DowsRecordforDal.Add(dowsModel);
-                var opp = GameforDal.m_WebGameforDal.GetModel("GameId=@GameId", new List<dbParam>() { new dbParam() { ParamName = "@GameId", ParamValue = gameid } });
-                opp.GameDowns += 1;
-                GameforDal.m_WebGameforDal.Update(opp);
+                var game = GameforDal.m_WebGameforDal.GetModel("GameId=@GameId", new List<dbParam>() { new dbParam() { ParamName = "@GameId", ParamValue = gameid } });
+                game.GameDowns += 1;
+                GameforDal.m_WebGameforDal.Update(game);
 
             }
 
@@ -176,10 +176,10 @@ namespace noodles.ajax
             int pageindex = Convert.ToInt32(context.Request.Form["pageindex"]);
             List<dbParam> p = new List<dbParam>() { new dbParam() { ParamName = "@GameId", ParamValue = gameid } };
             int pagecount = GameCommentforDal.m_GameCommentforDal.GetCount("GameId=@GameId and 1=1", p);
-            var gamelist = GameCommentforDal.m_GameCommentforDal.GetList("GameId=@GameId", pagesize, pageindex, true, "GameComTitle,GameComTime,GameComText,GameComStatus", "GameComTime", p);
+            var commentlist = GameCommentforDal.m_GameCommentforDal.GetList("GameId=@GameId", pagesize, pageindex, true, "GameComTitle,GameComTime,GameComText,GameComStatus", "GameComTime", p);
             dic.Add("pegecount", pagecount);
             var gw = ConfigDal.m_WebConfigDal.GetModel("WebId=@WebId", new List<dbParam>() { new dbParam() { ParamName = "@WebId", ParamValue = id } });
-            foreach (var item in gamelist)
+            foreach (var item in commentlist)
             {
                 if (item.GameComStatus >= gw.WebGameComStatus)
                 {

@@ -45,8 +45,8 @@ namespace noodles.ajax
 
             int id = Convert.ToInt32(context.Request.Form["ids"].ToString());
             var webname = context.Request.Form["web_link_name"].ToString();
-            var hold = context.Request.Form["web_link_link"].ToString();
-            int weight1 = Convert.ToInt32(context.Request.Form["web_link_weight"].ToString());
+            var hyperLink = context.Request.Form["web_link_link"].ToString();
+            int weight = Convert.ToInt32(context.Request.Form["web_link_weight"].ToString());
             var neirong = context.Request.Form["pContent"].ToString();
             string ip = WebHelp.GetIP();
             List<dbParam> p = new List<dbParam>() { new dbParam() { ParamName = "@web_link_name", ParamValue = webname }, new dbParam() { ParamName = "@LinkIP", ParamValue = ip }, new dbParam() { ParamName = "@Time", ParamValue = System.DateTime.Now.ToString("yyyy-MM-dd") } };
@@ -61,8 +61,8 @@ namespace noodles.ajax
             {
                 Linkfor lik = new Linkfor();
                 lik.LinkName = webname;
-                lik.HyperLink = hold;
-                lik.Weight = weight1;
+                lik.HyperLink = hyperLink;
+                lik.Weight = weight;
                 lik.LinkCtt = neirong;
                 lik.Status = 2;
                 lik.LinkIP = WebHelp.GetIP();
