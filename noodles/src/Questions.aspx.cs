@@ -77,10 +77,10 @@ namespace noodles
         /// </summary>
         private void SiteKg()
         {
-            Model.noodles.Configfor ch = dal.noodles.ConfigDal.m_WebConfigDal.GetModel("WebId=@WebId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@WebId", ParamValue = 1 } });
-            if (ch.WebSiteswitch == 1)
+            Model.noodles.Configfor config = dal.noodles.ConfigDal.m_WebConfigDal.GetModel("WebId=@WebId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@WebId", ParamValue = 1 } });
+            if (config.WebSiteswitch == 1)
             {
-                Response.Write(ch.WebSiteswitchName == null ? "" : ch.WebSiteswitchName);
+                Response.Write(config.WebSiteswitchName == null ? "" : config.WebSiteswitchName);
                 Response.End();
             }
 

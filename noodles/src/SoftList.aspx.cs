@@ -120,16 +120,16 @@ namespace noodles
             StringBuilder stringBuilder = new StringBuilder();
             // Equals compares the parent id with pid. Categories whose parent is not pid are
             // skipped, and an empty result ends that branch of the recursion.
-            IEnumerable<DataCategoryfor> enumerable = from c in list
+            IEnumerable<DataCategoryfor> children = from c in list
                                                       where c.DataCateEid.Equals(pid)
                                                       select c;
             // The parent links must form a tree. A category that is its own ancestor makes this
             // recursion call itself with no end until the stack runs out.
-            foreach (DataCategoryfor dataCategoryfor2 in enumerable)
+            foreach (DataCategoryfor child in children)
             {
                 // Looks up the category named in the query string once per child. The result is
                 // the same on every pass because Classid does not change during the request.
-                DataCategoryfor dataCategoryfor = DataCategoryforDal.m_DataCategoryfor.GetModel("DataCateId=@DataCateId", new List<dbParam>
+                DataCategoryfor selectedCategory = DataCategoryforDal.m_DataCategoryfor.GetModel("DataCateId=@DataCateId", new List<dbParam>
                 {
                     new dbParam
                     {
@@ -140,17 +140,17 @@ namespace noodles
                 // When the query string names no existing category (Classid 0, or an unknown id),
                 // the lookup returns null and every link takes the plain branch. Only the link
                 // whose id equals the selected category gets the "cur" class.
-                if (dataCategoryfor != null && dataCategoryfor2.DataCateId == dataCategoryfor.DataCateId)
+                if (selectedCategory != null && child.DataCateId == selectedCategory.DataCateId)
                 {
-                    stringBuilder.Append(string.Format("<a href=\"./SoftList.aspx?Classid={0}\" class=\"tag-link  cur\">{1}</a>", dataCategoryfor2.DataCateId, dataCategoryfor2.DataCateName));
+                    stringBuilder.Append(string.Format("<a href=\"./SoftList.aspx?Classid={0}\" class=\"tag-link  cur\">{1}</a>", child.DataCateId, child.DataCateName));
                     // The subtree's HTML is appended as it is, so a category name may hold "{" or
                     // "}". The same applies on the plain branch below.
-                    stringBuilder.Append(CataGoryList(dataCategoryfor2.DataCateId));
+                    stringBuilder.Append(CataGoryList(child.DataCateId));
                 }
                 else
                 {
-                    stringBuilder.Append(string.Format("<a href=\"./SoftList.aspx?Classid={0}\" class=\"tag-link\">{1}</a>", dataCategoryfor2.DataCateId, dataCategoryfor2.DataCateName));
-                    stringBuilder.Append(CataGoryList(dataCategoryfor2.DataCateId));
+                    stringBuilder.Append(string.Format("<a href=\"./SoftList.aspx?Classid={0}\" class=\"tag-link\">{1}</a>", child.DataCateId, child.DataCateName));
+                    stringBuilder.Append(CataGoryList(child.DataCateId));
                 }
             }
             return stringBuilder.ToString();
@@ -169,7 +169,6 @@ namespace noodles
             List<Datafor> list = DataforDal.m_DataforDal.GetList("DataStatus=1", 1, 1, true, "DataId,DataName,DataImg,DataCateId,DataStatus,DataGrade", "DataMood");
             foreach (Datafor datafor in list)
             {
-                Datafor datafor2 = datafor;
                 // One category lookup per ranked item, so the category name {3} is shown next to
                 // the item. The item's DataCateId must point to an existing category for
                 // DataCateName to be read.
@@ -178,140 +177,133 @@ namespace noodles
                     new dbParam
                     {
                         ParamName = "@DataCateId",
-                        ParamValue = datafor2.DataCateId
+                        ParamValue = datafor.DataCateId
                     }
                 });
                 // Repeats the DataStatus=1 filter of the query. Only rows the data layer returns
                 // with status 1 are rendered.
-                if (datafor2.DataStatus == 1)
+                if (datafor.DataStatus == 1)
                 {
                     // Rank 1 is the only item marked "on" and badged "top". Ranks 2 and 3 get
                     // "second" and "third", and ranks 4 to 8 a plain badge. Placeholders: {0} item
                     // id in both links, {1} name as link text, title and alt, {2} image for both
                     // src and the lazy-load data-original, {3} category name, {4} grade used as
                     // the star-N class suffix.
-                    stringBuilder.Append(string.Format(" <li class=\"rank-item on\">\r\n                   <a href=\"./index.aspx?Dataid={0}\" title=\"{1}\" class=\"item-name ellipsis\" target=\"_blank\">\r\n                    \r\n                      <span class=\"g-sort-num top\">1</span>\r\n                       \r\n                     {1}</a>\r\n                     <div class=\"item-info fix m120\">\r\n                         <img class=\"fl vab mr10 lazy\"  data-original=\"{2}\" width=\"66\" height=\"66\" alt=\"{1}\" src=\"{2}\">\r\n                        <p class=\"item-grade\">     \r\n                           <span class=\"dib\">{3}</span>\r\n                            <span class=\"g-star sty-2 star-{4}\"></span>\r\n                          </p>\r\n                          <a href=\"./index.aspx?Dataid={0}\" title=\"{1}\"  target=\"_blank\" class=\"item-btn\">下载</a>\r\n                           </div>\r\n                           </li>", datafor2.DataId, datafor2.DataName, datafor2.DataImg, dataCategoryfor.DataCateName, datafor2.DataGrade));
+                    stringBuilder.Append(string.Format(" <li class=\"rank-item on\">\r\n                   <a href=\"./index.aspx?Dataid={0}\" title=\"{1}\" class=\"item-name ellipsis\" target=\"_blank\">\r\n                    \r\n                      <span class=\"g-sort-num top\">1</span>\r\n                       \r\n                     {1}</a>\r\n                     <div class=\"item-info fix m120\">\r\n                         <img class=\"fl vab mr10 lazy\"  data-original=\"{2}\" width=\"66\" height=\"66\" alt=\"{1}\" src=\"{2}\">\r\n                        <p class=\"item-grade\">     \r\n                           <span class=\"dib\">{3}</span>\r\n                            <span class=\"g-star sty-2 star-{4}\"></span>\r\n                          </p>\r\n                          <a href=\"./index.aspx?Dataid={0}\" title=\"{1}\"  target=\"_blank\" class=\"item-btn\">下载</a>\r\n                           </div>\r\n                           </li>", datafor.DataId, datafor.DataName, datafor.DataImg, dataCategoryfor.DataCateName, datafor.DataGrade));
                 }
             }
             // Rank 2: the same query as rank 1 but page 2. Each later block only changes the page
-            // number, the badge and the variable names.
+            // number and the badge.
             List<Datafor> list2 = DataforDal.m_DataforDal.GetList("DataStatus=1", 1, 2, true, "DataId,DataName,DataImg,DataCateId,DataStatus,DataGrade", "DataMood");
-            foreach (Datafor datafor3 in list2)
+            foreach (Datafor datafor in list2)
             {
-                Datafor datafor2 = datafor3;
-                DataCategoryfor dataCategoryfor2 = DataCategoryforDal.m_DataCategoryfor.GetModel("DataCateId=@DataCateId", new List<dbParam>
+                DataCategoryfor dataCategoryfor = DataCategoryforDal.m_DataCategoryfor.GetModel("DataCateId=@DataCateId", new List<dbParam>
                 {
                     new dbParam
                     {
                         ParamName = "@DataCateId",
-                        ParamValue = datafor2.DataCateId
+                        ParamValue = datafor.DataCateId
                     }
                 });
-                if (datafor2.DataStatus == 1)
+                if (datafor.DataStatus == 1)
                 {
-                    stringBuilder.Append(string.Format(" <li class=\"rank-item\">\r\n                   <a href=\"./index.aspx?Dataid={0}\" title=\"{1}\" class=\"item-name ellipsis\" target=\"_blank\">\r\n                    \r\n                     <span class=\"g-sort-num  second\">2</span>\r\n                       \r\n                     {1}</a>\r\n                     <div class=\"item-info fix m120\">\r\n                         <img class=\"fl vab mr10 lazy\"  data-original=\"{2}\" width=\"66\" height=\"66\" alt=\"{1}\" src=\"{2}\">\r\n                        <p class=\"item-grade\">     \r\n                           <span class=\"dib\">{3}</span>\r\n                            <span class=\"g-star sty-2 star-{4}\"></span>\r\n                          </p>\r\n                          <a href=\"./index.aspx?Dataid={0}\" title=\"{1}\"  target=\"_blank\" class=\"item-btn\">下载</a>\r\n                           </div>\r\n                           </li>", datafor2.DataId, datafor2.DataName, datafor2.DataImg, dataCategoryfor2.DataCateName, datafor2.DataGrade));
+                    stringBuilder.Append(string.Format(" <li class=\"rank-item\">\r\n                   <a href=\"./index.aspx?Dataid={0}\" title=\"{1}\" class=\"item-name ellipsis\" target=\"_blank\">\r\n                    \r\n                     <span class=\"g-sort-num  second\">2</span>\r\n                       \r\n                     {1}</a>\r\n                     <div class=\"item-info fix m120\">\r\n                         <img class=\"fl vab mr10 lazy\"  data-original=\"{2}\" width=\"66\" height=\"66\" alt=\"{1}\" src=\"{2}\">\r\n                        <p class=\"item-grade\">     \r\n                           <span class=\"dib\">{3}</span>\r\n                            <span class=\"g-star sty-2 star-{4}\"></span>\r\n                          </p>\r\n                          <a href=\"./index.aspx?Dataid={0}\" title=\"{1}\"  target=\"_blank\" class=\"item-btn\">下载</a>\r\n                           </div>\r\n                           </li>", datafor.DataId, datafor.DataName, datafor.DataImg, dataCategoryfor.DataCateName, datafor.DataGrade));
                 }
             }
             List<Datafor> list3 = DataforDal.m_DataforDal.GetList("DataStatus=1", 1, 3, true, "DataId,DataName,DataImg,DataCateId,DataStatus,DataGrade", "DataMood");
-            foreach (Datafor datafor4 in list3)
+            foreach (Datafor datafor in list3)
             {
-                Datafor datafor2 = datafor4;
-                DataCategoryfor dataCategoryfor3 = DataCategoryforDal.m_DataCategoryfor.GetModel("DataCateId=@DataCateId", new List<dbParam>
+                DataCategoryfor dataCategoryfor = DataCategoryforDal.m_DataCategoryfor.GetModel("DataCateId=@DataCateId", new List<dbParam>
                 {
                     new dbParam
                     {
                         ParamName = "@DataCateId",
-                        ParamValue = datafor2.DataCateId
+                        ParamValue = datafor.DataCateId
                     }
                 });
-                if (datafor2.DataStatus == 1)
+                if (datafor.DataStatus == 1)
                 {
-                    stringBuilder.Append(string.Format(" <li class=\"rank-item\">\r\n                   <a href=\"./index.aspx?Dataid={0}\" title=\"{1}\" class=\"item-name ellipsis\" target=\"_blank\">\r\n                    \r\n                     <span class=\"g-sort-num  third\">3</span>\r\n                       \r\n                     {1}</a>\r\n                     <div class=\"item-info fix m120\">\r\n                         <img class=\"fl vab mr10 lazy\"  data-original=\"{2}\" width=\"66\" height=\"66\" alt=\"{1}\" src=\"{2}\">\r\n                        <p class=\"item-grade\">     \r\n                           <span class=\"dib\">{3}</span>\r\n                            <span class=\"g-star sty-2 star-{4}\"></span>\r\n                          </p>\r\n                          <a href=\"./index.aspx?Dataid={0}\" title=\"{1}\"  target=\"_blank\" class=\"item-btn\">下载</a>\r\n                           </div>\r\n                           </li>", datafor2.DataId, datafor2.DataName, datafor2.DataImg, dataCategoryfor3.DataCateName, datafor2.DataGrade));
+                    stringBuilder.Append(string.Format(" <li class=\"rank-item\">\r\n                   <a href=\"./index.aspx?Dataid={0}\" title=\"{1}\" class=\"item-name ellipsis\" target=\"_blank\">\r\n                    \r\n                     <span class=\"g-sort-num  third\">3</span>\r\n                       \r\n                     {1}</a>\r\n                     <div class=\"item-info fix m120\">\r\n                         <img class=\"fl vab mr10 lazy\"  data-original=\"{2}\" width=\"66\" height=\"66\" alt=\"{1}\" src=\"{2}\">\r\n                        <p class=\"item-grade\">     \r\n                           <span class=\"dib\">{3}</span>\r\n                            <span class=\"g-star sty-2 star-{4}\"></span>\r\n                          </p>\r\n                          <a href=\"./index.aspx?Dataid={0}\" title=\"{1}\"  target=\"_blank\" class=\"item-btn\">下载</a>\r\n                           </div>\r\n                           </li>", datafor.DataId, datafor.DataName, datafor.DataImg, dataCategoryfor.DataCateName, datafor.DataGrade));
                 }
             }
             List<Datafor> list4 = DataforDal.m_DataforDal.GetList("DataStatus=1", 1, 4, true, "DataId,DataName,DataImg,DataCateId,DataStatus,DataGrade", "DataMood");
-            foreach (Datafor datafor5 in list4)
+            foreach (Datafor datafor in list4)
             {
-                Datafor datafor2 = datafor5;
-                DataCategoryfor dataCategoryfor4 = DataCategoryforDal.m_DataCategoryfor.GetModel("DataCateId=@DataCateId", new List<dbParam>
+                DataCategoryfor dataCategoryfor = DataCategoryforDal.m_DataCategoryfor.GetModel("DataCateId=@DataCateId", new List<dbParam>
                 {
                     new dbParam
                     {
                         ParamName = "@DataCateId",
-                        ParamValue = datafor2.DataCateId
+                        ParamValue = datafor.DataCateId
                     }
                 });
-                if (datafor2.DataStatus == 1)
+                if (datafor.DataStatus == 1)
                 {
-                    stringBuilder.Append(string.Format(" <li class=\"rank-item\">\r\n                   <a href=\"./index.aspx?Dataid={0}\" title=\"{1}\" class=\"item-name ellipsis\" target=\"_blank\">\r\n                    \r\n                     <span class=\"g-sort-num\">4</span>\r\n                       \r\n                     {1}</a>\r\n                     <div class=\"item-info fix m120\">\r\n                         <img class=\"fl vab mr10 lazy\"  data-original=\"{2}\" width=\"66\" height=\"66\" alt=\"{1}\" src=\"{2}\">\r\n                        <p class=\"item-grade\">     \r\n                           <span class=\"dib\">{3}</span>\r\n                            <span class=\"g-star sty-2 star-{4}\"></span>\r\n                          </p>\r\n                          <a href=\"./index.aspx?Dataid={0}\" title=\"{1}\"  target=\"_blank\" class=\"item-btn\">下载</a>\r\n                           </div>\r\n                           </li>", datafor2.DataId, datafor2.DataName, datafor2.DataImg, dataCategoryfor4.DataCateName, datafor2.DataGrade));
+                    stringBuilder.Append(string.Format(" <li class=\"rank-item\">\r\n                   <a href=\"./index.aspx?Dataid={0}\" title=\"{1}\" class=\"item-name ellipsis\" target=\"_blank\">\r\n                    \r\n                     <span class=\"g-sort-num\">4</span>\r\n                       \r\n                     {1}</a>\r\n                     <div class=\"item-info fix m120\">\r\n                         <img class=\"fl vab mr10 lazy\"  data-original=\"{2}\" width=\"66\" height=\"66\" alt=\"{1}\" src=\"{2}\">\r\n                        <p class=\"item-grade\">     \r\n                           <span class=\"dib\">{3}</span>\r\n                            <span class=\"g-star sty-2 star-{4}\"></span>\r\n                          </p>\r\n                          <a href=\"./index.aspx?Dataid={0}\" title=\"{1}\"  target=\"_blank\" class=\"item-btn\">下载</a>\r\n                           </div>\r\n                           </li>", datafor.DataId, datafor.DataName, datafor.DataImg, dataCategoryfor.DataCateName, datafor.DataGrade));
                 }
             }
             List<Datafor> list5 = DataforDal.m_DataforDal.GetList("DataStatus=1", 1, 5, true, "DataId,DataName,DataImg,DataCateId,DataStatus,DataGrade", "DataMood");
-            foreach (Datafor datafor6 in list5)
+            foreach (Datafor datafor in list5)
             {
-                Datafor datafor2 = datafor6;
-                DataCategoryfor dataCategoryfor5 = DataCategoryforDal.m_DataCategoryfor.GetModel("DataCateId=@DataCateId", new List<dbParam>
+                DataCategoryfor dataCategoryfor = DataCategoryforDal.m_DataCategoryfor.GetModel("DataCateId=@DataCateId", new List<dbParam>
                 {
                     new dbParam
                     {
                         ParamName = "@DataCateId",
-                        ParamValue = datafor2.DataCateId
+                        ParamValue = datafor.DataCateId
                     }
                 });
-                if (datafor2.DataStatus == 1)
+                if (datafor.DataStatus == 1)
                 {
-                    stringBuilder.Append(string.Format(" <li class=\"rank-item\">\r\n                   <a href=\"./index.aspx?Dataid={0}\" title=\"{1}\" class=\"item-name ellipsis\" target=\"_blank\">\r\n                    \r\n                     <span class=\"g-sort-num\">5</span>\r\n                       \r\n                     {1}</a>\r\n                     <div class=\"item-info fix m120\">\r\n                         <img class=\"fl vab mr10 lazy\"  data-original=\"{2}\" width=\"66\" height=\"66\" alt=\"{1}\" src=\"{2}\">\r\n                        <p class=\"item-grade\">     \r\n                           <span class=\"dib\">{3}</span>\r\n                            <span class=\"g-star sty-2 star-{4}\"></span>\r\n                          </p>\r\n                          <a href=\"./index.aspx?Dataid={0}\" title=\"{1}\"  target=\"_blank\" class=\"item-btn\">下载</a>\r\n                           </div>\r\n                           </li>", datafor2.DataId, datafor2.DataName, datafor2.DataImg, dataCategoryfor5.DataCateName, datafor2.DataGrade));
+                    stringBuilder.Append(string.Format(" <li class=\"rank-item\">\r\n                   <a href=\"./index.aspx?Dataid={0}\" title=\"{1}\" class=\"item-name ellipsis\" target=\"_blank\">\r\n                    \r\n                     <span class=\"g-sort-num\">5</span>\r\n                       \r\n                     {1}</a>\r\n                     <div class=\"item-info fix m120\">\r\n                         <img class=\"fl vab mr10 lazy\"  data-original=\"{2}\" width=\"66\" height=\"66\" alt=\"{1}\" src=\"{2}\">\r\n                        <p class=\"item-grade\">     \r\n                           <span class=\"dib\">{3}</span>\r\n                            <span class=\"g-star sty-2 star-{4}\"></span>\r\n                          </p>\r\n                          <a href=\"./index.aspx?Dataid={0}\" title=\"{1}\"  target=\"_blank\" class=\"item-btn\">下载</a>\r\n                           </div>\r\n                           </li>", datafor.DataId, datafor.DataName, datafor.DataImg, dataCategoryfor.DataCateName, datafor.DataGrade));
                 }
             }
             List<Datafor> list6 = DataforDal.m_DataforDal.GetList("DataStatus=1", 1, 6, true, "DataId,DataName,DataImg,DataCateId,DataStatus,DataGrade", "DataMood");
-            foreach (Datafor datafor7 in list6)
+            foreach (Datafor datafor in list6)
             {
-                Datafor datafor2 = datafor7;
-                DataCategoryfor dataCategoryfor6 = DataCategoryforDal.m_DataCategoryfor.GetModel("DataCateId=@DataCateId", new List<dbParam>
+                DataCategoryfor dataCategoryfor = DataCategoryforDal.m_DataCategoryfor.GetModel("DataCateId=@DataCateId", new List<dbParam>
                 {
                     new dbParam
                     {
                         ParamName = "@DataCateId",
-                        ParamValue = datafor2.DataCateId
+                        ParamValue = datafor.DataCateId
                     }
                 });
-                if (datafor2.DataStatus == 1)
+                if (datafor.DataStatus == 1)
                 {
-                    stringBuilder.Append(string.Format(" <li class=\"rank-item\">\r\n                   <a href=\"./index.aspx?Dataid={0}\" title=\"{1}\" class=\"item-name ellipsis\" target=\"_blank\">\r\n                    \r\n                     <span class=\"g-sort-num\">6</span>\r\n                       \r\n                     {1}</a>\r\n                     <div class=\"item-info fix m120\">\r\n                         <img class=\"fl vab mr10 lazy\"  data-original=\"{2}\" width=\"66\" height=\"66\" alt=\"{1}\" src=\"{2}\">\r\n                        <p class=\"item-grade\">     \r\n                           <span class=\"dib\">{3}</span>\r\n                            <span class=\"g-star sty-2 star-{4}\"></span>\r\n                          </p>\r\n                          <a href=\"./index.aspx?Dataid={0}\" title=\"{1}\"  target=\"_blank\" class=\"item-btn\">下载</a>\r\n                           </div>\r\n                           </li>", datafor2.DataId, datafor2.DataName, datafor2.DataImg, dataCategoryfor6.DataCateName, datafor2.DataGrade));
+                    stringBuilder.Append(string.Format(" <li class=\"rank-item\">\r\n                   <a href=\"./index.aspx?Dataid={0}\" title=\"{1}\" class=\"item-name ellipsis\" target=\"_blank\">\r\n                    \r\n                     <span class=\"g-sort-num\">6</span>\r\n                       \r\n                     {1}</a>\r\n                     <div class=\"item-info fix m120\">\r\n                         <img class=\"fl vab mr10 lazy\"  data-original=\"{2}\" width=\"66\" height=\"66\" alt=\"{1}\" src=\"{2}\">\r\n                        <p class=\"item-grade\">     \r\n                           <span class=\"dib\">{3}</span>\r\n                            <span class=\"g-star sty-2 star-{4}\"></span>\r\n                          </p>\r\n                          <a href=\"./index.aspx?Dataid={0}\" title=\"{1}\"  target=\"_blank\" class=\"item-btn\">下载</a>\r\n                           </div>\r\n                           </li>", datafor.DataId, datafor.DataName, datafor.DataImg, dataCategoryfor.DataCateName, datafor.DataGrade));
                 }
             }
             List<Datafor> list7 = DataforDal.m_DataforDal.GetList("DataStatus=1", 1, 7, true, "DataId,DataName,DataImg,DataCateId,DataStatus,DataGrade", "DataMood");
-            foreach (Datafor datafor8 in list7)
+            foreach (Datafor datafor in list7)
             {
-                Datafor datafor2 = datafor8;
-                DataCategoryfor dataCategoryfor7 = DataCategoryforDal.m_DataCategoryfor.GetModel("DataCateId=@DataCateId", new List<dbParam>
+                DataCategoryfor dataCategoryfor = DataCategoryforDal.m_DataCategoryfor.GetModel("DataCateId=@DataCateId", new List<dbParam>
                 {
                     new dbParam
                     {
                         ParamName = "@DataCateId",
-                        ParamValue = datafor2.DataCateId
+                        ParamValue = datafor.DataCateId
                     }
                 });
-                if (datafor2.DataStatus == 1)
+                if (datafor.DataStatus == 1)
                 {
-                    stringBuilder.Append(string.Format(" <li class=\"rank-item\">\r\n                   <a href=\"./index.aspx?Dataid={0}\" title=\"{1}\" class=\"item-name ellipsis\" target=\"_blank\">\r\n                    \r\n                     <span class=\"g-sort-num\">7</span>\r\n                       \r\n                     {1}</a>\r\n                     <div class=\"item-info fix m120\">\r\n                         <img class=\"fl vab mr10 lazy\"  data-original=\"{2}\" width=\"66\" height=\"66\" alt=\"{1}\" src=\"{2}\">\r\n                        <p class=\"item-grade\">     \r\n                           <span class=\"dib\">{3}</span>\r\n                            <span class=\"g-star sty-2 star-{4}\"></span>\r\n                          </p>\r\n                          <a href=\"./index.aspx?Dataid={0}\" title=\"{1}\"  target=\"_blank\" class=\"item-btn\">下载</a>\r\n                           </div>\r\n                           </li>", datafor2.DataId, datafor2.DataName, datafor2.DataImg, dataCategoryfor7.DataCateName, datafor2.DataGrade));
+                    stringBuilder.Append(string.Format(" <li class=\"rank-item\">\r\n                   <a href=\"./index.aspx?Dataid={0}\" title=\"{1}\" class=\"item-name ellipsis\" target=\"_blank\">\r\n                    \r\n                     <span class=\"g-sort-num\">7</span>\r\n                       \r\n                     {1}</a>\r\n                     <div class=\"item-info fix m120\">\r\n                         <img class=\"fl vab mr10 lazy\"  data-original=\"{2}\" width=\"66\" height=\"66\" alt=\"{1}\" src=\"{2}\">\r\n                        <p class=\"item-grade\">     \r\n                           <span class=\"dib\">{3}</span>\r\n                            <span class=\"g-star sty-2 star-{4}\"></span>\r\n                          </p>\r\n                          <a href=\"./index.aspx?Dataid={0}\" title=\"{1}\"  target=\"_blank\" class=\"item-btn\">下载</a>\r\n                           </div>\r\n                           </li>", datafor.DataId, datafor.DataName, datafor.DataImg, dataCategoryfor.DataCateName, datafor.DataGrade));
                 }
             }
             List<Datafor> list8 = DataforDal.m_DataforDal.GetList("DataStatus=1", 1, 8, true, "DataId,DataName,DataImg,DataCateId,DataStatus,DataGrade", "DataMood");
-            foreach (Datafor datafor9 in list8)
+            foreach (Datafor datafor in list8)
             {
-                Datafor datafor2 = datafor9;
-                DataCategoryfor dataCategoryfor8 = DataCategoryforDal.m_DataCategoryfor.GetModel("DataCateId=@DataCateId", new List<dbParam>
+                DataCategoryfor dataCategoryfor = DataCategoryforDal.m_DataCategoryfor.GetModel("DataCateId=@DataCateId", new List<dbParam>
                 {
                     new dbParam
                     {
                         ParamName = "@DataCateId",
-                        ParamValue = datafor2.DataCateId
+                        ParamValue = datafor.DataCateId
                     }
                 });
-                if (datafor2.DataStatus == 1)
+                if (datafor.DataStatus == 1)
                 {
-                    stringBuilder.Append(string.Format(" <li class=\"rank-item\">\r\n                   <a href=\"./index.aspx?Dataid={0}\" title=\"{1}\" class=\"item-name ellipsis\" target=\"_blank\">\r\n                    \r\n                     <span class=\"g-sort-num\">8</span>\r\n                       \r\n                     {1}</a>\r\n                     <div class=\"item-info fix m120\">\r\n                         <img class=\"fl vab mr10 lazy\"  data-original=\"{2}\" width=\"66\" height=\"66\" alt=\"{1}\" src=\"{2}\">\r\n                        <p class=\"item-grade\">     \r\n                           <span class=\"dib\">{3}</span>\r\n                            <span class=\"g-star sty-2 star-{4}\"></span>\r\n                          </p>\r\n                          <a href=\"./index.aspx?Dataid={0}\" title=\"{1}\"  target=\"_blank\" class=\"item-btn\">下载</a>\r\n                           </div>\r\n                           </li>", datafor2.DataId, datafor2.DataName, datafor2.DataImg, dataCategoryfor8.DataCateName, datafor2.DataGrade));
+                    stringBuilder.Append(string.Format(" <li class=\"rank-item\">\r\n                   <a href=\"./index.aspx?Dataid={0}\" title=\"{1}\" class=\"item-name ellipsis\" target=\"_blank\">\r\n                    \r\n                     <span class=\"g-sort-num\">8</span>\r\n                       \r\n                     {1}</a>\r\n                     <div class=\"item-info fix m120\">\r\n                         <img class=\"fl vab mr10 lazy\"  data-original=\"{2}\" width=\"66\" height=\"66\" alt=\"{1}\" src=\"{2}\">\r\n                        <p class=\"item-grade\">     \r\n                           <span class=\"dib\">{3}</span>\r\n                            <span class=\"g-star sty-2 star-{4}\"></span>\r\n                          </p>\r\n                          <a href=\"./index.aspx?Dataid={0}\" title=\"{1}\"  target=\"_blank\" class=\"item-btn\">下载</a>\r\n                           </div>\r\n                           </li>", datafor.DataId, datafor.DataName, datafor.DataImg, dataCategoryfor.DataCateName, datafor.DataGrade));
                 }
             }
             return stringBuilder.ToString();
@@ -326,7 +318,6 @@ namespace noodles
             List<Datafor> list = DataforDal.m_DataforDal.GetList("DataStatus=1 and DataCateId=@DataCateId", 1, 1, true, "DataId,DataName,DataImg,DataCateId,DataStatus,DataGrade", "DataMood", new List<dbParam> { new dbParam("@DataCateId", pid) });
             foreach (Datafor datafor in list)
             {
-                Datafor datafor2 = datafor;
                 // The condition string names only @DataCateId. The extra @DataId entry carries
                 // Classid alongside it.
                 DataCategoryfor dataCategoryfor = DataCategoryforDal.m_DataCategoryfor.GetModel("DataCateId=@DataCateId", new List<dbParam>
@@ -334,7 +325,7 @@ namespace noodles
                     new dbParam
                     {
                         ParamName = "@DataCateId",
-                        ParamValue = datafor2.DataCateId
+                        ParamValue = datafor.DataCateId
                     },
                     new dbParam
                     {
@@ -345,25 +336,24 @@ namespace noodles
                 // The lookup was made by the item's own DataCateId, so the id check passes
                 // whenever the category exists. Items whose category lookup returns null cannot be
                 // rendered.
-                if (datafor2.DataStatus == 1 && datafor2.DataCateId == dataCategoryfor.DataCateId)
+                if (datafor.DataStatus == 1 && datafor.DataCateId == dataCategoryfor.DataCateId)
                 {
-                    stringBuilder.Append(string.Format(" <li class=\"rank-item on\">\r\n                   <a href=\"./index.aspx?Dataid={0}\" title=\"{1}\" class=\"item-name ellipsis\" target=\"_blank\">\r\n                    \r\n                      <span class=\"g-sort-num top\">1</span>\r\n                       \r\n                     {1}</a>\r\n                     <div class=\"item-info fix m120\">\r\n                         <img class=\"fl vab mr10 lazy\"  data-original=\"{2}\" width=\"66\" height=\"66\" alt=\"{1}\" src=\"{2}\">\r\n                        <p class=\"item-grade\">     \r\n                           <span class=\"dib\">{3}</span>\r\n                            <span class=\"g-star sty-2 star-{4}\"></span>\r\n                          </p>\r\n                          <a href=\"./index.aspx?Dataid={0}\" title=\"{1}\"  target=\"_blank\" class=\"item-btn\">下载</a>\r\n                           </div>\r\n                           </li>", datafor2.DataId, datafor2.DataName, datafor2.DataImg, dataCategoryfor.DataCateName, datafor2.DataGrade));
+                    stringBuilder.Append(string.Format(" <li class=\"rank-item on\">\r\n                   <a href=\"./index.aspx?Dataid={0}\" title=\"{1}\" class=\"item-name ellipsis\" target=\"_blank\">\r\n                    \r\n                      <span class=\"g-sort-num top\">1</span>\r\n                       \r\n                     {1}</a>\r\n                     <div class=\"item-info fix m120\">\r\n                         <img class=\"fl vab mr10 lazy\"  data-original=\"{2}\" width=\"66\" height=\"66\" alt=\"{1}\" src=\"{2}\">\r\n                        <p class=\"item-grade\">     \r\n                           <span class=\"dib\">{3}</span>\r\n                            <span class=\"g-star sty-2 star-{4}\"></span>\r\n                          </p>\r\n                          <a href=\"./index.aspx?Dataid={0}\" title=\"{1}\"  target=\"_blank\" class=\"item-btn\">下载</a>\r\n                           </div>\r\n                           </li>", datafor.DataId, datafor.DataName, datafor.DataImg, dataCategoryfor.DataCateName, datafor.DataGrade));
                     // This lists the children of the item's category, not the category itself.
-                    stringBuilder.Append(CataGoryList(datafor2.DataCateId));
+                    stringBuilder.Append(CataGoryList(datafor.DataCateId));
                 }
             }
             // Rank 2. The blocks for ranks 2 to 8 differ only in the page number and the badge
             // markup.
             List<Datafor> list2 = DataforDal.m_DataforDal.GetList("DataStatus=1 and DataCateId=@DataCateId", 1, 2, true, "DataId,DataName,DataImg,DataCateId,DataStatus,DataGrade", "DataMood", new List<dbParam> { new dbParam("@DataCateId", pid) });
-            foreach (Datafor datafor3 in list2)
+            foreach (Datafor datafor in list2)
             {
-                Datafor datafor2 = datafor3;
-                DataCategoryfor dataCategoryfor2 = DataCategoryforDal.m_DataCategoryfor.GetModel("DataCateId=@DataCateId", new List<dbParam>
+                DataCategoryfor dataCategoryfor = DataCategoryforDal.m_DataCategoryfor.GetModel("DataCateId=@DataCateId", new List<dbParam>
                 {
                     new dbParam
                     {
                         ParamName = "@DataCateId",
-                        ParamValue = datafor2.DataCateId
+                        ParamValue = datafor.DataCateId
                     },
                     new dbParam
                     {
@@ -371,22 +361,21 @@ namespace noodles
                         ParamValue = Classid
                     }
                 });
-                if (datafor2.DataStatus == 1 && datafor2.DataCateId == dataCategoryfor2.DataCateId)
+                if (datafor.DataStatus == 1 && datafor.DataCateId == dataCategoryfor.DataCateId)
                 {
-                    stringBuilder.Append(string.Format(" <li class=\"rank-item\">\r\n                   <a href=\"./index.aspx?Dataid={0}\" title=\"{1}\" class=\"item-name ellipsis\" target=\"_blank\">\r\n                    \r\n                     <span class=\"g-sort-num  second\">2</span>\r\n                       \r\n                     {1}</a>\r\n                     <div class=\"item-info fix m120\">\r\n                         <img class=\"fl vab mr10 lazy\"  data-original=\"{2}\" width=\"66\" height=\"66\" alt=\"{1}\" src=\"{2}\">\r\n                        <p class=\"item-grade\">     \r\n                           <span class=\"dib\">{3}</span>\r\n                            <span class=\"g-star sty-2 star-{4}\"></span>\r\n                          </p>\r\n                          <a href=\"./index.aspx?Dataid={0}\" title=\"{1}\"  target=\"_blank\" class=\"item-btn\">下载</a>\r\n                           </div>\r\n                           </li>", datafor2.DataId, datafor2.DataName, datafor2.DataImg, dataCategoryfor2.DataCateName, datafor2.DataGrade));
-                    stringBuilder.Append(CataGoryList(datafor2.DataCateId));
+                    stringBuilder.Append(string.Format(" <li class=\"rank-item\">\r\n                   <a href=\"./index.aspx?Dataid={0}\" title=\"{1}\" class=\"item-name ellipsis\" target=\"_blank\">\r\n                    \r\n                     <span class=\"g-sort-num  second\">2</span>\r\n                       \r\n                     {1}</a>\r\n                     <div class=\"item-info fix m120\">\r\n                         <img class=\"fl vab mr10 lazy\"  data-original=\"{2}\" width=\"66\" height=\"66\" alt=\"{1}\" src=\"{2}\">\r\n                        <p class=\"item-grade\">     \r\n                           <span class=\"dib\">{3}</span>\r\n                            <span class=\"g-star sty-2 star-{4}\"></span>\r\n                          </p>\r\n                          <a href=\"./index.aspx?Dataid={0}\" title=\"{1}\"  target=\"_blank\" class=\"item-btn\">下载</a>\r\n                           </div>\r\n                           </li>", datafor.DataId, datafor.DataName, datafor.DataImg, dataCategoryfor.DataCateName, datafor.DataGrade));
+                    stringBuilder.Append(CataGoryList(datafor.DataCateId));
                 }
             }
             List<Datafor> list3 = DataforDal.m_DataforDal.GetList("DataStatus=1 and DataCateId=@DataCateId", 1, 3, true, "DataId,DataName,DataImg,DataCateId,DataStatus,DataGrade", "DataMood", new List<dbParam> { new dbParam("@DataCateId", pid) });
-            foreach (Datafor datafor4 in list3)
+            foreach (Datafor datafor in list3)
             {
-                Datafor datafor2 = datafor4;
-                DataCategoryfor dataCategoryfor3 = DataCategoryforDal.m_DataCategoryfor.GetModel("DataCateId=@DataCateId", new List<dbParam>
+                DataCategoryfor dataCategoryfor = DataCategoryforDal.m_DataCategoryfor.GetModel("DataCateId=@DataCateId", new List<dbParam>
                 {
                     new dbParam
                     {
                         ParamName = "@DataCateId",
-                        ParamValue = datafor2.DataCateId
+                        ParamValue = datafor.DataCateId
                     },
                     new dbParam
                     {
@@ -394,22 +383,21 @@ namespace noodles
                         ParamValue = Classid
                     }
                 });
-                if (datafor2.DataStatus == 1 && datafor2.DataCateId == dataCategoryfor3.DataCateId)
+                if (datafor.DataStatus == 1 && datafor.DataCateId == dataCategoryfor.DataCateId)
                 {
-                    stringBuilder.Append(string.Format(" <li class=\"rank-item\">\r\n                   <a href=\"./index.aspx?Dataid={0}\" title=\"{1}\" class=\"item-name ellipsis\" target=\"_blank\">\r\n                    \r\n                     <span class=\"g-sort-num  third\">3</span>\r\n                       \r\n                     {1}</a>\r\n                     <div class=\"item-info fix m120\">\r\n                         <img class=\"fl vab mr10 lazy\"  data-original=\"{2}\" width=\"66\" height=\"66\" alt=\"{1}\" src=\"{2}\">\r\n                        <p class=\"item-grade\">     \r\n                           <span class=\"dib\">{3}</span>\r\n                            <span class=\"g-star sty-2 star-{4}\"></span>\r\n                          </p>\r\n                          <a href=\"./index.aspx?Dataid={0}\" title=\"{1}\"  target=\"_blank\" class=\"item-btn\">下载</a>\r\n                           </div>\r\n                           </li>", datafor2.DataId, datafor2.DataName, datafor2.DataImg, dataCategoryfor3.DataCateName, datafor2.DataGrade));
-                    stringBuilder.Append(CataGoryList(datafor2.DataCateId));
+                    stringBuilder.Append(string.Format(" <li class=\"rank-item\">\r\n                   <a href=\"./index.aspx?Dataid={0}\" title=\"{1}\" class=\"item-name ellipsis\" target=\"_blank\">\r\n                    \r\n                     <span class=\"g-sort-num  third\">3</span>\r\n                       \r\n                     {1}</a>\r\n                     <div class=\"item-info fix m120\">\r\n                         <img class=\"fl vab mr10 lazy\"  data-original=\"{2}\" width=\"66\" height=\"66\" alt=\"{1}\" src=\"{2}\">\r\n                        <p class=\"item-grade\">     \r\n                           <span class=\"dib\">{3}</span>\r\n                            <span class=\"g-star sty-2 star-{4}\"></span>\r\n                          </p>\r\n                          <a href=\"./index.aspx?Dataid={0}\" title=\"{1}\"  target=\"_blank\" class=\"item-btn\">下载</a>\r\n                           </div>\r\n                           </li>", datafor.DataId, datafor.DataName, datafor.DataImg, dataCategoryfor.DataCateName, datafor.DataGrade));
+                    stringBuilder.Append(CataGoryList(datafor.DataCateId));
                 }
             }
             List<Datafor> list4 = DataforDal.m_DataforDal.GetList("DataStatus=1 and DataCateId=@DataCateId", 1, 4, true, "DataId,DataName,DataImg,DataCateId,DataStatus,DataGrade", "DataMood", new List<dbParam> { new dbParam("@DataCateId", pid) });
-            foreach (Datafor datafor5 in list4)
+            foreach (Datafor datafor in list4)
             {
-                Datafor datafor2 = datafor5;
-                DataCategoryfor dataCategoryfor4 = DataCategoryforDal.m_DataCategoryfor.GetModel("DataCateId=@DataCateId", new List<dbParam>
+                DataCategoryfor dataCategoryfor = DataCategoryforDal.m_DataCategoryfor.GetModel("DataCateId=@DataCateId", new List<dbParam>
                 {
                     new dbParam
                     {
                         ParamName = "@DataCateId",
-                        ParamValue = datafor2.DataCateId
+                        ParamValue = datafor.DataCateId
                     },
                     new dbParam
                     {
@@ -417,22 +405,21 @@ namespace noodles
                         ParamValue = Classid
                     }
                 });
-                if (datafor2.DataStatus == 1 && datafor2.DataCateId == dataCategoryfor4.DataCateId)
+                if (datafor.DataStatus == 1 && datafor.DataCateId == dataCategoryfor.DataCateId)
                 {
-                    stringBuilder.Append(string.Format(" <li class=\"rank-item\">\r\n                   <a href=\"./index.aspx?Dataid={0}\" title=\"{1}\" class=\"item-name ellipsis\" target=\"_blank\">\r\n                    \r\n                     <span class=\"g-sort-num\">4</span>\r\n                       \r\n                     {1}</a>\r\n                     <div class=\"item-info fix m120\">\r\n                         <img class=\"fl vab mr10 lazy\"  data-original=\"{2}\" width=\"66\" height=\"66\" alt=\"{1}\" src=\"{2}\">\r\n                        <p class=\"item-grade\">     \r\n                           <span class=\"dib\">{3}</span>\r\n                            <span class=\"g-star sty-2 star-{4}\"></span>\r\n                          </p>\r\n                          <a href=\"./index.aspx?Dataid={0}\" title=\"{1}\"  target=\"_blank\" class=\"item-btn\">下载</a>\r\n                           </div>\r\n                           </li>", datafor2.DataId, datafor2.DataName, datafor2.DataImg, dataCategoryfor4.DataCateName, datafor2.DataGrade));
-                    stringBuilder.Append(CataGoryList(datafor2.DataCateId));
+                    stringBuilder.Append(string.Format(" <li class=\"rank-item\">\r\n                   <a href=\"./index.aspx?Dataid={0}\" title=\"{1}\" class=\"item-name ellipsis\" target=\"_blank\">\r\n                    \r\n                     <span class=\"g-sort-num\">4</span>\r\n                       \r\n                     {1}</a>\r\n                     <div class=\"item-info fix m120\">\r\n                         <img class=\"fl vab mr10 lazy\"  data-original=\"{2}\" width=\"66\" height=\"66\" alt=\"{1}\" src=\"{2}\">\r\n                        <p class=\"item-grade\">     \r\n                           <span class=\"dib\">{3}</span>\r\n                            <span class=\"g-star sty-2 star-{4}\"></span>\r\n                          </p>\r\n                          <a href=\"./index.aspx?Dataid={0}\" title=\"{1}\"  target=\"_blank\" class=\"item-btn\">下载</a>\r\n                           </div>\r\n                           </li>", datafor.DataId, datafor.DataName, datafor.DataImg, dataCategoryfor.DataCateName, datafor.DataGrade));
+                    stringBuilder.Append(CataGoryList(datafor.DataCateId));
                 }
             }
             List<Datafor> list5 = DataforDal.m_DataforDal.GetList("DataStatus=1 and DataCateId=@DataCateId", 1, 5, true, "DataId,DataName,DataImg,DataCateId,DataStatus,DataGrade", "DataMood", new List<dbParam> { new dbParam("@DataCateId", pid) });
-            foreach (Datafor datafor6 in list5)
+            foreach (Datafor datafor in list5)
             {
-                Datafor datafor2 = datafor6;
-                DataCategoryfor dataCategoryfor5 = DataCategoryforDal.m_DataCategoryfor.GetModel("DataCateId=@DataCateId", new List<dbParam>
+                DataCategoryfor dataCategoryfor = DataCategoryforDal.m_DataCategoryfor.GetModel("DataCateId=@DataCateId", new List<dbParam>
                 {
                     new dbParam
                     {
                         ParamName = "@DataCateId",
-                        ParamValue = datafor2.DataCateId
+                        ParamValue = datafor.DataCateId
                     },
                     new dbParam
                     {
@@ -440,22 +427,21 @@ namespace noodles
                         ParamValue = Classid
                     }
                 });
-                if (datafor2.DataStatus == 1 && datafor2.DataCateId == dataCategoryfor5.DataCateId)
+                if (datafor.DataStatus == 1 && datafor.DataCateId == dataCategoryfor.DataCateId)
                 {
-                    stringBuilder.Append(string.Format(" <li class=\"rank-item\">\r\n                   <a href=\"./index.aspx?Dataid={0}\" title=\"{1}\" class=\"item-name ellipsis\" target=\"_blank\">\r\n                    \r\n                     <span class=\"g-sort-num\">5</span>\r\n                       \r\n                     {1}</a>\r\n                     <div class=\"item-info fix m120\">\r\n                         <img class=\"fl vab mr10 lazy\"  data-original=\"{2}\" width=\"66\" height=\"66\" alt=\"{1}\" src=\"{2}\">\r\n                        <p class=\"item-grade\">     \r\n                           <span class=\"dib\">{3}</span>\r\n                            <span class=\"g-star sty-2 star-{4}\"></span>\r\n                          </p>\r\n                          <a href=\"./index.aspx?Dataid={0}\" title=\"{1}\"  target=\"_blank\" class=\"item-btn\">下载</a>\r\n                           </div>\r\n                           </li>", datafor2.DataId, datafor2.DataName, datafor2.DataImg, dataCategoryfor5.DataCateName, datafor2.DataGrade));
-                    stringBuilder.Append(CataGoryList(datafor2.DataCateId));
+                    stringBuilder.Append(string.Format(" <li class=\"rank-item\">\r\n                   <a href=\"./index.aspx?Dataid={0}\" title=\"{1}\" class=\"item-name ellipsis\" target=\"_blank\">\r\n                    \r\n                     <span class=\"g-sort-num\">5</span>\r\n                       \r\n                     {1}</a>\r\n                     <div class=\"item-info fix m120\">\r\n                         <img class=\"fl vab mr10 lazy\"  data-original=\"{2}\" width=\"66\" height=\"66\" alt=\"{1}\" src=\"{2}\">\r\n                        <p class=\"item-grade\">     \r\n                           <span class=\"dib\">{3}</span>\r\n                            <span class=\"g-star sty-2 star-{4}\"></span>\r\n                          </p>\r\n                          <a href=\"./index.aspx?Dataid={0}\" title=\"{1}\"  target=\"_blank\" class=\"item-btn\">下载</a>\r\n                           </div>\r\n                           </li>", datafor.DataId, datafor.DataName, datafor.DataImg, dataCategoryfor.DataCateName, datafor.DataGrade));
+                    stringBuilder.Append(CataGoryList(datafor.DataCateId));
                 }
             }
             List<Datafor> list6 = DataforDal.m_DataforDal.GetList("DataStatus=1 and DataCateId=@DataCateId", 1, 6, true, "DataId,DataName,DataImg,DataCateId,DataStatus,DataGrade", "DataMood", new List<dbParam> { new dbParam("@DataCateId", pid) });
-            foreach (Datafor datafor7 in list6)
+            foreach (Datafor datafor in list6)
             {
-                Datafor datafor2 = datafor7;
-                DataCategoryfor dataCategoryfor6 = DataCategoryforDal.m_DataCategoryfor.GetModel("DataCateId=@DataCateId", new List<dbParam>
+                DataCategoryfor dataCategoryfor = DataCategoryforDal.m_DataCategoryfor.GetModel("DataCateId=@DataCateId", new List<dbParam>
                 {
                     new dbParam
                     {
                         ParamName = "@DataCateId",
-                        ParamValue = datafor2.DataCateId
+                        ParamValue = datafor.DataCateId
                     },
                     new dbParam
                     {
@@ -463,22 +449,21 @@ namespace noodles
                         ParamValue = Classid
                     }
                 });
-                if (datafor2.DataStatus == 1 && datafor2.DataCateId == dataCategoryfor6.DataCateId)
+                if (datafor.DataStatus == 1 && datafor.DataCateId == dataCategoryfor.DataCateId)
                 {
-                    stringBuilder.Append(string.Format(" <li class=\"rank-item\">\r\n                   <a href=\"./index.aspx?Dataid={0}\" title=\"{1}\" class=\"item-name ellipsis\" target=\"_blank\">\r\n                    \r\n                     <span class=\"g-sort-num\">6</span>\r\n                       \r\n                     {1}</a>\r\n                     <div class=\"item-info fix m120\">\r\n                         <img class=\"fl vab mr10 lazy\"  data-original=\"{2}\" width=\"66\" height=\"66\" alt=\"{1}\" src=\"{2}\">\r\n                        <p class=\"item-grade\">     \r\n                           <span class=\"dib\">{3}</span>\r\n                            <span class=\"g-star sty-2 star-{4}\"></span>\r\n                          </p>\r\n                          <a href=\"./index.aspx?Dataid={0}\" title=\"{1}\"  target=\"_blank\" class=\"item-btn\">下载</a>\r\n                           </div>\r\n                           </li>", datafor2.DataId, datafor2.DataName, datafor2.DataImg, dataCategoryfor6.DataCateName, datafor2.DataGrade));
-                    stringBuilder.Append(CataGoryList(datafor2.DataCateId));
+                    stringBuilder.Append(string.Format(" <li class=\"rank-item\">\r\n                   <a href=\"./index.aspx?Dataid={0}\" title=\"{1}\" class=\"item-name ellipsis\" target=\"_blank\">\r\n                    \r\n                     <span class=\"g-sort-num\">6</span>\r\n                       \r\n                     {1}</a>\r\n                     <div class=\"item-info fix m120\">\r\n                         <img class=\"fl vab mr10 lazy\"  data-original=\"{2}\" width=\"66\" height=\"66\" alt=\"{1}\" src=\"{2}\">\r\n                        <p class=\"item-grade\">     \r\n                           <span class=\"dib\">{3}</span>\r\n                            <span class=\"g-star sty-2 star-{4}\"></span>\r\n                          </p>\r\n                          <a href=\"./index.aspx?Dataid={0}\" title=\"{1}\"  target=\"_blank\" class=\"item-btn\">下载</a>\r\n                           </div>\r\n                           </li>", datafor.DataId, datafor.DataName, datafor.DataImg, dataCategoryfor.DataCateName, datafor.DataGrade));
+                    stringBuilder.Append(CataGoryList(datafor.DataCateId));
                 }
             }
             List<Datafor> list7 = DataforDal.m_DataforDal.GetList("DataStatus=1 and DataCateId=@DataCateId", 1, 7, true, "DataId,DataName,DataImg,DataCateId,DataStatus,DataGrade", "DataMood", new List<dbParam> { new dbParam("@DataCateId", pid) });
-            foreach (Datafor datafor8 in list7)
+            foreach (Datafor datafor in list7)
             {
-                Datafor datafor2 = datafor8;
-                DataCategoryfor dataCategoryfor7 = DataCategoryforDal.m_DataCategoryfor.GetModel("DataCateId=@DataCateId", new List<dbParam>
+                DataCategoryfor dataCategoryfor = DataCategoryforDal.m_DataCategoryfor.GetModel("DataCateId=@DataCateId", new List<dbParam>
                 {
                     new dbParam
                     {
                         ParamName = "@DataCateId",
-                        ParamValue = datafor2.DataCateId
+                        ParamValue = datafor.DataCateId
                     },
                     new dbParam
                     {
@@ -486,22 +471,21 @@ namespace noodles
                         ParamValue = Classid
                     }
                 });
-                if (datafor2.DataStatus == 1 && datafor2.DataCateId == dataCategoryfor7.DataCateId)
+                if (datafor.DataStatus == 1 && datafor.DataCateId == dataCategoryfor.DataCateId)
                 {
-                    stringBuilder.Append(string.Format(" <li class=\"rank-item\">\r\n                   <a href=\"./index.aspx?Dataid={0}\" title=\"{1}\" class=\"item-name ellipsis\" target=\"_blank\">\r\n                    \r\n                     <span class=\"g-sort-num\">7</span>\r\n                       \r\n                     {1}</a>\r\n                     <div class=\"item-info fix m120\">\r\n                         <img class=\"fl vab mr10 lazy\"  data-original=\"{2}\" width=\"66\" height=\"66\" alt=\"{1}\" src=\"{2}\">\r\n                        <p class=\"item-grade\">     \r\n                           <span class=\"dib\">{3}</span>\r\n                            <span class=\"g-star sty-2 star-{4}\"></span>\r\n                          </p>\r\n                          <a href=\"./index.aspx?Dataid={0}\" title=\"{1}\"  target=\"_blank\" class=\"item-btn\">下载</a>\r\n                           </div>\r\n                           </li>", datafor2.DataId, datafor2.DataName, datafor2.DataImg, dataCategoryfor7.DataCateName, datafor2.DataGrade));
-                    stringBuilder.Append(CataGoryList(datafor2.DataCateId));
+                    stringBuilder.Append(string.Format(" <li class=\"rank-item\">\r\n                   <a href=\"./index.aspx?Dataid={0}\" title=\"{1}\" class=\"item-name ellipsis\" target=\"_blank\">\r\n                    \r\n                     <span class=\"g-sort-num\">7</span>\r\n                       \r\n                     {1}</a>\r\n                     <div class=\"item-info fix m120\">\r\n                         <img class=\"fl vab mr10 lazy\"  data-original=\"{2}\" width=\"66\" height=\"66\" alt=\"{1}\" src=\"{2}\">\r\n                        <p class=\"item-grade\">     \r\n                           <span class=\"dib\">{3}</span>\r\n                            <span class=\"g-star sty-2 star-{4}\"></span>\r\n                          </p>\r\n                          <a href=\"./index.aspx?Dataid={0}\" title=\"{1}\"  target=\"_blank\" class=\"item-btn\">下载</a>\r\n                           </div>\r\n                           </li>", datafor.DataId, datafor.DataName, datafor.DataImg, dataCategoryfor.DataCateName, datafor.DataGrade));
+                    stringBuilder.Append(CataGoryList(datafor.DataCateId));
                 }
             }
             List<Datafor> list8 = DataforDal.m_DataforDal.GetList("DataStatus=1 and DataCateId=@DataCateId", 1, 8, true, "DataId,DataName,DataImg,DataCateId,DataStatus,DataGrade", "DataMood", new List<dbParam> { new dbParam("@DataCateId", pid) });
-            foreach (Datafor datafor9 in list8)
+            foreach (Datafor datafor in list8)
             {
-                Datafor datafor2 = datafor9;
-                DataCategoryfor dataCategoryfor8 = DataCategoryforDal.m_DataCategoryfor.GetModel("DataCateId=@DataCateId", new List<dbParam>
+                DataCategoryfor dataCategoryfor = DataCategoryforDal.m_DataCategoryfor.GetModel("DataCateId=@DataCateId", new List<dbParam>
                 {
                     new dbParam
                     {
                         ParamName = "@DataCateId",
-                        ParamValue = datafor2.DataCateId
+                        ParamValue = datafor.DataCateId
                     },
                     new dbParam
                     {
@@ -509,10 +493,10 @@ namespace noodles
                         ParamValue = Classid
                     }
                 });
-                if (datafor2.DataStatus == 1 && datafor2.DataCateId == dataCategoryfor8.DataCateId)
+                if (datafor.DataStatus == 1 && datafor.DataCateId == dataCategoryfor.DataCateId)
                 {
-                    stringBuilder.Append(string.Format(" <li class=\"rank-item\">\r\n                   <a href=\"./index.aspx?Dataid={0}\" title=\"{1}\" class=\"item-name ellipsis\" target=\"_blank\">\r\n                    \r\n                     <span class=\"g-sort-num\">8</span>\r\n                       \r\n                     {1}</a>\r\n                     <div class=\"item-info fix m120\">\r\n                         <img class=\"fl vab mr10 lazy\"  data-original=\"{2}\" width=\"66\" height=\"66\" alt=\"{1}\" src=\"{2}\">\r\n                        <p class=\"item-grade\">     \r\n                           <span class=\"dib\">{3}</span>\r\n                            <span class=\"g-star sty-2 star-{4}\"></span>\r\n                          </p>\r\n                          <a href=\"./index.aspx?Dataid={0}\" title=\"{1}\"  target=\"_blank\" class=\"item-btn\">下载</a>\r\n                           </div>\r\n                           </li>", datafor2.DataId, datafor2.DataName, datafor2.DataImg, dataCategoryfor8.DataCateName, datafor2.DataGrade));
-                    stringBuilder.Append(CataGoryList(datafor2.DataCateId));
+                    stringBuilder.Append(string.Format(" <li class=\"rank-item\">\r\n                   <a href=\"./index.aspx?Dataid={0}\" title=\"{1}\" class=\"item-name ellipsis\" target=\"_blank\">\r\n                    \r\n                     <span class=\"g-sort-num\">8</span>\r\n                       \r\n                     {1}</a>\r\n                     <div class=\"item-info fix m120\">\r\n                         <img class=\"fl vab mr10 lazy\"  data-original=\"{2}\" width=\"66\" height=\"66\" alt=\"{1}\" src=\"{2}\">\r\n                        <p class=\"item-grade\">     \r\n                           <span class=\"dib\">{3}</span>\r\n                            <span class=\"g-star sty-2 star-{4}\"></span>\r\n                          </p>\r\n                          <a href=\"./index.aspx?Dataid={0}\" title=\"{1}\"  target=\"_blank\" class=\"item-btn\">下载</a>\r\n                           </div>\r\n                           </li>", datafor.DataId, datafor.DataName, datafor.DataImg, dataCategoryfor.DataCateName, datafor.DataGrade));
+                    stringBuilder.Append(CataGoryList(datafor.DataCateId));
                 }
             }
             return stringBuilder.ToString();
@@ -527,10 +511,10 @@ namespace noodles
             // Reads the full category list, up to 10000 rows, on each call.
             List<DataCategoryfor> list = DataCategoryforDal.m_DataCategoryfor.GetList("1=1", 10000, 1, false, "");
             StringBuilder stringBuilder = new StringBuilder();
-            IEnumerable<DataCategoryfor> enumerable = from c in list
+            IEnumerable<DataCategoryfor> children = from c in list
                                                       where c.DataCateEid.Equals(pid)
                                                       select c;
-            foreach (DataCategoryfor dataCategoryfor in enumerable)
+            foreach (DataCategoryfor dataCategoryfor in children)
             {
                 stringBuilder.Append(string.Format("<a href=\"./SoftList.aspx?Classid={0}\" class=\"tag-link\">{1}</a>", dataCategoryfor.DataCateId, dataCategoryfor.DataCateName));
             }
@@ -544,10 +528,10 @@ namespace noodles
         {
             List<DataCategoryfor> list = DataCategoryforDal.m_DataCategoryfor.GetList("1=1", 10000, 1, false, "");
             StringBuilder stringBuilder = new StringBuilder();
-            IEnumerable<DataCategoryfor> enumerable = from c in list
+            IEnumerable<DataCategoryfor> children = from c in list
                                                       where c.DataCateEid.Equals(pid)
                                                       select c;
-            foreach (DataCategoryfor dataCategoryfor in enumerable)
+            foreach (DataCategoryfor dataCategoryfor in children)
             {
                 stringBuilder.Append(string.Format("<a href=\"./SoftList.aspx?Classid={0}\" class=\"sub-nav-item\">{1}</a>", dataCategoryfor.DataCateId, dataCategoryfor.DataCateName));
             }

@@ -84,13 +84,13 @@ namespace noodles
                 // A feedid of 0 or less returns an empty string without querying.
                 if (feedid>0)
             {
-                Datafor model_User = DataforDal.m_DataforDal.GetModel("DataId=@DataId",
+                Datafor model_datafor = DataforDal.m_DataforDal.GetModel("DataId=@DataId",
                                                                    new List<dbParam> { new dbParam {ParamName = "@DataId",
                     ParamValue =feedid} });
                 // An id with no matching record also yields an empty string.
-                if (model_User != null)
+                if (model_datafor != null)
                 {
-                    builder.Append(string.Format("{0}", model_User.DataName.ToString()));
+                    builder.Append(string.Format("{0}", model_datafor.DataName.ToString()));
                 }
             }
             return builder.ToString();
@@ -102,12 +102,12 @@ namespace noodles
 
             if (feedid > 0)
             {
-                Datafor model_User = DataforDal.m_DataforDal.GetModel("DataId=@DataId",
+                Datafor model_datafor = DataforDal.m_DataforDal.GetModel("DataId=@DataId",
                                                                    new List<dbParam> { new dbParam {ParamName = "@DataId",
                     ParamValue =feedid} });
-                if (model_User != null)
+                if (model_datafor != null)
                 {
-                    builder.Append(string.Format("{0}/Soft/index.aspx?Dataid={1}", Geturl(), model_User.DataId.ToString()));
+                    builder.Append(string.Format("{0}/Soft/index.aspx?Dataid={1}", Geturl(), model_datafor.DataId.ToString()));
                 }
             }
             return builder.ToString();
@@ -119,12 +119,12 @@ namespace noodles
 
             if (feedid > 0)
             {
-                Datafor model_User = DataforDal.m_DataforDal.GetModel("DataId=@DataId",
+                Datafor model_datafor = DataforDal.m_DataforDal.GetModel("DataId=@DataId",
                                                                    new List<dbParam> { new dbParam {ParamName = "@DataId",
                     ParamValue =feedid} });
-                if (model_User != null)
+                if (model_datafor != null)
                 {
-                    builder.Append(string.Format("{0}", model_User.DataId.ToString()));
+                    builder.Append(string.Format("{0}", model_datafor.DataId.ToString()));
                 }
             }
             return builder.ToString();

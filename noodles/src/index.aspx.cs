@@ -49,8 +49,8 @@ namespace noodles
         private void SiteKg()
         {
             // The site settings always come from the config row with WebId 1.
-            var qq = new dbParam { ParamName = "@WebId", ParamValue = 1 };
-            Configfor webdata = ConfigDal.m_WebConfigDal.GetModel("WebId=@WebId", new List<dbParam>() { qq });
+            var webIdParam = new dbParam { ParamName = "@WebId", ParamValue = 1 };
+            Configfor webdata = ConfigDal.m_WebConfigDal.GetModel("WebId=@WebId", new List<dbParam>() { webIdParam });
 
             // A value of 1 takes the whole site offline. The stored notice is written as it is,
             // and an empty page is sent if the notice is null.
@@ -101,60 +101,60 @@ namespace noodles
 
         public string Lunbo()
         {
-            StringBuilder myJson = new StringBuilder();
+            StringBuilder sb = new StringBuilder();
             // Five carousel slides ordered by RotationTime. LunboTmd must ask for the same where
             // clause, count and order so that each thumbnail lines up with its slide.
             List<Rotationfor> alAllDatas = RotationDal.m_RotationforDal.GetList("1=1", 5, 1, true, "RotationId,RotationName,RotationPic,RotationLink,RotationTime", "RotationTime");
             foreach (Rotationfor p in alAllDatas)
             {
-                myJson.Append(string.Format(@"<li>
+                sb.Append(string.Format(@"<li>
 <a href=""{3}"" title=""{1}"" target=""_blank"">
 <img src=""{2}"" width=""420"" height=""314"" alt=""{1}""></a>
 </li>", p.RotationId, p.RotationName, p.RotationPic, p.RotationLink));
             }
-            return myJson.ToString();
+            return sb.ToString();
         }
         public string LunboTmd()
         {
-            StringBuilder myJson = new StringBuilder();
+            StringBuilder sb = new StringBuilder();
             // Must stay in step with the query in Lunbo, because the thumbnails are matched to the
             // slides by position.
             List<Rotationfor> alAllDatas = RotationDal.m_RotationforDal.GetList("1=1", 5, 1, true, "RotationName,RotationPic,RotationTime", "RotationTime");
             foreach (Rotationfor p in alAllDatas)
             {
-                myJson.Append(string.Format(@"
+                sb.Append(string.Format(@"
                                   <li class=""thumb-item J_slide_tmb"">
                                     <img src=""{0}"" width=""100"" height=""74"" alt=""{1}"">
                                     <span class=""arrow""><i class=""ui-bg""></i></span>
                                 </li>", p.RotationPic,p.RotationName));
             }
-            return myJson.ToString();
+            return sb.ToString();
         }
         public string DataNews()
         {
-            StringBuilder myJson = new StringBuilder();
+            StringBuilder sb = new StringBuilder();
             // The ten newest active downloads. The date shows as month-day only, for example
             // "03-07".
             List<Datafor> alAllDatas = HtmlEncoded(DataforDal.m_DataforDal.GetList("DataStatus=1", 10, 1, true, "DataId,DataName,DatasTime", "DatasTime"));
             foreach (Datafor p in alAllDatas)
             {
-                myJson.Append(string.Format(@" <li class=""list-item"">
+                sb.Append(string.Format(@" <li class=""list-item"">
                                         <span class=""fr"">{2}</span>
                                         <i></i>
                                         <a href=""/Soft/index.aspx?Dataid={0}"" target=""_blank"" title=""{1}"" class=""g-list-a"">{1}</a>
                                     </li>", p.DataId, p.DataName, p.DatasTime.ToString("MM-dd")));
             }
-            return myJson.ToString();
+            return sb.ToString();
         }
         public string UserRank()
         {
-            StringBuilder myJson = new StringBuilder();
+            StringBuilder sb = new StringBuilder();
             // Userfor rows don't go through HtmlEncoded, so each text field is encoded here at the
             // point of output. The score line is fixed text and is the same for every member.
             List<Userfor> alAllDatas = UserforDal.m_UserforDal.GetList("1=1", 6, 1, true, "UserId,UserName,UserPic,UserDuce,CreatedTime", "CreatedTime");
             foreach (Userfor p in alAllDatas)
             {
-                myJson.Append(string.Format(@"<li class=""e-item fix"">
+                sb.Append(string.Format(@"<li class=""e-item fix"">
                                 <a href=""{0}"" target=""_blank"">
                                     <img class=""e-img"" width=""58"" height=""58"" src=""{2}"" alt="""">
                                     <div class=""e-info"">
@@ -165,11 +165,11 @@ namespace noodles
                                 </a>
                             </li>", p.UserId, HttpUtility.HtmlEncode(p.UserName), HttpUtility.HtmlAttributeEncode(p.UserPic), HttpUtility.HtmlEncode(p.UserDuce)));
             }
-            return myJson.ToString();
+            return sb.ToString();
         }
         public string NewsNoce()
         {
-            StringBuilder myJson = new StringBuilder();
+            StringBuilder sb = new StringBuilder();
             // Only the newest news item flagged NewsMent=1 becomes the lead story with a summary.
             List<Newfor> alAllDatas = NewsforDal.m_WebNewsforDal.GetList("1=1 and NewsMent=1", 1, 1, true, "NewsId,NewsName,NewsCtt,NewsTime", "NewsTime");
             
@@ -179,7 +179,7 @@ namespace noodles
                 // A 200-character body becomes its first 150 characters plus "...", 153 in all.
                 // Text of 150 characters or fewer is kept whole.
                 string NewsCttstr = CRegex.FilterHTML(p.NewsCtt).Length > 150 ? CRegex.FilterHTML(p.NewsCtt).Substring(0, 150) + "..." : CRegex.FilterHTML(p.NewsCtt);
-                myJson.Append(string.Format(@"<a href=""News/index.aspx?Newsid={0}"" title=""{1}"" target=""_blank"">
+                sb.Append(string.Format(@"<a href=""News/index.aspx?Newsid={0}"" title=""{1}"" target=""_blank"">
                                 <div class=""d-title fix"">
                                     <h3 class=""title-txt ellipsis"">{1}</h3>
                                 </div>
@@ -189,40 +189,40 @@ namespace noodles
 
                          ", p.NewsId, p.NewsName, NewsCttstr));
             }
-            return myJson.ToString();
+            return sb.ToString();
         }
         public string NewsNoces()
         {
-            StringBuilder myJson = new StringBuilder();
+            StringBuilder sb = new StringBuilder();
             // Four flagged news items for the list under the lead story. The fourth argument here
             // is false where the lead story uses true, so the two lists may come out in different
             // orders.
             List<Newfor> alAllDatas = NewsforDal.m_WebNewsforDal.GetList("1=1 and NewsMent=1", 4, 1, false, "NewsId,NewsName,NewsTime", "NewsTime");
             foreach (Newfor p in alAllDatas)
             {
-                myJson.Append(string.Format(@" <li class=""list-item"">
+                sb.Append(string.Format(@" <li class=""list-item"">
                                     <span class=""fr"">{2}</span>
                                     <i></i>
                                     <a href=""News/index.aspx?Newsid={0}"" title=""{1}"" target=""_blank"" class=""g-list-a"">{1}</a>
                                 </li>", p.NewsId, p.NewsName, p.NewsTime.ToString("MM-dd")));
             }
-            return myJson.ToString();
+            return sb.ToString();
         }
 
 
         public string DataClassList()
         {
-            StringBuilder myJson = new StringBuilder();
+            StringBuilder sb = new StringBuilder();
             //软件最新读取查询数据
-            var qq = new dbParam { ParamName = "@WebId", ParamValue = 1 };
-            Configfor webdata = ConfigDal.m_WebConfigDal.GetModel("WebId=@WebId", new List<dbParam>() { qq });
+            var webIdParam = new dbParam { ParamName = "@WebId", ParamValue = 1 };
+            Configfor webdata = ConfigDal.m_WebConfigDal.GetModel("WebId=@WebId", new List<dbParam>() { webIdParam });
             // The category ids come from the site config row as free text. They pass through
             // SafeIdList before being spliced into the SQL, because this is the only part of the
             // condition that isn't a literal.
             List<Datafor> alAllDatas = HtmlEncoded(DataforDal.m_DataforDal.GetList("DataCateId in(" + SafeIdList(webdata.WebSoftaClassPara) + ") and DataStatus=1", 30, 1, true, "DataId,DataName,DataSimple,DataImg,DataCateId,DatasTime,DataStatus", "DatasTime"));
             foreach (Datafor p in alAllDatas)
             {
-                myJson.Append(string.Format(@"<li class=""a-item ellipsis"">
+                sb.Append(string.Format(@"<li class=""a-item ellipsis"">
                                     <span class=""fr"">
                                         {2}
                                     </span>
@@ -230,20 +230,20 @@ namespace noodles
                                     <a href=""/Soft/index.aspx?Dataid={0}"" target=""_blank"" class=""item-name"">{1}</a>
                                 </li>", p.DataId,  p.DataSimple, p.DatasTime.ToString("MM-dd"), DataCategoryforDal.m_DataCategoryfor.GetModel("DataCateId=@DataCateId", new List<dbParam>() { new dbParam { ParamName = "@DataCateId", ParamValue = p.DataCateId }}).DataCateName, p.DataCateId));
             }
-            return myJson.ToString();
+            return sb.ToString();
         }
 
         public string DataClassLists()
         {
-            StringBuilder myJson = new StringBuilder();
+            StringBuilder sb = new StringBuilder();
             //软件最新读取查询数据
-            var qq = new dbParam { ParamName = "@WebId", ParamValue = 1 };
-            Configfor webdata = ConfigDal.m_WebConfigDal.GetModel("WebId=@WebId", new List<dbParam>() { qq });
+            var webIdParam = new dbParam { ParamName = "@WebId", ParamValue = 1 };
+            Configfor webdata = ConfigDal.m_WebConfigDal.GetModel("WebId=@WebId", new List<dbParam>() { webIdParam });
             // Same as DataClassList, but the ids come from WebSoftwClassPara.
             List<Datafor> alAllDatas = HtmlEncoded(DataforDal.m_DataforDal.GetList("DataCateId in(" + SafeIdList(webdata.WebSoftwClassPara) + ") and DataStatus=1", 30, 1, true, "DataId,DataName,DataSimple,DataImg,DataCateId,DatasTime,DataStatus", "DatasTime"));
             foreach (Datafor p in alAllDatas)
             {
-                myJson.Append(string.Format(@"<li class=""a-item ellipsis"">
+                sb.Append(string.Format(@"<li class=""a-item ellipsis"">
                                     <span class=""fr"">
                                         {2}
                                     </span>
@@ -251,19 +251,19 @@ namespace noodles
                                     <a href=""/Soft/index.aspx?Dataid={0}"" target=""_blank"" class=""item-name"">{1}</a>
                                 </li>", p.DataId,  p.DataSimple, p.DatasTime.ToString("MM-dd"), DataCategoryforDal.m_DataCategoryfor.GetModel("DataCateId=@DataCateId", new List<dbParam>() { new dbParam { ParamName = "@DataCateId", ParamValue = p.DataCateId } }).DataCateName, p.DataCateId));
             }
-            return myJson.ToString();
+            return sb.ToString();
         }
         public string DataClassListz()
         {
-            StringBuilder myJson = new StringBuilder();
+            StringBuilder sb = new StringBuilder();
             //软件最新读取查询数据
-            var qq = new dbParam { ParamName = "@WebId", ParamValue = 1 };
-            Configfor webdata = ConfigDal.m_WebConfigDal.GetModel("WebId=@WebId", new List<dbParam>() { qq });
+            var webIdParam = new dbParam { ParamName = "@WebId", ParamValue = 1 };
+            Configfor webdata = ConfigDal.m_WebConfigDal.GetModel("WebId=@WebId", new List<dbParam>() { webIdParam });
             // Same as DataClassList, with ids from WebSofteClassPara.
             List<Datafor> alAllDatas = HtmlEncoded(DataforDal.m_DataforDal.GetList("DataCateId in(" + SafeIdList(webdata.WebSofteClassPara) + ") and DataStatus=1", 30, 1, true, "DataId,DataName,DataSimple,DataImg,DataCateId,DatasTime,DataStatus", "DatasTime"));
             foreach (Datafor p in alAllDatas)
             {
-                myJson.Append(string.Format(@"<li class=""a-item ellipsis"">
+                sb.Append(string.Format(@"<li class=""a-item ellipsis"">
                                     <span class=""fr"">
                                         {2}
                                     </span>
@@ -271,19 +271,19 @@ namespace noodles
                                     <a href=""/Soft/index.aspx?Dataid={0}"" target=""_blank"" class=""item-name"">{1}</a>
                                 </li>", p.DataId,  p.DataSimple, p.DatasTime.ToString("MM-dd"), DataCategoryforDal.m_DataCategoryfor.GetModel("DataCateId=@DataCateId", new List<dbParam>() { new dbParam { ParamName = "@DataCateId", ParamValue = p.DataCateId } }).DataCateName, p.DataCateId));
             }
-            return myJson.ToString();
+            return sb.ToString();
         }
         public string DataClassListq()
         {
-            StringBuilder myJson = new StringBuilder();
+            StringBuilder sb = new StringBuilder();
             //软件最新读取查询数据
-            var qq = new dbParam { ParamName = "@WebId", ParamValue = 1 };
-            Configfor webdata = ConfigDal.m_WebConfigDal.GetModel("WebId=@WebId", new List<dbParam>() { qq });
+            var webIdParam = new dbParam { ParamName = "@WebId", ParamValue = 1 };
+            Configfor webdata = ConfigDal.m_WebConfigDal.GetModel("WebId=@WebId", new List<dbParam>() { webIdParam });
             // Same as DataClassList, with ids from WebSoftrClassPara.
             List<Datafor> alAllDatas = HtmlEncoded(DataforDal.m_DataforDal.GetList("DataCateId in(" + SafeIdList(webdata.WebSoftrClassPara) + ") and DataStatus=1", 30, 1, true, "DataId,DataName,DataSimple,DataImg,DataCateId,DatasTime,DataStatus", "DatasTime"));
             foreach (Datafor p in alAllDatas)
             {
-                myJson.Append(string.Format(@"<li class=""a-item ellipsis"">
+                sb.Append(string.Format(@"<li class=""a-item ellipsis"">
                                     <span class=""fr"">
                                         {2}
                                     </span>
@@ -291,19 +291,19 @@ namespace noodles
                                     <a href=""/Soft/index.aspx?Dataid={0}"" target=""_blank"" class=""item-name"">{1}</a>
                                 </li>", p.DataId, p.DataSimple, p.DatasTime.ToString("MM-dd"), DataCategoryforDal.m_DataCategoryfor.GetModel("DataCateId=@DataCateId", new List<dbParam>() { new dbParam { ParamName = "@DataCateId", ParamValue = p.DataCateId } }).DataCateName, p.DataCateId));
             }
-            return myJson.ToString();
+            return sb.ToString();
         }
         public string DataClassListn()
         {
-            StringBuilder myJson = new StringBuilder();
+            StringBuilder sb = new StringBuilder();
             //软件最新读取查询数据
-            var qq = new dbParam { ParamName = "@WebId", ParamValue = 1 };
-            Configfor webdata = ConfigDal.m_WebConfigDal.GetModel("WebId=@WebId", new List<dbParam>() { qq });
+            var webIdParam = new dbParam { ParamName = "@WebId", ParamValue = 1 };
+            Configfor webdata = ConfigDal.m_WebConfigDal.GetModel("WebId=@WebId", new List<dbParam>() { webIdParam });
             // Same as DataClassList, with ids from WebSofttClassPara.
             List<Datafor> alAllDatas = HtmlEncoded(DataforDal.m_DataforDal.GetList("DataCateId in(" + SafeIdList(webdata.WebSofttClassPara) + ") and DataStatus=1", 30, 1, true, "DataId,DataName,DataSimple,DataImg,DataCateId,DatasTime,DataStatus", "DatasTime"));
             foreach (Datafor p in alAllDatas)
             {
-                myJson.Append(string.Format(@"<li class=""a-item ellipsis"">
+                sb.Append(string.Format(@"<li class=""a-item ellipsis"">
                                     <span class=""fr"">
                                         {2}
                                     </span>
@@ -311,19 +311,19 @@ namespace noodles
                                     <a href=""/Soft/index.aspx?Dataid={0}"" target=""_blank"" class=""item-name"">{1}</a>
                                 </li>", p.DataId, p.DataSimple, p.DatasTime.ToString("MM-dd"), DataCategoryforDal.m_DataCategoryfor.GetModel("DataCateId=@DataCateId", new List<dbParam>() { new dbParam { ParamName = "@DataCateId", ParamValue = p.DataCateId } }).DataCateName, p.DataCateId));
             }
-            return myJson.ToString();
+            return sb.ToString();
         }
         public string DataClassListp()
         {
-            StringBuilder myJson = new StringBuilder();
+            StringBuilder sb = new StringBuilder();
             //软件最新读取查询数据
-            var qq = new dbParam { ParamName = "@WebId", ParamValue = 1 };
-            Configfor webdata = ConfigDal.m_WebConfigDal.GetModel("WebId=@WebId", new List<dbParam>() { qq });
+            var webIdParam = new dbParam { ParamName = "@WebId", ParamValue = 1 };
+            Configfor webdata = ConfigDal.m_WebConfigDal.GetModel("WebId=@WebId", new List<dbParam>() { webIdParam });
             // Same as DataClassList, with ids from WebSoftyClassPara.
             List<Datafor> alAllDatas = HtmlEncoded(DataforDal.m_DataforDal.GetList("DataCateId in(" + SafeIdList(webdata.WebSoftyClassPara) + ") and DataStatus=1", 30, 1, true, "DataId,DataName,DataSimple,DataImg,DataCateId,DatasTime,DataStatus", "DatasTime"));
             foreach (Datafor p in alAllDatas)
             {
-                myJson.Append(string.Format(@"<li class=""a-item ellipsis"">
+                sb.Append(string.Format(@"<li class=""a-item ellipsis"">
                                     <span class=""fr"">
                                         {2}
                                     </span>
@@ -331,20 +331,20 @@ namespace noodles
                                     <a href=""/Soft/index.aspx?Dataid={0}"" target=""_blank"" class=""item-name"">{1}</a>
                                 </li>", p.DataId,  p.DataSimple, p.DatasTime.ToString("MM-dd"), DataCategoryforDal.m_DataCategoryfor.GetModel("DataCateId=@DataCateId", new List<dbParam>() { new dbParam { ParamName = "@DataCateId", ParamValue = p.DataCateId } }).DataCateName, p.DataCateId));
             }
-            return myJson.ToString();
+            return sb.ToString();
         }
 
         public string DataClassListu()
         {
-            StringBuilder myJson = new StringBuilder();
+            StringBuilder sb = new StringBuilder();
             //软件最新读取查询数据
-            var qq = new dbParam { ParamName = "@WebId", ParamValue = 1 };
-            Configfor webdata = ConfigDal.m_WebConfigDal.GetModel("WebId=@WebId", new List<dbParam>() { qq });
+            var webIdParam = new dbParam { ParamName = "@WebId", ParamValue = 1 };
+            Configfor webdata = ConfigDal.m_WebConfigDal.GetModel("WebId=@WebId", new List<dbParam>() { webIdParam });
             // Same as DataClassList, with ids from WebSoftuClassPara.
             List<Datafor> alAllDatas = HtmlEncoded(DataforDal.m_DataforDal.GetList("DataCateId in("+ SafeIdList(webdata .WebSoftuClassPara) + ") and DataStatus=1", 30, 1, true, "DataId,DataName,DataSimple,DataImg,DataCateId,DatasTime,DataStatus", "DatasTime"));
             foreach (Datafor p in alAllDatas)
             {
-                myJson.Append(string.Format(@"<li class=""a-item ellipsis"">
+                sb.Append(string.Format(@"<li class=""a-item ellipsis"">
                                     <span class=""fr"">
                                         {2}
                                     </span>
@@ -352,13 +352,13 @@ namespace noodles
                                     <a href=""/Soft/index.aspx?Dataid={0}"" target=""_blank"" class=""item-name"">{1}</a>
                                 </li>", p.DataId,  p.DataSimple, p.DatasTime.ToString("MM-dd"), DataCategoryforDal.m_DataCategoryfor.GetModel("DataCateId=@DataCateId", new List<dbParam>() { new dbParam { ParamName = "@DataCateId", ParamValue = p.DataCateId } }).DataCateName, p.DataCateId));
             }
-            return myJson.ToString();
+            return sb.ToString();
         }
 
 
         public string DataZanList()
         {
-            StringBuilder myJson = new StringBuilder();
+            StringBuilder sb = new StringBuilder();
 
             // Builds the eight-row like ranking as eight one-row queries ordered by DataZan. Only
             // the third argument changes between blocks, and it equals the rank printed in that
@@ -370,7 +370,7 @@ namespace noodles
                 // The first row carries the extra "on" class and the "top" badge, rows two and
                 // three get "second" and "third", and later rows get a plain badge. Keep the rank
                 // number in each template in step with the page number requested for that block.
-                myJson.Append(string.Format(@" <li class=""rank-item on"">
+                sb.Append(string.Format(@" <li class=""rank-item on"">
                                         <a href=""/Soft/index.aspx?Dataid={0}"" title=""{1}"" class=""item-name ellipsis"" target=""_blank"">
                                         <span class=""g-sort-num top"">1</span>
                                         {1}</a>
@@ -389,7 +389,7 @@ namespace noodles
             List<Datafor> alAllDatas2 = HtmlEncoded(DataforDal.m_DataforDal.GetList("DataStatus=1", 1, 2, true, "DataId,DataName,DataSimple,DataImg,DataCateId,DatasTime,DataZan,DataGrade", "DataZan"));
             foreach (Datafor p in alAllDatas2)
             {
-                myJson.Append(string.Format(@" <li class=""rank-item"">
+                sb.Append(string.Format(@" <li class=""rank-item"">
                                         <a href=""/Soft/index.aspx?Dataid={0}"" title=""{1}"" class=""item-name ellipsis"" target=""_blank"">
                                         <span class=""g-sort-num second"">2</span>
                                         {1}</a>
@@ -406,7 +406,7 @@ namespace noodles
             List<Datafor> alAllDatas3 = HtmlEncoded(DataforDal.m_DataforDal.GetList("DataStatus=1", 1, 3, true, "DataId,DataName,DataSimple,DataImg,DataCateId,DatasTime,DataZan,DataGrade", "DataZan"));
             foreach (Datafor p in alAllDatas3)
             {
-                myJson.Append(string.Format(@" <li class=""rank-item"">
+                sb.Append(string.Format(@" <li class=""rank-item"">
                                         <a href=""/Soft/index.aspx?Dataid={0}"" title=""{1}"" class=""item-name ellipsis"" target=""_blank"">
                                         <span class=""g-sort-num third"">3</span>
                                         {1}</a>
@@ -423,7 +423,7 @@ namespace noodles
             List<Datafor> alAllDatas4 = HtmlEncoded(DataforDal.m_DataforDal.GetList("DataStatus=1", 1, 4, true, "DataId,DataName,DataSimple,DataImg,DataCateId,DatasTime,DataZan,DataGrade", "DataZan"));
             foreach (Datafor p in alAllDatas4)
             {
-                myJson.Append(string.Format(@" <li class=""rank-item"">
+                sb.Append(string.Format(@" <li class=""rank-item"">
                                         <a href=""/Soft/index.aspx?Dataid={0}"" title=""{1}"" class=""item-name ellipsis"" target=""_blank"">
                                         <span class=""g-sort-num"">4</span>
                                         {1}</a>
@@ -440,7 +440,7 @@ namespace noodles
             List<Datafor> alAllDatas5 = HtmlEncoded(DataforDal.m_DataforDal.GetList("DataStatus=1", 1, 5, true, "DataId,DataName,DataSimple,DataImg,DataCateId,DatasTime,DataZan,DataGrade", "DataZan"));
             foreach (Datafor p in alAllDatas5)
             {
-                myJson.Append(string.Format(@" <li class=""rank-item"">
+                sb.Append(string.Format(@" <li class=""rank-item"">
                                         <a href=""/Soft/index.aspx?Dataid={0}"" title=""{1}"" class=""item-name ellipsis"" target=""_blank"">
                                         <span class=""g-sort-num"">5</span>
                                         {1}</a>
@@ -457,7 +457,7 @@ namespace noodles
             List<Datafor> alAllDatas6 = HtmlEncoded(DataforDal.m_DataforDal.GetList("DataStatus=1", 1, 6, true, "DataId,DataName,DataSimple,DataImg,DataCateId,DatasTime,DataZan,DataGrade", "DataZan"));
             foreach (Datafor p in alAllDatas6)
             {
-                myJson.Append(string.Format(@" <li class=""rank-item"">
+                sb.Append(string.Format(@" <li class=""rank-item"">
                                         <a href=""/Soft/index.aspx?Dataid={0}"" title=""{1}"" class=""item-name ellipsis"" target=""_blank"">
                                         <span class=""g-sort-num"">6</span>
                                         {1}</a>
@@ -474,7 +474,7 @@ namespace noodles
             List<Datafor> alAllDatas7 = HtmlEncoded(DataforDal.m_DataforDal.GetList("DataStatus=1", 1, 7, true, "DataId,DataName,DataSimple,DataImg,DataCateId,DatasTime,DataZan,DataGrade", "DataZan"));
             foreach (Datafor p in alAllDatas7)
             {
-                myJson.Append(string.Format(@" <li class=""rank-item"">
+                sb.Append(string.Format(@" <li class=""rank-item"">
                                         <a href=""/Soft/index.aspx?Dataid={0}"" title=""{1}"" class=""item-name ellipsis"" target=""_blank"">
                                         <span class=""g-sort-num"">7</span>
                                         {1}</a>
@@ -491,7 +491,7 @@ namespace noodles
             List<Datafor> alAllDatas8 = HtmlEncoded(DataforDal.m_DataforDal.GetList("DataStatus=1", 1, 8, true, "DataId,DataName,DataSimple,DataImg,DataCateId,DatasTime,DataZan,DataGrade", "DataZan"));
             foreach (Datafor p in alAllDatas8)
             {
-                myJson.Append(string.Format(@" <li class=""rank-item"">
+                sb.Append(string.Format(@" <li class=""rank-item"">
                                         <a href=""/Soft/index.aspx?Dataid={0}"" title=""{1}"" class=""item-name ellipsis"" target=""_blank"">
                                         <span class=""g-sort-num"">8</span>
                                         {1}</a>
@@ -506,7 +506,7 @@ namespace noodles
                                     </li>", p.DataId, p.DataName, p.DataImg, DataCategoryforDal.m_DataCategoryfor.GetModel("DataCateId=@DataCateId", new List<dbParam>() { new dbParam { ParamName = "@DataCateId", ParamValue = p.DataCateId } }).DataCateName, p.DataGrade));
             }
 
-            return myJson.ToString();
+            return sb.ToString();
         }
 
         /// <summary>
@@ -515,7 +515,7 @@ namespace noodles
         /// </summary>
         public string DataCateData(int pid)
         {
-            StringBuilder myJson = new StringBuilder();
+            StringBuilder sb = new StringBuilder();
             // Every call repeats this 1000-row fetch, so each category block on the page costs one
             // full fetch.
             List<Datafor> alAllData = HtmlEncoded(DataforDal.m_DataforDal.GetList("DataStatus=1", 1000, 1, true, "DataId,DataName,DataSimple,DataImg,DataCateId,DatasTime,DataStatus", "DatasTime"));
@@ -523,17 +523,17 @@ namespace noodles
             var alAllDatas = alAllData.Where(c => c.DataCateId.Equals(pid));
             foreach (Datafor p in alAllDatas)
             {
-                myJson.Append(string.Format(@"<dd class=""cell-item"">
+                sb.Append(string.Format(@"<dd class=""cell-item"">
                 <a href=""/Soft/index.aspx?Dataid={0}"" target=""_blank"" class=""ellipsis db"">  
         <img class=""ico-20 lazy"" data-original=""{2}"" alt=""{1}"" style=""display: inline;"" width=""20"" height=""20"" src=""{2}"">  
 <span>{3}</span></a></dd>", p.DataId, p.DataName, p.DataImg, p.DataSimple));
             }
-            return myJson.ToString();
+            return sb.ToString();
         }
         //读取分类的名字
         public string DataClassName(int pid)
         {
-            StringBuilder myJson = new StringBuilder();
+            StringBuilder sb = new StringBuilder();
             // Loads up to 1000 categories and picks the one matching pid. All matching names are
             // joined, and an unknown pid gives an empty string.
             List<DataCategoryfor> alAllData = DataCategoryforDal.m_DataCategoryfor.GetList("1=1", 1000, 1, true, "DataCateId,DataCateName");
@@ -541,18 +541,18 @@ namespace noodles
             var alAllDatas = alAllData.Where(c => c.DataCateId.Equals(pid));
             foreach (DataCategoryfor p in alAllDatas)
             {
-                myJson.Append(string.Format(@"{0}", p.DataCateName));
+                sb.Append(string.Format(@"{0}", p.DataCateName));
             }
-            return myJson.ToString();
+            return sb.ToString();
         }
         public string DataDownT()
         {
-            StringBuilder myJson = new StringBuilder();
+            StringBuilder sb = new StringBuilder();
             //手机版排行榜
             List<Datafor> alAllDatas = HtmlEncoded(DataforDal.m_DataforDal.GetList("DataStatus=1", 1, 1, true, "DataId,DataName,DataImg,DataCateId,DataGrade,DataDowns", "DataDowns"));
             foreach (Datafor p in alAllDatas)
             {
-                myJson.Append(string.Format(@"<li class=""rank-item on"">
+                sb.Append(string.Format(@"<li class=""rank-item on"">
                     <a href=""/Soft/index.aspx?Dataid={0}"" title=""{1}"" class=""item-name ellipsis"" target=""_blank"">
                     <span class=""g-sort-num top"">1</span>
                     {1}</a>
@@ -571,7 +571,7 @@ namespace noodles
             List<Datafor> alAllDatas2 = HtmlEncoded(DataforDal.m_DataforDal.GetList("DataStatus=1", 1, 2, true, "DataId,DataName,DataImg,DataCateId,DataGrade,DataDowns", "DataDowns"));
             foreach (Datafor p in alAllDatas2)
             {
-                myJson.Append(string.Format(@"<li class=""rank-item"">
+                sb.Append(string.Format(@"<li class=""rank-item"">
                     <a href=""/Soft/index.aspx?Dataid={0}"" title=""{1}"" class=""item-name ellipsis"" target=""_blank"">
                     <span class=""g-sort-num second"">2</span>
                     {1}</a>
@@ -588,7 +588,7 @@ namespace noodles
             List<Datafor> alAllDatas3 = HtmlEncoded(DataforDal.m_DataforDal.GetList("DataStatus=1", 1, 3, true, "DataId,DataName,DataImg,DataCateId,DataGrade,DataDowns", "DataDowns"));
             foreach (Datafor p in alAllDatas3)
             {
-                myJson.Append(string.Format(@"<li class=""rank-item"">
+                sb.Append(string.Format(@"<li class=""rank-item"">
                     <a href=""/Soft/index.aspx?Dataid={0}"" title=""{1}"" class=""item-name ellipsis"" target=""_blank"">
                     <span class=""g-sort-num third"">3</span>
                     {1}</a>
@@ -605,7 +605,7 @@ namespace noodles
             List<Datafor> alAllDatas4 = HtmlEncoded(DataforDal.m_DataforDal.GetList("DataStatus=1", 1, 4, true, "DataId,DataName,DataImg,DataCateId,DataGrade,DataDowns", "DataDowns"));
             foreach (Datafor p in alAllDatas4)
             {
-                myJson.Append(string.Format(@"<li class=""rank-item"">
+                sb.Append(string.Format(@"<li class=""rank-item"">
                     <a href=""/Soft/index.aspx?Dataid={0}"" title=""{1}"" class=""item-name ellipsis"" target=""_blank"">
                     <span class=""g-sort-num"">4</span>
                     {1}</a>
@@ -622,7 +622,7 @@ namespace noodles
             List<Datafor> alAllDatas5 = HtmlEncoded(DataforDal.m_DataforDal.GetList("DataStatus=1", 1, 5, true, "DataId,DataName,DataImg,DataCateId,DataGrade,DataDowns", "DataDowns"));
             foreach (Datafor p in alAllDatas5)
             {
-                myJson.Append(string.Format(@"<li class=""rank-item"">
+                sb.Append(string.Format(@"<li class=""rank-item"">
                     <a href=""/Soft/index.aspx?Dataid={0}"" title=""{1}"" class=""item-name ellipsis"" target=""_blank"">
                     <span class=""g-sort-num"">5</span>
                     {1}</a>
@@ -639,7 +639,7 @@ namespace noodles
             List<Datafor> alAllDatas6 = HtmlEncoded(DataforDal.m_DataforDal.GetList("DataStatus=1", 1, 6, true, "DataId,DataName,DataImg,DataCateId,DataGrade,DataDowns", "DataDowns"));
             foreach (Datafor p in alAllDatas6)
             {
-                myJson.Append(string.Format(@"<li class=""rank-item"">
+                sb.Append(string.Format(@"<li class=""rank-item"">
                     <a href=""/Soft/index.aspx?Dataid={0}"" title=""{1}"" class=""item-name ellipsis"" target=""_blank"">
                     <span class=""g-sort-num"">6</span>
                     {1}</a>
@@ -656,7 +656,7 @@ namespace noodles
             List<Datafor> alAllDatas7 = HtmlEncoded(DataforDal.m_DataforDal.GetList("DataStatus=1", 1, 7, true, "DataId,DataName,DataImg,DataCateId,DataGrade,DataDowns", "DataDowns"));
             foreach (Datafor p in alAllDatas7)
             {
-                myJson.Append(string.Format(@"<li class=""rank-item"">
+                sb.Append(string.Format(@"<li class=""rank-item"">
                     <a href=""/Soft/index.aspx?Dataid={0}"" title=""{1}"" class=""item-name ellipsis"" target=""_blank"">
                     <span class=""g-sort-num"">7</span>
                     {1}</a>
@@ -670,82 +670,82 @@ namespace noodles
                     </div>
                 </li>", p.DataId, p.DataName, p.DataImg, DataCategoryforDal.m_DataCategoryfor.GetModel("DataCateId=@DataCateId", new List<dbParam>() { new dbParam { ParamName = "@DataCateId", ParamValue = p.DataCateId } }).DataCateName, p.DataGrade));
             }
-            return myJson.ToString();
+            return sb.ToString();
         }
         public string Title()
         {
-            StringBuilder myJson = new StringBuilder();
+            StringBuilder sb = new StringBuilder();
             // Each of these settings readers takes the first config row and returns an empty
             // string when there is none. The value is written as it is stored.
             List<Configfor> alAllDatas = ConfigDal.m_WebConfigDal.GetList("1=1", 1, 1, true, "WebTitle");
             foreach (Configfor p in alAllDatas)
             {
-                myJson.Append(string.Format(@"{0}", p.WebTitle));
+                sb.Append(string.Format(@"{0}", p.WebTitle));
             }
-            return myJson.ToString();
+            return sb.ToString();
         }
         public string Word()
         {
-            StringBuilder myJson = new StringBuilder();
+            StringBuilder sb = new StringBuilder();
             List<Configfor> alAllDatas = ConfigDal.m_WebConfigDal.GetList("1=1", 1, 1, true, "WebWord");
             foreach (Configfor p in alAllDatas)
             {
-                myJson.Append(string.Format(@"{0}", p.WebWord));
+                sb.Append(string.Format(@"{0}", p.WebWord));
             }
-            return myJson.ToString();
+            return sb.ToString();
         }
         public string Descr()
         {
-            StringBuilder myJson = new StringBuilder();
+            StringBuilder sb = new StringBuilder();
             List<Configfor> alAllDatas = ConfigDal.m_WebConfigDal.GetList("1=1", 1, 1, true, "WebDuce");
             foreach (Configfor p in alAllDatas)
             {
-                myJson.Append(string.Format(@"{0}", p.WebDuce));
+                sb.Append(string.Format(@"{0}", p.WebDuce));
             }
-            return myJson.ToString();
+            return sb.ToString();
         }
         public string WebIco()
         {
-            StringBuilder myJson = new StringBuilder();
+            StringBuilder sb = new StringBuilder();
             List<Configfor> alAllDatas = ConfigDal.m_WebConfigDal.GetList("1=1", 1, 1, true, "WebIco");
             foreach (Configfor p in alAllDatas)
             {
-                myJson.Append(string.Format(@"{0}", p.WebIco));
+                sb.Append(string.Format(@"{0}", p.WebIco));
             }
-            return myJson.ToString();
+            return sb.ToString();
         }
         public string QQ()
         {
-            StringBuilder myJson = new StringBuilder();
+            StringBuilder sb = new StringBuilder();
             List<Configfor> alAllDatas = ConfigDal.m_WebConfigDal.GetList("1=1", 1, 1, true, "WebQQ");
             foreach (Configfor p in alAllDatas)
             {
-                myJson.Append(string.Format(@"{0}", p.WebQQ));
+                sb.Append(string.Format(@"{0}", p.WebQQ));
             }
-            return myJson.ToString();
+            return sb.ToString();
         }
         public string idp()
         {
-            StringBuilder myJson = new StringBuilder();
+            StringBuilder sb = new StringBuilder();
             // Returns the id of the first config row as text. That row is not necessarily the
             // WebId 1 row that the other methods query.
             List<Configfor> alAllDatas = ConfigDal.m_WebConfigDal.GetList("1=1", 1, 1, true, "WebId");
             foreach (Configfor p in alAllDatas)
             {
-                myJson.Append(string.Format(@"{0}", p.WebId));
+                sb.Append(string.Format(@"{0}", p.WebId));
             }
-            return myJson.ToString();
+            return sb.ToString();
         }
 
         public string Footer()
         {
-            StringBuilder myJson = new StringBuilder();
+            StringBuilder sb = new StringBuilder();
             List<Configfor> alAllDatas = ConfigDal.m_WebConfigDal.GetList("1=1", 1, 1, true, "WebFooter");
             foreach (Configfor p in alAllDatas)
             {
-                myJson.Append(string.Format(@"{0}", p.WebFooter));
+                sb.Append(string.Format(@"{0}", p.WebFooter));
             }
-            return myJson.ToString();
+            return sb.ToString();
         }
 
         public string Link()
@@ -754,15 +754,15 @@ namespace noodles
             // LinkTime, and each one is marked nofollow.
             List<Linkfor> alAllDatas = LinkforDal.m_LinkforDal.GetList("1=1", 10000, 1, false, "HyperLink,LinkName,Status", "LinkTime");
 
-            StringBuilder myJson = new StringBuilder();
+            StringBuilder sb = new StringBuilder();
             foreach (Linkfor p in alAllDatas)
             {
                 if (p.Status == 1)
                 {
-                    myJson.Append(string.Format(@" <a href=""{0}"" target=""_blank"" class=""link-item"" rel=""nofollow"">{1}</a>", HttpUtility.HtmlAttributeEncode(p.HyperLink), HttpUtility.HtmlEncode(p.LinkName)));
+                    sb.Append(string.Format(@" <a href=""{0}"" target=""_blank"" class=""link-item"" rel=""nofollow"">{1}</a>", HttpUtility.HtmlAttributeEncode(p.HyperLink), HttpUtility.HtmlEncode(p.LinkName)));
                 }
             }
-            return myJson.ToString();
+            return sb.ToString();
         }
     }
 }

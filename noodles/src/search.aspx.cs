@@ -93,10 +93,9 @@ namespace noodles
             // argument, which runs from 1 to 8. With the second argument fixed at 1, each call
             // reads one row from the list for the where text, ordered by DatasTime. The rank shown
             // in the markup is the value in that slot.
-            List<Datafor> modelList = DataforDal.m_DataforDal.GetList("DataStatus=1", 1, 1, true, "DataId,DataName,DataImg,DataBig,DatasTime,DataLang,DataCtt,DataCateId,DataStatus,DataGrade,DataPower", "DatasTime");
-            foreach (var item in modelList)
+            List<Datafor> rank1 = DataforDal.m_DataforDal.GetList("DataStatus=1", 1, 1, true, "DataId,DataName,DataImg,DataBig,DatasTime,DataLang,DataCtt,DataCateId,DataStatus,DataGrade,DataPower", "DatasTime");
+            foreach (Datafor model in rank1)
             {
-                Datafor model = item;
                 // This lookup costs one extra query per shown item, so a full list costs sixteen
                 // queries. The category name fills slot {3} of the markup.
                 DataCategoryfor cmcate = DataCategoryforDal.m_DataCategoryfor.GetModel("DataCateId=@DataCateId", new List<dbParam>() { new dbParam() { ParamName = "@DataCateId", ParamValue = model.DataCateId }
@@ -129,10 +128,9 @@ namespace noodles
                 }
             }
             // Rank 2: same query as rank 1 with the third numeric argument set to 2.
-            List<Datafor> Datafo = DataforDal.m_DataforDal.GetList("DataStatus=1", 1, 2, true, "DataId,DataName,DataImg,DataBig,DatasTime,DataLang,DataCtt,DataCateId,DataStatus,DataGrade,DataPower", "DatasTime");
-            foreach (var item in Datafo)
+            List<Datafor> rank2 = DataforDal.m_DataforDal.GetList("DataStatus=1", 1, 2, true, "DataId,DataName,DataImg,DataBig,DatasTime,DataLang,DataCtt,DataCateId,DataStatus,DataGrade,DataPower", "DatasTime");
+            foreach (Datafor model in rank2)
             {
-                Datafor model = item;
                 DataCategoryfor cmcate = DataCategoryforDal.m_DataCategoryfor.GetModel("DataCateId=@DataCateId", new List<dbParam>() { new dbParam() { ParamName = "@DataCateId", ParamValue = model.DataCateId }
 });
                 if (model.DataStatus == 1)
@@ -155,10 +153,9 @@ namespace noodles
                 }
             }
             // Rank 3: same query with the third numeric argument set to 3.
-            List<Datafor> dwng = DataforDal.m_DataforDal.GetList("DataStatus=1", 1, 3, true, "DataId,DataName,DataImg,DataBig,DatasTime,DataLang,DataCtt,DataCateId,DataStatus,DataGrade,DataPower", "DatasTime");
-            foreach (var item in dwng)
+            List<Datafor> rank3 = DataforDal.m_DataforDal.GetList("DataStatus=1", 1, 3, true, "DataId,DataName,DataImg,DataBig,DatasTime,DataLang,DataCtt,DataCateId,DataStatus,DataGrade,DataPower", "DatasTime");
+            foreach (Datafor model in rank3)
             {
-                Datafor model = item;
                 DataCategoryfor cmcate = DataCategoryforDal.m_DataCategoryfor.GetModel("DataCateId=@DataCateId", new List<dbParam>() { new dbParam() { ParamName = "@DataCateId", ParamValue = model.DataCateId }
 });
                 if (model.DataStatus == 1)
@@ -181,10 +178,9 @@ namespace noodles
                 }
             }
             // Rank 4: from here on the badge has no extra position class.
-            List<Datafor> dewe = DataforDal.m_DataforDal.GetList("DataStatus=1", 1, 4, true, "DataId,DataName,DataImg,DataBig,DatasTime,DataLang,DataCtt,DataCateId,DataStatus,DataGrade,DataPower", "DatasTime");
-            foreach (var item in dewe)
+            List<Datafor> rank4 = DataforDal.m_DataforDal.GetList("DataStatus=1", 1, 4, true, "DataId,DataName,DataImg,DataBig,DatasTime,DataLang,DataCtt,DataCateId,DataStatus,DataGrade,DataPower", "DatasTime");
+            foreach (Datafor model in rank4)
             {
-                Datafor model = item;
                 DataCategoryfor cmcate = DataCategoryforDal.m_DataCategoryfor.GetModel("DataCateId=@DataCateId", new List<dbParam>() { new dbParam() { ParamName = "@DataCateId", ParamValue = model.DataCateId }
 });
                 if (model.DataStatus == 1)
@@ -207,10 +203,9 @@ namespace noodles
                 }
             }
             // Rank 5: same query with the third numeric argument set to 5.
-            List<Datafor> waqwe = DataforDal.m_DataforDal.GetList("DataStatus=1", 1, 5, true, "DataId,DataName,DataImg,DataBig,DatasTime,DataLang,DataCtt,DataCateId,DataStatus,DataGrade,DataPower", "DatasTime");
-            foreach (var item in waqwe)
+            List<Datafor> rank5 = DataforDal.m_DataforDal.GetList("DataStatus=1", 1, 5, true, "DataId,DataName,DataImg,DataBig,DatasTime,DataLang,DataCtt,DataCateId,DataStatus,DataGrade,DataPower", "DatasTime");
+            foreach (Datafor model in rank5)
             {
-                Datafor model = item;
                 DataCategoryfor cmcate = DataCategoryforDal.m_DataCategoryfor.GetModel("DataCateId=@DataCateId", new List<dbParam>() { new dbParam() { ParamName = "@DataCateId", ParamValue = model.DataCateId }
 });
                 if (model.DataStatus == 1)
@@ -233,10 +228,9 @@ namespace noodles
                 }
             }
             // Rank 6: same query with the third numeric argument set to 6.
-            List<Datafor> DataforDaw = DataforDal.m_DataforDal.GetList("DataStatus=1", 1, 6, true, "DataId,DataName,DataImg,DataBig,DatasTime,DataLang,DataCtt,DataCateId,DataStatus,DataGrade,DataPower", "DatasTime");
-            foreach (var item in DataforDaw)
+            List<Datafor> rank6 = DataforDal.m_DataforDal.GetList("DataStatus=1", 1, 6, true, "DataId,DataName,DataImg,DataBig,DatasTime,DataLang,DataCtt,DataCateId,DataStatus,DataGrade,DataPower", "DatasTime");
+            foreach (Datafor model in rank6)
             {
-                Datafor model = item;
                 DataCategoryfor cmcate = DataCategoryforDal.m_DataCategoryfor.GetModel("DataCateId=@DataCateId", new List<dbParam>() { new dbParam() { ParamName = "@DataCateId", ParamValue = model.DataCateId }
 });
                 if (model.DataStatus == 1)
@@ -259,10 +253,9 @@ namespace noodles
                 }
             }
             // Rank 7: same query with the third numeric argument set to 7.
-            List<Datafor> dds = DataforDal.m_DataforDal.GetList("DataStatus=1", 1, 7, true, "DataId,DataName,DataImg,DataBig,DatasTime,DataLang,DataCtt,DataCateId,DataStatus,DataGrade,DataPower", "DatasTime");
-            foreach (var item in dds)
+            List<Datafor> rank7 = DataforDal.m_DataforDal.GetList("DataStatus=1", 1, 7, true, "DataId,DataName,DataImg,DataBig,DatasTime,DataLang,DataCtt,DataCateId,DataStatus,DataGrade,DataPower", "DatasTime");
+            foreach (Datafor model in rank7)
             {
-                Datafor model = item;
                 DataCategoryfor cmcate = DataCategoryforDal.m_DataCategoryfor.GetModel("DataCateId=@DataCateId", new List<dbParam>() { new dbParam() { ParamName = "@DataCateId", ParamValue = model.DataCateId }
 });
                 if (model.DataStatus == 1)
@@ -286,10 +279,9 @@ namespace noodles
             }
             // Rank 8, the last block. Only eight ranks are ever produced, whatever the table
             // holds.
-            List<Datafor> dax = DataforDal.m_DataforDal.GetList("DataStatus=1", 1, 8, true, "DataId,DataName,DataImg,DataBig,DatasTime,DataLang,DataCtt,DataCateId,DataStatus,DataGrade,DataPower", "DatasTime");
-            foreach (var item in dax)
+            List<Datafor> rank8 = DataforDal.m_DataforDal.GetList("DataStatus=1", 1, 8, true, "DataId,DataName,DataImg,DataBig,DatasTime,DataLang,DataCtt,DataCateId,DataStatus,DataGrade,DataPower", "DatasTime");
+            foreach (Datafor model in rank8)
             {
-                Datafor model = item;
                 DataCategoryfor cmcate = DataCategoryforDal.m_DataCategoryfor.GetModel("DataCateId=@DataCateId", new List<dbParam>() { new dbParam() { ParamName = "@DataCateId", ParamValue = model.DataCateId }
 });
                 if (model.DataStatus == 1)
@@ -329,10 +321,9 @@ namespace noodles
             StringBuilder str = new StringBuilder();
             // Rank 1 of the games. The third numeric argument picks the rank, from 1 to 8, as in
             // the software list.
-            List<Gamefor> GameforG = GameforDal.m_WebGameforDal.GetList("GameStatus=1", 1, 1, true, "GameId,GameName,GameImg,GameCateId,GameStatus,GameGrade,GameTime", "GameTime");
-            foreach (var item in GameforG)
+            List<Gamefor> rank1 = GameforDal.m_WebGameforDal.GetList("GameStatus=1", 1, 1, true, "GameId,GameName,GameImg,GameCateId,GameStatus,GameGrade,GameTime", "GameTime");
+            foreach (Gamefor model in rank1)
             {
-                Gamefor model = item;
                 // One category query per game, used for the category name in slot {3}.
                 GameCategoryfor cmcate = GameCategoryforDal.m_GameGategoryforDal.GetModel("GameCateId=@GameCateId", new List<dbParam>() { new dbParam() { ParamName = "@GameCateId", ParamValue = model.GameCateId }
 });
@@ -359,10 +350,9 @@ namespace noodles
                 }
             }
             // Rank 2 of the games, with the "second" badge class.
-            List<Gamefor> Gamefo = GameforDal.m_WebGameforDal.GetList("GameStatus=1", 1, 2, true, "GameId,GameName,GameImg,GameCateId,GameStatus,GameGrade,GameTime", "GameTime");
-            foreach (var item in Gamefo)
+            List<Gamefor> rank2 = GameforDal.m_WebGameforDal.GetList("GameStatus=1", 1, 2, true, "GameId,GameName,GameImg,GameCateId,GameStatus,GameGrade,GameTime", "GameTime");
+            foreach (Gamefor model in rank2)
             {
-                Gamefor model = item;
                 GameCategoryfor cmcate = GameCategoryforDal.m_GameGategoryforDal.GetModel("GameCateId=@GameCateId", new List<dbParam>() { new dbParam() { ParamName = "@GameCateId", ParamValue = model.GameCateId }
 });
                 if (model.GameStatus == 1)
@@ -385,10 +375,9 @@ namespace noodles
                 }
             }
             // Rank 3 of the games, with the "third" badge class.
-            List<Gamefor> dwng = GameforDal.m_WebGameforDal.GetList("GameStatus=1", 1, 3, true, "GameId,GameName,GameImg,GameCateId,GameStatus,GameGrade,GameTime", "GameTime");
-            foreach (var item in dwng)
+            List<Gamefor> rank3 = GameforDal.m_WebGameforDal.GetList("GameStatus=1", 1, 3, true, "GameId,GameName,GameImg,GameCateId,GameStatus,GameGrade,GameTime", "GameTime");
+            foreach (Gamefor model in rank3)
             {
-                Gamefor model = item;
                 GameCategoryfor cmcate = GameCategoryforDal.m_GameGategoryforDal.GetModel("GameCateId=@GameCateId", new List<dbParam>() { new dbParam() { ParamName = "@GameCateId", ParamValue = model.GameCateId }
 });
                 if (model.GameStatus == 1)
@@ -411,10 +400,9 @@ namespace noodles
                 }
             }
             // Rank 4 of the games, with the plain badge from here on.
-            List<Gamefor> dewe = GameforDal.m_WebGameforDal.GetList("GameStatus=1", 1, 4, true, "GameId,GameName,GameImg,GameCateId,GameStatus,GameGrade,GameTime", "GameTime");
-            foreach (var item in dewe)
+            List<Gamefor> rank4 = GameforDal.m_WebGameforDal.GetList("GameStatus=1", 1, 4, true, "GameId,GameName,GameImg,GameCateId,GameStatus,GameGrade,GameTime", "GameTime");
+            foreach (Gamefor model in rank4)
             {
-                Gamefor model = item;
                 GameCategoryfor cmcate = GameCategoryforDal.m_GameGategoryforDal.GetModel("GameCateId=@GameCateId", new List<dbParam>() { new dbParam() { ParamName = "@GameCateId", ParamValue = model.GameCateId }
 });
                 if (model.GameStatus == 1)
@@ -437,10 +425,9 @@ namespace noodles
                 }
             }
             // Rank 5 of the games.
-            List<Gamefor> waqwe = GameforDal.m_WebGameforDal.GetList("GameStatus=1", 1, 5, true, "GameId,GameName,GameImg,GameCateId,GameStatus,GameGrade,GameTime", "GameTime");
-            foreach (var item in waqwe)
+            List<Gamefor> rank5 = GameforDal.m_WebGameforDal.GetList("GameStatus=1", 1, 5, true, "GameId,GameName,GameImg,GameCateId,GameStatus,GameGrade,GameTime", "GameTime");
+            foreach (Gamefor model in rank5)
             {
-                Gamefor model = item;
                 GameCategoryfor cmcate = GameCategoryforDal.m_GameGategoryforDal.GetModel("GameCateId=@GameCateId", new List<dbParam>() { new dbParam() { ParamName = "@GameCateId", ParamValue = model.GameCateId }
 });
                 if (model.GameStatus == 1)
@@ -463,10 +450,9 @@ namespace noodles
                 }
             }
             // Rank 6 of the games.
-            List<Gamefor> GameforD = GameforDal.m_WebGameforDal.GetList("GameStatus=1", 1, 6, true, "GameId,GameName,GameImg,GameCateId,GameStatus,GameGrade,GameTime", "GameTime");
-            foreach (var item in GameforD)
+            List<Gamefor> rank6 = GameforDal.m_WebGameforDal.GetList("GameStatus=1", 1, 6, true, "GameId,GameName,GameImg,GameCateId,GameStatus,GameGrade,GameTime", "GameTime");
+            foreach (Gamefor model in rank6)
             {
-                Gamefor model = item;
                 GameCategoryfor cmcate = GameCategoryforDal.m_GameGategoryforDal.GetModel("GameCateId=@GameCateId", new List<dbParam>() { new dbParam() { ParamName = "@GameCateId", ParamValue = model.GameCateId }
 });
                 if (model.GameStatus == 1)
@@ -489,10 +475,9 @@ namespace noodles
                 }
             }
             // Rank 7 of the games.
-            List<Gamefor> dds = GameforDal.m_WebGameforDal.GetList("GameStatus=1", 1, 7, true, "GameId,GameName,GameImg,GameCateId,GameStatus,GameGrade,GameTime", "GameTime");
-            foreach (var item in dds)
+            List<Gamefor> rank7 = GameforDal.m_WebGameforDal.GetList("GameStatus=1", 1, 7, true, "GameId,GameName,GameImg,GameCateId,GameStatus,GameGrade,GameTime", "GameTime");
+            foreach (Gamefor model in rank7)
             {
-                Gamefor model = item;
                 GameCategoryfor cmcate = GameCategoryforDal.m_GameGategoryforDal.GetModel("GameCateId=@GameCateId", new List<dbParam>() { new dbParam() { ParamName = "@GameCateId", ParamValue = model.GameCateId }
 });
                 if (model.GameStatus == 1)
@@ -515,10 +500,9 @@ namespace noodles
                 }
             }
             // Rank 8 of the games, the last.
-            List<Gamefor> ada = GameforDal.m_WebGameforDal.GetList("GameStatus=1", 1, 8, true, "GameId,GameName,GameImg,GameCateId,GameStatus,GameGrade,GameTime", "GameTime");
-            foreach (var item in ada)
+            List<Gamefor> rank8 = GameforDal.m_WebGameforDal.GetList("GameStatus=1", 1, 8, true, "GameId,GameName,GameImg,GameCateId,GameStatus,GameGrade,GameTime", "GameTime");
+            foreach (Gamefor model in rank8)
             {
-                Gamefor model = item;
                 GameCategoryfor cmcate = GameCategoryforDal.m_GameGategoryforDal.GetModel("GameCateId=@GameCateId", new List<dbParam>() { new dbParam() { ParamName = "@GameCateId", ParamValue = model.GameCateId }
 });
                 if (model.GameStatus == 1)
@@ -557,10 +541,9 @@ namespace noodles
             // {3}.
             StringBuilder str = new StringBuilder();
             // Rank 1 of the news. The third numeric argument selects the rank, from 1 to 8.
-            List<Newfor> Newsfor = NewsforDal.m_WebNewsforDal.GetList("1=1", 1, 1, true, "NewsId,NewsName,NewsTion,NewsImg,NewsCtt,CateId,NewsTime", "NewsTime");
-            foreach (var item in Newsfor)
+            List<Newfor> rank1 = NewsforDal.m_WebNewsforDal.GetList("1=1", 1, 1, true, "NewsId,NewsName,NewsTion,NewsImg,NewsCtt,CateId,NewsTime", "NewsTime");
+            foreach (Newfor model in rank1)
             {
-                Newfor model = item;
                 // News categories are keyed by CateId, not by a prefixed column name as in the
                 // other two lists.
                 NewCategoryfor cmcate = NewCategoryforDal.m_WebNewCategoryforDal.GetModel("CateId=@CateId", new List<dbParam>() { new dbParam() { ParamName = "@CateId", ParamValue = model.CateId } });
@@ -582,10 +565,9 @@ namespace noodles
                            </li>", model.NewsId, model.NewsName, model.NewsImg, cmcate.CateName));
                 }
             // Rank 2 of the news.
-            List<Newfor> Newsfo = NewsforDal.m_WebNewsforDal.GetList("1=1", 1, 2, true, "NewsId,NewsName,NewsTion,NewsImg,NewsCtt,CateId,NewsTime", "NewsTime");
-            foreach (var item in Newsfo)
+            List<Newfor> rank2 = NewsforDal.m_WebNewsforDal.GetList("1=1", 1, 2, true, "NewsId,NewsName,NewsTion,NewsImg,NewsCtt,CateId,NewsTime", "NewsTime");
+            foreach (Newfor model in rank2)
             {
-                Newfor model = item;
                 NewCategoryfor cmcate = NewCategoryforDal.m_WebNewCategoryforDal.GetModel("CateId=@CateId", new List<dbParam>() { new dbParam() { ParamName = "@CateId", ParamValue = model.CateId } });
                 str.Append(string.Format(@" <li class=""rank-item"">
                    <a href=""/News/index.aspx?Newsid={0}"" title=""{1}"" class=""item-name ellipsis"" target=""_blank"">
@@ -603,10 +585,9 @@ namespace noodles
                            </li>", model.NewsId, model.NewsName, model.NewsImg, cmcate.CateName));
             }
             // Rank 3 of the news.
-            List<Newfor> dwng = NewsforDal.m_WebNewsforDal.GetList("1=1", 1, 3, true, "NewsId,NewsName,NewsTion,NewsImg,NewsCtt,CateId,NewsTime", "NewsTime");
-            foreach (var item in dwng)
+            List<Newfor> rank3 = NewsforDal.m_WebNewsforDal.GetList("1=1", 1, 3, true, "NewsId,NewsName,NewsTion,NewsImg,NewsCtt,CateId,NewsTime", "NewsTime");
+            foreach (Newfor model in rank3)
             {
-                Newfor model = item;
                 NewCategoryfor cmcate = NewCategoryforDal.m_WebNewCategoryforDal.GetModel("CateId=@CateId", new List<dbParam>() { new dbParam() { ParamName = "@CateId", ParamValue = model.CateId } });
                 str.Append(string.Format(@" <li class=""rank-item"">
                    <a href=""/News/index.aspx?Newsid={0}"" title=""{1}"" class=""item-name ellipsis"" target=""_blank"">
@@ -624,10 +605,9 @@ namespace noodles
                            </li>", model.NewsId, model.NewsName, model.NewsImg, cmcate.CateName));
             }
             // Rank 4 of the news.
-            List<Newfor> dewe = NewsforDal.m_WebNewsforDal.GetList("1=1", 1, 4, true, "NewsId,NewsName,NewsTion,NewsImg,NewsCtt,CateId,NewsTime", "NewsTime");
-            foreach (var item in dewe)
+            List<Newfor> rank4 = NewsforDal.m_WebNewsforDal.GetList("1=1", 1, 4, true, "NewsId,NewsName,NewsTion,NewsImg,NewsCtt,CateId,NewsTime", "NewsTime");
+            foreach (Newfor model in rank4)
             {
-                Newfor model = item;
                 NewCategoryfor cmcate = NewCategoryforDal.m_WebNewCategoryforDal.GetModel("CateId=@CateId", new List<dbParam>() { new dbParam() { ParamName = "@CateId", ParamValue = model.CateId } });
                 str.Append(string.Format(@" <li class=""rank-item"">
                    <a href=""/News/index.aspx?Newsid={0}"" title=""{1}"" class=""item-name ellipsis"" target=""_blank"">
@@ -645,10 +625,9 @@ namespace noodles
                            </li>", model.NewsId, model.NewsName, model.NewsImg, cmcate.CateName));
             }
             // Rank 5 of the news.
-            List<Newfor> waqwe = NewsforDal.m_WebNewsforDal.GetList("1=1", 1, 5, true, "NewsId,NewsName,NewsTion,NewsImg,NewsCtt,CateId,NewsTime", "NewsTime");
-            foreach (var item in waqwe)
+            List<Newfor> rank5 = NewsforDal.m_WebNewsforDal.GetList("1=1", 1, 5, true, "NewsId,NewsName,NewsTion,NewsImg,NewsCtt,CateId,NewsTime", "NewsTime");
+            foreach (Newfor model in rank5)
             {
-                Newfor model = item;
                 NewCategoryfor cmcate = NewCategoryforDal.m_WebNewCategoryforDal.GetModel("CateId=@CateId", new List<dbParam>() { new dbParam() { ParamName = "@CateId", ParamValue = model.CateId } });
                 str.Append(string.Format(@" <li class=""rank-item"">
                    <a href=""/News/index.aspx?Newsid={0}"" title=""{1}"" class=""item-name ellipsis"" target=""_blank"">
@@ -666,10 +645,9 @@ namespace noodles
                            </li>", model.NewsId, model.NewsName, model.NewsImg, cmcate.CateName));
             }
             // Rank 6 of the news.
-            List<Newfor> Newsf = NewsforDal.m_WebNewsforDal.GetList("1=1", 1, 6, true, "NewsId,NewsName,NewsTion,NewsImg,NewsCtt,CateId,NewsTime", "NewsTime");
-            foreach (var item in Newsf)
+            List<Newfor> rank6 = NewsforDal.m_WebNewsforDal.GetList("1=1", 1, 6, true, "NewsId,NewsName,NewsTion,NewsImg,NewsCtt,CateId,NewsTime", "NewsTime");
+            foreach (Newfor model in rank6)
             {
-                Newfor model = item;
                 NewCategoryfor cmcate = NewCategoryforDal.m_WebNewCategoryforDal.GetModel("CateId=@CateId", new List<dbParam>() { new dbParam() { ParamName = "@CateId", ParamValue = model.CateId } });
                 str.Append(string.Format(@" <li class=""rank-item"">
                    <a href=""/News/index.aspx?Newsid={0}"" title=""{1}"" class=""item-name ellipsis"" target=""_blank"">
@@ -687,10 +665,9 @@ namespace noodles
                            </li>", model.NewsId, model.NewsName, model.NewsImg, cmcate.CateName));
             }
             // Rank 7 of the news.
-            List<Newfor> dds = NewsforDal.m_WebNewsforDal.GetList("1=1", 1, 7, true, "NewsId,NewsName,NewsTion,NewsImg,NewsCtt,CateId,NewsTime", "NewsTime");
-            foreach (var item in dds)
+            List<Newfor> rank7 = NewsforDal.m_WebNewsforDal.GetList("1=1", 1, 7, true, "NewsId,NewsName,NewsTion,NewsImg,NewsCtt,CateId,NewsTime", "NewsTime");
+            foreach (Newfor model in rank7)
             {
-                Newfor model = item;
                 NewCategoryfor cmcate = NewCategoryforDal.m_WebNewCategoryforDal.GetModel("CateId=@CateId", new List<dbParam>() { new dbParam() { ParamName = "@CateId", ParamValue = model.CateId } });
                 str.Append(string.Format(@" <li class=""rank-item"">
                    <a href=""/News/index.aspx?Newsid={0}"" title=""{1}"" class=""item-name ellipsis"" target=""_blank"">
@@ -708,10 +685,9 @@ namespace noodles
                            </li>", model.NewsId, model.NewsName, model.NewsImg, cmcate.CateName));
             }
             // Rank 8 of the news, the last.
-            List<Newfor> aba = NewsforDal.m_WebNewsforDal.GetList("1=1", 1, 8, true, "NewsId,NewsName,NewsTion,NewsImg,NewsCtt,CateId,NewsTime", "NewsTime");
-            foreach (var item in aba)
+            List<Newfor> rank8 = NewsforDal.m_WebNewsforDal.GetList("1=1", 1, 8, true, "NewsId,NewsName,NewsTion,NewsImg,NewsCtt,CateId,NewsTime", "NewsTime");
+            foreach (Newfor model in rank8)
             {
-                Newfor model = item;
                 NewCategoryfor cmcate = NewCategoryforDal.m_WebNewCategoryforDal.GetModel("CateId=@CateId", new List<dbParam>() { new dbParam() { ParamName = "@CateId", ParamValue = model.CateId } });
                 str.Append(string.Format(@" <li class=""rank-item"">
                    <a href=""/News/index.aspx?Newsid={0}"" title=""{1}"" class=""item-name ellipsis"" target=""_blank"">

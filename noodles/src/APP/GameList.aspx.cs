@@ -144,8 +144,8 @@ namespace noodles.APP
             {
                 // This looks up the category by its id and echoes that id back. Because of the
                 // lookup, the output comes from the stored row and not from the raw query value.
-                var ThisSite = dal.noodles.GameCategoryforDal.m_GameGategoryforDal.GetModel("GameCateId=@GameCateId", new List<dbParam> { new dbParam { ParamName = "@GameCateId", ParamValue = Classid } });
-                html.Append(string.Format("{0}", ThisSite.GameCateId));
+                var category = dal.noodles.GameCategoryforDal.m_GameGategoryforDal.GetModel("GameCateId=@GameCateId", new List<dbParam> { new dbParam { ParamName = "@GameCateId", ParamValue = Classid } });
+                html.Append(string.Format("{0}", category.GameCateId));
             }
 
             return html.ToString();
@@ -160,9 +160,9 @@ namespace noodles.APP
             // positive.
             if (Classid > 0)
             {
-                var ThisSite =
+                var category =
     dal.noodles.GameCategoryforDal.m_GameGategoryforDal.GetModel("GameCateId=@GameCateId", new List<dbParam> { new dbParam { ParamName = "@GameCateId", ParamValue = Classid } });
-                html.Append(string.Format("{0}", ThisSite.GameCateName));
+                html.Append(string.Format("{0}", category.GameCateName));
             }
 
             return html.ToString();
@@ -203,16 +203,15 @@ namespace noodles.APP
             // ordered by GameMood in descending order. Each query returns at most the game at that
             // rank. If fewer games are active, the later slots produce nothing.
             var GameList = dal.noodles.GameforDal.m_WebGameforDal.GetList("GameStatus=1", 1, 1, true, "GameId,GameName,GameImg,GameCateId,GameStatus,GameGrade,GameMood", "GameMood");
-            foreach (var model in GameList)
+            foreach (Model.noodles.Gamefor model in GameList)
             {
-                Model.noodles.Gamefor m = model;
                 // The category is looked up separately for each ranked game, so it can supply its
                 // display name in the item's grade line.
                 var GameForType =
-         dal.noodles.GameCategoryforDal.m_GameGategoryforDal.GetModel("GameCateId=@GameCateId", new List<dbParam> { new dbParam { ParamName = "@GameCateId", ParamValue = m.GameCateId } });
+         dal.noodles.GameCategoryforDal.m_GameGategoryforDal.GetModel("GameCateId=@GameCateId", new List<dbParam> { new dbParam { ParamName = "@GameCateId", ParamValue = model.GameCateId } });
                 // The query already limits the list to GameStatus=1. This check repeats that
                 // condition on the row that came back.
-                if (m.GameStatus == 1)
+                if (model.GameStatus == 1)
                 {
                     // Only rank 1 carries the "on" item class and the "top" number style. Ranks 2
                     // and 3 have their own number styles, and ranks 4 to 8 use the plain style.
@@ -232,19 +231,18 @@ namespace noodles.APP
                           </p>
                           <a href=""./index.aspx?Gamesid={0}"" title=""{1}""  target=""_blank"" class=""item-btn"">下载</a>
                            </div>
-                           </li>", m.GameId, m.GameName, m.GameImg, GameForType.GameCateName, m.GameGrade));
+                           </li>", model.GameId, model.GameName, model.GameImg, GameForType.GameCateName, model.GameGrade));
                 }
             }
 
             // Rank 2 is page 2 of the same ordering. If two queries run while the counts are
             // changing, the same game can appear at two ranks.
             var GameList2 = dal.noodles.GameforDal.m_WebGameforDal.GetList("GameStatus=1", 1, 2, true, "GameId,GameName,GameImg,GameCateId,GameStatus,GameGrade,GameMood", "GameMood");
-            foreach (var model in GameList2)
+            foreach (Model.noodles.Gamefor model in GameList2)
             {
-                Model.noodles.Gamefor m = model;
                 var GameForType =
-         dal.noodles.GameCategoryforDal.m_GameGategoryforDal.GetModel("GameCateId=@GameCateId", new List<dbParam> { new dbParam { ParamName = "@GameCateId", ParamValue = m.GameCateId } });
-                if (m.GameStatus == 1)
+         dal.noodles.GameCategoryforDal.m_GameGategoryforDal.GetModel("GameCateId=@GameCateId", new List<dbParam> { new dbParam { ParamName = "@GameCateId", ParamValue = model.GameCateId } });
+                if (model.GameStatus == 1)
                 {
                     html.Append(string.Format
                         (@" <li class=""rank-item"">
@@ -261,7 +259,7 @@ namespace noodles.APP
                           </p>
                           <a href=""./index.aspx?Gamesid={0}"" title=""{1}""  target=""_blank"" class=""item-btn"">下载</a>
                            </div>
-                           </li>", m.GameId, m.GameName, m.GameImg, GameForType.GameCateName, m.GameGrade));
+                           </li>", model.GameId, model.GameName, model.GameImg, GameForType.GameCateName, model.GameGrade));
                 }
             }
 
@@ -269,12 +267,11 @@ namespace noodles.APP
             // Rank 3 uses the "third" number style. The markup is otherwise the same as the lower
             // ranks.
             var GameList3 = dal.noodles.GameforDal.m_WebGameforDal.GetList("GameStatus=1", 1, 3, true, "GameId,GameName,GameImg,GameCateId,GameStatus,GameGrade,GameMood", "GameMood");
-            foreach (var model in GameList3)
+            foreach (Model.noodles.Gamefor model in GameList3)
             {
-                Model.noodles.Gamefor m = model;
                 var GameForType =
-         dal.noodles.GameCategoryforDal.m_GameGategoryforDal.GetModel("GameCateId=@GameCateId", new List<dbParam> { new dbParam { ParamName = "@GameCateId", ParamValue = m.GameCateId } });
-                if (m.GameStatus == 1)
+         dal.noodles.GameCategoryforDal.m_GameGategoryforDal.GetModel("GameCateId=@GameCateId", new List<dbParam> { new dbParam { ParamName = "@GameCateId", ParamValue = model.GameCateId } });
+                if (model.GameStatus == 1)
                 {
                     html.Append(string.Format
                         (@" <li class=""rank-item"">
@@ -291,18 +288,17 @@ namespace noodles.APP
                           </p>
                           <a href=""./index.aspx?Gamesid={0}"" title=""{1}""  target=""_blank"" class=""item-btn"">下载</a>
                            </div>
-                           </li>", m.GameId, m.GameName, m.GameImg, GameForType.GameCateName, m.GameGrade));
+                           </li>", model.GameId, model.GameName, model.GameImg, GameForType.GameCateName, model.GameGrade));
                 }
             }
 
             // Ranks 4 to 8 share one template and differ only in the number shown.
             var GameList4 = dal.noodles.GameforDal.m_WebGameforDal.GetList("GameStatus=1", 1, 4, true, "GameId,GameName,GameImg,GameCateId,GameStatus,GameGrade,GameMood", "GameMood");
-            foreach (var model in GameList4)
+            foreach (Model.noodles.Gamefor model in GameList4)
             {
-                Model.noodles.Gamefor m = model;
                 var GameForType =
-         dal.noodles.GameCategoryforDal.m_GameGategoryforDal.GetModel("GameCateId=@GameCateId", new List<dbParam> { new dbParam { ParamName = "@GameCateId", ParamValue = m.GameCateId } });
-                if (m.GameStatus == 1)
+         dal.noodles.GameCategoryforDal.m_GameGategoryforDal.GetModel("GameCateId=@GameCateId", new List<dbParam> { new dbParam { ParamName = "@GameCateId", ParamValue = model.GameCateId } });
+                if (model.GameStatus == 1)
                 {
                     html.Append(string.Format
                         (@" <li class=""rank-item"">
@@ -319,17 +315,16 @@ namespace noodles.APP
                           </p>
                           <a href=""./index.aspx?Gamesid={0}"" title=""{1}""  target=""_blank"" class=""item-btn"">下载</a>
                            </div>
-                           </li>", m.GameId, m.GameName, m.GameImg, GameForType.GameCateName, m.GameGrade));
+                           </li>", model.GameId, model.GameName, model.GameImg, GameForType.GameCateName, model.GameGrade));
                 }
             }
 
             var GameList5 = dal.noodles.GameforDal.m_WebGameforDal.GetList("GameStatus=1", 1, 5, true, "GameId,GameName,GameImg,GameCateId,GameStatus,GameGrade,GameMood", "GameMood");
-            foreach (var model in GameList5)
+            foreach (Model.noodles.Gamefor model in GameList5)
             {
-                Model.noodles.Gamefor m = model;
                 var GameForType =
-         dal.noodles.GameCategoryforDal.m_GameGategoryforDal.GetModel("GameCateId=@GameCateId", new List<dbParam> { new dbParam { ParamName = "@GameCateId", ParamValue = m.GameCateId } });
-                if (m.GameStatus == 1)
+         dal.noodles.GameCategoryforDal.m_GameGategoryforDal.GetModel("GameCateId=@GameCateId", new List<dbParam> { new dbParam { ParamName = "@GameCateId", ParamValue = model.GameCateId } });
+                if (model.GameStatus == 1)
                 {
                     html.Append(string.Format
                         (@" <li class=""rank-item"">
@@ -346,17 +341,16 @@ namespace noodles.APP
                           </p>
                           <a href=""./index.aspx?Gamesid={0}"" title=""{1}""  target=""_blank"" class=""item-btn"">下载</a>
                            </div>
-                           </li>", m.GameId, m.GameName, m.GameImg, GameForType.GameCateName, m.GameGrade));
+                           </li>", model.GameId, model.GameName, model.GameImg, GameForType.GameCateName, model.GameGrade));
                 }
             }
 
             var GameList6 = dal.noodles.GameforDal.m_WebGameforDal.GetList("GameStatus=1", 1, 6, true, "GameId,GameName,GameImg,GameCateId,GameStatus,GameGrade,GameMood", "GameMood");
-            foreach (var model in GameList6)
+            foreach (Model.noodles.Gamefor model in GameList6)
             {
-                Model.noodles.Gamefor m = model;
                 var GameForType =
-         dal.noodles.GameCategoryforDal.m_GameGategoryforDal.GetModel("GameCateId=@GameCateId", new List<dbParam> { new dbParam { ParamName = "@GameCateId", ParamValue = m.GameCateId } });
-                if (m.GameStatus == 1)
+         dal.noodles.GameCategoryforDal.m_GameGategoryforDal.GetModel("GameCateId=@GameCateId", new List<dbParam> { new dbParam { ParamName = "@GameCateId", ParamValue = model.GameCateId } });
+                if (model.GameStatus == 1)
                 {
                     html.Append(string.Format
                         (@" <li class=""rank-item"">
@@ -373,17 +367,16 @@ namespace noodles.APP
                           </p>
                           <a href=""./index.aspx?Gamesid={0}"" title=""{1}""  target=""_blank"" class=""item-btn"">下载</a>
                            </div>
-                           </li>", m.GameId, m.GameName, m.GameImg, GameForType.GameCateName, m.GameGrade));
+                           </li>", model.GameId, model.GameName, model.GameImg, GameForType.GameCateName, model.GameGrade));
                 }
             }
 
             var GameList7 = dal.noodles.GameforDal.m_WebGameforDal.GetList("GameStatus=1", 1, 7, true, "GameId,GameName,GameImg,GameCateId,GameStatus,GameGrade,GameMood", "GameMood");
-            foreach (var model in GameList7)
+            foreach (Model.noodles.Gamefor model in GameList7)
             {
-                Model.noodles.Gamefor m = model;
                 var GameForType =
-         dal.noodles.GameCategoryforDal.m_GameGategoryforDal.GetModel("GameCateId=@GameCateId", new List<dbParam> { new dbParam { ParamName = "@GameCateId", ParamValue = m.GameCateId } });
-                if (m.GameStatus == 1)
+         dal.noodles.GameCategoryforDal.m_GameGategoryforDal.GetModel("GameCateId=@GameCateId", new List<dbParam> { new dbParam { ParamName = "@GameCateId", ParamValue = model.GameCateId } });
+                if (model.GameStatus == 1)
                 {
                     html.Append(string.Format
                         (@" <li class=""rank-item"">
@@ -400,17 +393,16 @@ namespace noodles.APP
                           </p>
                           <a href=""./index.aspx?Gamesid={0}"" title=""{1}""  target=""_blank"" class=""item-btn"">下载</a>
                            </div>
-                           </li>", m.GameId, m.GameName, m.GameImg, GameForType.GameCateName, m.GameGrade));
+                           </li>", model.GameId, model.GameName, model.GameImg, GameForType.GameCateName, model.GameGrade));
                 }
             }
 
             var GameList8 = dal.noodles.GameforDal.m_WebGameforDal.GetList("GameStatus=1", 1, 8, true, "GameId,GameName,GameImg,GameCateId,GameStatus,GameGrade,GameMood", "GameMood");
-            foreach (var model in GameList8)
+            foreach (Model.noodles.Gamefor model in GameList8)
             {
-                Model.noodles.Gamefor m = model;
                 var GameForType =
-         dal.noodles.GameCategoryforDal.m_GameGategoryforDal.GetModel("GameCateId=@GameCateId", new List<dbParam> { new dbParam { ParamName = "@GameCateId", ParamValue = m.GameCateId } });
-                if (m.GameStatus == 1)
+         dal.noodles.GameCategoryforDal.m_GameGategoryforDal.GetModel("GameCateId=@GameCateId", new List<dbParam> { new dbParam { ParamName = "@GameCateId", ParamValue = model.GameCateId } });
+                if (model.GameStatus == 1)
                 {
                     html.Append(string.Format
                         (@" <li class=""rank-item"">
@@ -427,7 +419,7 @@ namespace noodles.APP
                           </p>
                           <a href=""./index.aspx?Gamesid={0}"" title=""{1}""  target=""_blank"" class=""item-btn"">下载</a>
                            </div>
-                           </li>", m.GameId, m.GameName, m.GameImg, GameForType.GameCateName, m.GameGrade));
+                           </li>", model.GameId, model.GameName, model.GameImg, GameForType.GameCateName, model.GameGrade));
                 }
 
             }
@@ -447,14 +439,13 @@ namespace noodles.APP
             // GameDowns. Each item still shows GameGrade as its star rating, and the download
             // count is not displayed.
             var GameList = dal.noodles.GameforDal.m_WebGameforDal.GetList("GameStatus=1", 1, 1, true, "GameId,GameName,GameImg,GameCateId,GameStatus,GameGrade,GameDowns", "GameDowns");
-            foreach (var model in GameList)
+            foreach (Model.noodles.Gamefor model in GameList)
             {
-                Model.noodles.Gamefor m = model;
                 var GameForType =
-         dal.noodles.GameCategoryforDal.m_GameGategoryforDal.GetModel("GameCateId=@GameCateId", new List<dbParam> { new dbParam { ParamName = "@GameCateId", ParamValue = m.GameCateId } });
+         dal.noodles.GameCategoryforDal.m_GameGategoryforDal.GetModel("GameCateId=@GameCateId", new List<dbParam> { new dbParam { ParamName = "@GameCateId", ParamValue = model.GameCateId } });
                 // The filter and this check both require GameStatus 1. A rank slot with no active
                 // game stays empty.
-                if (m.GameStatus == 1)
+                if (model.GameStatus == 1)
                 {
                     html.Append(string.Format
                         (@" <li class=""rank-item on"">
@@ -471,19 +462,18 @@ namespace noodles.APP
                           </p>
                           <a href=""./index.aspx?Gamesid={0}"" title=""{1}""  target=""_blank"" class=""item-btn"">下载</a>
                            </div>
-                           </li>", m.GameId, m.GameName, m.GameImg, GameForType.GameCateName, m.GameGrade));
+                           </li>", model.GameId, model.GameName, model.GameImg, GameForType.GameCateName, model.GameGrade));
                 }
             }
 
             // Ranks 2 to 8 of the download list repeat the popularity templates, including the
             // same number styles.
             var GameList2 = dal.noodles.GameforDal.m_WebGameforDal.GetList("GameStatus=1", 1, 2, true, "GameId,GameName,GameImg,GameCateId,GameStatus,GameGrade,GameDowns", "GameDowns");
-            foreach (var model in GameList2)
+            foreach (Model.noodles.Gamefor model in GameList2)
             {
-                Model.noodles.Gamefor m = model;
                 var GameForType =
-         dal.noodles.GameCategoryforDal.m_GameGategoryforDal.GetModel("GameCateId=@GameCateId", new List<dbParam> { new dbParam { ParamName = "@GameCateId", ParamValue = m.GameCateId } });
-                if (m.GameStatus == 1)
+         dal.noodles.GameCategoryforDal.m_GameGategoryforDal.GetModel("GameCateId=@GameCateId", new List<dbParam> { new dbParam { ParamName = "@GameCateId", ParamValue = model.GameCateId } });
+                if (model.GameStatus == 1)
                 {
                     html.Append(string.Format
                         (@" <li class=""rank-item"">
@@ -500,18 +490,17 @@ namespace noodles.APP
                           </p>
                           <a href=""./index.aspx?Gamesid={0}"" title=""{1}""  target=""_blank"" class=""item-btn"">下载</a>
                            </div>
-                           </li>", m.GameId, m.GameName, m.GameImg, GameForType.GameCateName, m.GameGrade));
+                           </li>", model.GameId, model.GameName, model.GameImg, GameForType.GameCateName, model.GameGrade));
                 }
             }
 
 
             var GameList3 = dal.noodles.GameforDal.m_WebGameforDal.GetList("GameStatus=1", 1, 3, true, "GameId,GameName,GameImg,GameCateId,GameStatus,GameGrade,GameDowns", "GameDowns");
-            foreach (var model in GameList3)
+            foreach (Model.noodles.Gamefor model in GameList3)
             {
-                Model.noodles.Gamefor m = model;
                 var GameForType =
-         dal.noodles.GameCategoryforDal.m_GameGategoryforDal.GetModel("GameCateId=@GameCateId", new List<dbParam> { new dbParam { ParamName = "@GameCateId", ParamValue = m.GameCateId } });
-                if (m.GameStatus == 1)
+         dal.noodles.GameCategoryforDal.m_GameGategoryforDal.GetModel("GameCateId=@GameCateId", new List<dbParam> { new dbParam { ParamName = "@GameCateId", ParamValue = model.GameCateId } });
+                if (model.GameStatus == 1)
                 {
                     html.Append(string.Format
                         (@" <li class=""rank-item"">
@@ -528,17 +517,16 @@ namespace noodles.APP
                           </p>
                           <a href=""./index.aspx?Gamesid={0}"" title=""{1}""  target=""_blank"" class=""item-btn"">下载</a>
                            </div>
-                           </li>", m.GameId, m.GameName, m.GameImg, GameForType.GameCateName, m.GameGrade));
+                           </li>", model.GameId, model.GameName, model.GameImg, GameForType.GameCateName, model.GameGrade));
                 }
             }
 
             var GameList4 = dal.noodles.GameforDal.m_WebGameforDal.GetList("GameStatus=1", 1, 4, true, "GameId,GameName,GameImg,GameCateId,GameStatus,GameGrade,GameDowns", "GameDowns");
-            foreach (var model in GameList4)
+            foreach (Model.noodles.Gamefor model in GameList4)
             {
-                Model.noodles.Gamefor m = model;
                 var GameForType =
-         dal.noodles.GameCategoryforDal.m_GameGategoryforDal.GetModel("GameCateId=@GameCateId", new List<dbParam> { new dbParam { ParamName = "@GameCateId", ParamValue = m.GameCateId } });
-                if (m.GameStatus == 1)
+         dal.noodles.GameCategoryforDal.m_GameGategoryforDal.GetModel("GameCateId=@GameCateId", new List<dbParam> { new dbParam { ParamName = "@GameCateId", ParamValue = model.GameCateId } });
+                if (model.GameStatus == 1)
                 {
                     html.Append(string.Format
                         (@" <li class=""rank-item"">
@@ -555,17 +543,16 @@ namespace noodles.APP
                           </p>
                           <a href=""./index.aspx?Gamesid={0}"" title=""{1}""  target=""_blank"" class=""item-btn"">下载</a>
                            </div>
-                           </li>", m.GameId, m.GameName, m.GameImg, GameForType.GameCateName, m.GameGrade));
+                           </li>", model.GameId, model.GameName, model.GameImg, GameForType.GameCateName, model.GameGrade));
                 }
             }
 
             var GameList5 = dal.noodles.GameforDal.m_WebGameforDal.GetList("GameStatus=1", 1, 5, true, "GameId,GameName,GameImg,GameCateId,GameStatus,GameGrade,GameDowns", "GameDowns");
-            foreach (var model in GameList5)
+            foreach (Model.noodles.Gamefor model in GameList5)
             {
-                Model.noodles.Gamefor m = model;
                 var GameForType =
-         dal.noodles.GameCategoryforDal.m_GameGategoryforDal.GetModel("GameCateId=@GameCateId", new List<dbParam> { new dbParam { ParamName = "@GameCateId", ParamValue = m.GameCateId } });
-                if (m.GameStatus == 1)
+         dal.noodles.GameCategoryforDal.m_GameGategoryforDal.GetModel("GameCateId=@GameCateId", new List<dbParam> { new dbParam { ParamName = "@GameCateId", ParamValue = model.GameCateId } });
+                if (model.GameStatus == 1)
                 {
                     html.Append(string.Format
                         (@" <li class=""rank-item"">
@@ -582,17 +569,16 @@ namespace noodles.APP
                           </p>
                           <a href=""./index.aspx?Gamesid={0}"" title=""{1}""  target=""_blank"" class=""item-btn"">下载</a>
                            </div>
-                           </li>", m.GameId, m.GameName, m.GameImg, GameForType.GameCateName, m.GameGrade));
+                           </li>", model.GameId, model.GameName, model.GameImg, GameForType.GameCateName, model.GameGrade));
                 }
             }
 
             var GameList6 = dal.noodles.GameforDal.m_WebGameforDal.GetList("GameStatus=1", 1, 6, true, "GameId,GameName,GameImg,GameCateId,GameStatus,GameGrade,GameDowns", "GameDowns");
-            foreach (var model in GameList6)
+            foreach (Model.noodles.Gamefor model in GameList6)
             {
-                Model.noodles.Gamefor m = model;
                 var GameForType =
-         dal.noodles.GameCategoryforDal.m_GameGategoryforDal.GetModel("GameCateId=@GameCateId", new List<dbParam> { new dbParam { ParamName = "@GameCateId", ParamValue = m.GameCateId } });
-                if (m.GameStatus == 1)
+         dal.noodles.GameCategoryforDal.m_GameGategoryforDal.GetModel("GameCateId=@GameCateId", new List<dbParam> { new dbParam { ParamName = "@GameCateId", ParamValue = model.GameCateId } });
+                if (model.GameStatus == 1)
                 {
                     html.Append(string.Format
                         (@" <li class=""rank-item"">
@@ -609,17 +595,16 @@ namespace noodles.APP
                           </p>
                           <a href=""./index.aspx?Gamesid={0}"" title=""{1}""  target=""_blank"" class=""item-btn"">下载</a>
                            </div>
-                           </li>", m.GameId, m.GameName, m.GameImg, GameForType.GameCateName, m.GameGrade));
+                           </li>", model.GameId, model.GameName, model.GameImg, GameForType.GameCateName, model.GameGrade));
                 }
             }
 
             var GameList7 = dal.noodles.GameforDal.m_WebGameforDal.GetList("GameStatus=1", 1, 7, true, "GameId,GameName,GameImg,GameCateId,GameStatus,GameGrade,GameDowns", "GameDowns");
-            foreach (var model in GameList7)
+            foreach (Model.noodles.Gamefor model in GameList7)
             {
-                Model.noodles.Gamefor m = model;
                 var GameForType =
-         dal.noodles.GameCategoryforDal.m_GameGategoryforDal.GetModel("GameCateId=@GameCateId", new List<dbParam> { new dbParam { ParamName = "@GameCateId", ParamValue = m.GameCateId } });
-                if (m.GameStatus == 1)
+         dal.noodles.GameCategoryforDal.m_GameGategoryforDal.GetModel("GameCateId=@GameCateId", new List<dbParam> { new dbParam { ParamName = "@GameCateId", ParamValue = model.GameCateId } });
+                if (model.GameStatus == 1)
                 {
                     html.Append(string.Format
                         (@" <li class=""rank-item"">
@@ -636,17 +621,16 @@ namespace noodles.APP
                           </p>
                           <a href=""./index.aspx?Gamesid={0}"" title=""{1}""  target=""_blank"" class=""item-btn"">下载</a>
                            </div>
-                           </li>", m.GameId, m.GameName, m.GameImg, GameForType.GameCateName, m.GameGrade));
+                           </li>", model.GameId, model.GameName, model.GameImg, GameForType.GameCateName, model.GameGrade));
                 }
             }
 
             var GameList8 = dal.noodles.GameforDal.m_WebGameforDal.GetList("GameStatus=1", 1, 8, true, "GameId,GameName,GameImg,GameCateId,GameStatus,GameGrade,GameDowns", "GameDowns");
-            foreach (var model in GameList8)
+            foreach (Model.noodles.Gamefor model in GameList8)
             {
-                Model.noodles.Gamefor m = model;
                 var GameForType =
-         dal.noodles.GameCategoryforDal.m_GameGategoryforDal.GetModel("GameCateId=@GameCateId", new List<dbParam> { new dbParam { ParamName = "@GameCateId", ParamValue = m.GameCateId } });
-                if (m.GameStatus == 1)
+         dal.noodles.GameCategoryforDal.m_GameGategoryforDal.GetModel("GameCateId=@GameCateId", new List<dbParam> { new dbParam { ParamName = "@GameCateId", ParamValue = model.GameCateId } });
+                if (model.GameStatus == 1)
                 {
                     html.Append(string.Format
                         (@" <li class=""rank-item"">
@@ -663,7 +647,7 @@ namespace noodles.APP
                           </p>
                           <a href=""./index.aspx?Gamesid={0}"" title=""{1}""  target=""_blank"" class=""item-btn"">下载</a>
                            </div>
-                           </li>", m.GameId, m.GameName, m.GameImg, GameForType.GameCateName, m.GameGrade));
+                           </li>", model.GameId, model.GameName, model.GameImg, GameForType.GameCateName, model.GameGrade));
                 }
             }
 
@@ -689,11 +673,11 @@ namespace noodles.APP
             {
                 // The chosen category is fetched again for every item in the loop. When Classid is
                 // 0 or unknown, this compares against whatever the lookup returns for that id.
-                var ThisSite2 =
+                var chosenCategory =
     dal.noodles.GameCategoryforDal.m_GameGategoryforDal.GetModel("GameCateId=@GameCateId", new List<dbParam> { new dbParam { ParamName = "@GameCateId", ParamValue = Classid } });
                 // Only a category whose id equals the looked-up one gets the extra "cur" class.
                 // Every other category gets the plain tag style.
-                if (model.GameCateId == ThisSite2.GameCateId)
+                if (model.GameCateId == chosenCategory.GameCateId)
                 {
                     html.Append(string.Format("<a href=\"./GameList.aspx?Classid={0}\" class=\"tag-link  cur\">{1}</a>", model.GameCateId, model.GameCateName));
                 }

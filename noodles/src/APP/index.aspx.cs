@@ -148,7 +148,6 @@ namespace noodles.APP
             System.Text.StringBuilder htmls = new System.Text.StringBuilder();
 
             var table = GameCategoryforDal.GetAppList(pid);
-            int rowcont = table.Rows.Count;
             if (table.Rows.Count > 0)
             {
                 for (int c = 0; c < table.Rows.Count; c++)
@@ -172,7 +171,6 @@ namespace noodles.APP
 
 
             var table = GameforDal.GetAppList(pid);
-            int rowcont = table.Rows.Count;
             if (table.Rows.Count > 0)
             {
                 for (int c = 0; c < table.Rows.Count; c++)
@@ -203,7 +201,6 @@ namespace noodles.APP
 
 
             var table = GameforDal.GetAppLists(pid);
-            int rowcont = table.Rows.Count;
             if (table.Rows.Count > 0)
             {
                 for (int c = 0; c < table.Rows.Count; c++)
@@ -237,7 +234,6 @@ namespace noodles.APP
 
 
             var table = GameforDal.GetLunboTmb(pid);
-            int rowcont = table.Rows.Count;
             if (table.Rows.Count > 0)
             {
                 for (int c = 0; c < table.Rows.Count; c++)
@@ -262,7 +258,6 @@ namespace noodles.APP
 
 
             var table = GameCategoryforDal.GetAppListRank(pid);
-            int rowcont = table.Rows.Count;
             if (table.Rows.Count > 0)
             {
                 for (int c = 0; c < table.Rows.Count; c++)
@@ -290,9 +285,9 @@ namespace noodles.APP
 
             // Up to 12 active games from the categories in WebAppClassPara, requested with
             // GameMood as the order column.
-            List<Gamefor> Employees = GameforDal.m_WebGameforDal.GetList(
+            List<Gamefor> games = GameforDal.m_WebGameforDal.GetList(
               String.Format(@"GameCateId in(" + ClassIdList(configmodel.WebAppClassPara) + ") and GameStatus=1"), 12, 1, true, "GameId,GameName,GameSimple,GameImg,GameCateId,GameFen,GameCtt,GameMood", "GameMood");
-            foreach (Gamefor item in Employees)
+            foreach (Gamefor item in games)
             {
                 // The description has HTML stripped and is cut to 150 characters with "..." added.
                 // A 200-character text shows its first 150 characters plus "...", while a
@@ -332,9 +327,9 @@ namespace noodles.APP
             System.Text.StringBuilder htmls = new System.Text.StringBuilder();
 
             // The 12 newest active games of category pid.
-            IEnumerable<Gamefor> Employees = GameforDal.m_WebGameforDal.GetList(
+            IEnumerable<Gamefor> games = GameforDal.m_WebGameforDal.GetList(
               String.Format(@"GameStatus=1 and GameCateId=@GameCateId"), 12, 1, true, "GameId,GameName,GameSimple,GameImg,GameCateId,GameFen,GameCtt,GameTime", "GameTime", new List<dbParam>() { new dbParam() { ParamName = "@GameCateId", ParamValue = pid } }).Where(c=>c.GameCateId.Equals(pid));
-            foreach (Gamefor item in Employees)
+            foreach (Gamefor item in games)
             {
                 // Same 150-character cut with "..." as in GameListMood.
                 string pl = item.GameCtt.FilterHTML().Length > 150 ? item.GameCtt.FilterHTML().Substring(0, 150) + "..." : item.GameCtt.FilterHTML();
@@ -609,9 +604,9 @@ String.Format(@"GameCateId in(" + ClassIdList(configmodel.WebAppClassPara) + ") 
                     new dbParam() { ParamName = "@WebId", ParamValue = 1 },
                 });
             // Same listing as GameListMood, but GameTime is the order column.
-            List<Gamefor> Employees = GameforDal.m_WebGameforDal.GetList(
+            List<Gamefor> games = GameforDal.m_WebGameforDal.GetList(
               String.Format(@"GameCateId in(" + ClassIdList(configmodel.WebAppClassPara) + ") and GameStatus=1"), 12, 1, true, "GameId,GameName,GameSimple,GameImg,GameCateId,GameFen,GameCtt,GameTime", "GameTime");
-            foreach (Gamefor item in Employees)
+            foreach (Gamefor item in games)
             {
 
                 // Same 150-character cut with "..." as in GameListMood.
@@ -1304,9 +1299,9 @@ String.Format(@"GameCateId in(" + ClassIdList(configmodel.WebAppClassPara) + ") 
             // This list reads WebGameClassPara, while the other lists read WebAppClassPara. It
             // takes up to 9 rows with GameName as the order column and false as the fourth
             // argument.
-            List<Gamefor> Employees = GameforDal.m_WebGameforDal.GetList(
+            List<Gamefor> games = GameforDal.m_WebGameforDal.GetList(
                String.Format(@"GameCateId in(" + ClassIdList(configmodel.WebGameClassPara) + ") and GameStatus=1"), 9, 1, false, "GameId,GameName,GameSimple,GameImg,GameCateId,GameFen,GameCtt", "GameName");
-            foreach (Gamefor item in Employees)
+            foreach (Gamefor item in games)
             {
 
                 htmls.Append(string.Format(@"<li class=""item"">
@@ -1387,9 +1382,9 @@ String.Format(@"GameCateId in(" + ClassIdList(configmodel.WebAppClassPara) + ") 
 
             // Games are selected from the same category as the current game, up to 8 of them. The
             // current game itself can appear in the list.
-            List<Gamefor> Employees = GameforDal.m_WebGameforDal.GetList(
+            List<Gamefor> games = GameforDal.m_WebGameforDal.GetList(
               String.Format(@"GameStatus=1 and GameCateId=" + gameModel.GameCateId), 8, 1, true, "GameId,GameName,GameSimple,GameImg");
-            foreach (Gamefor item in Employees)
+            foreach (Gamefor item in games)
             {
 
                 htmls.Append(string.Format(@" <li class=""item"">
@@ -1416,9 +1411,9 @@ String.Format(@"GameCateId in(" + ClassIdList(configmodel.WebAppClassPara) + ") 
 
             // Up to 8 active games from the WebAppClassPara categories, with GameDowns as the
             // order column.
-            List<Gamefor> Employees = GameforDal.m_WebGameforDal.GetList(
+            List<Gamefor> games = GameforDal.m_WebGameforDal.GetList(
               String.Format(@"GameCateId in (" + ClassIdList(configmodel.WebAppClassPara) + ") and GameStatus=1"), 8, 1, true, "GameId,GameName,GameSimple,GameImg,GameDowns", "GameDowns");
-            foreach (Gamefor item in Employees)
+            foreach (Gamefor item in games)
             {
 
 
@@ -1459,7 +1454,6 @@ String.Format(@"GameCateId in(" + ClassIdList(configmodel.WebAppClassPara) + ") 
             if (Gamesid > 0)
             {
                 var table = GameCommentforDal.GetComList(Gamesid);
-                int rowcont = table.Rows.Count;
                 if (table.Rows.Count > 0)
                 {
                     for (int c = 0; c < table.Rows.Count; c++)
@@ -1769,9 +1763,9 @@ String.Format(@"GameCateId in(" + ClassIdList(configmodel.WebAppClassPara) + ") 
 
             // The "1=1" filter with a page size of 1 keeps only the first config row, so at most
             // one title is written. The next four methods work the same way.
-            List<Configfor> Employees = ConfigDal.m_WebConfigDal.GetList(
+            List<Configfor> configs = ConfigDal.m_WebConfigDal.GetList(
                 String.Format(@"1=1"), 1, 1, true, "WebTitle");
-            foreach (Configfor item in Employees)
+            foreach (Configfor item in configs)
             {
                 htmls.Append(string.Format(@"{0}", item.WebTitle));
             }
@@ -1789,9 +1783,9 @@ String.Format(@"GameCateId in(" + ClassIdList(configmodel.WebAppClassPara) + ") 
         {
             System.Text.StringBuilder htmls = new System.Text.StringBuilder();
 
-            List<Configfor> Employees = ConfigDal.m_WebConfigDal.GetList(
+            List<Configfor> configs = ConfigDal.m_WebConfigDal.GetList(
                 String.Format(@"1=1"), 1, 1, true, "WebWord");
-            foreach (Configfor item in Employees)
+            foreach (Configfor item in configs)
             {
                 htmls.Append(string.Format(@"{0}", item.WebWord));
             }
@@ -1808,9 +1802,9 @@ String.Format(@"GameCateId in(" + ClassIdList(configmodel.WebAppClassPara) + ") 
         {
             System.Text.StringBuilder htmls = new System.Text.StringBuilder();
 
-            List<Configfor> Employees = ConfigDal.m_WebConfigDal.GetList(
+            List<Configfor> configs = ConfigDal.m_WebConfigDal.GetList(
                 String.Format(@"1=1"), 1, 1, true, "WebDuce");
-            foreach (Configfor item in Employees)
+            foreach (Configfor item in configs)
             {
                 htmls.Append(string.Format(@"{0}", item.WebDuce));
             }
@@ -1828,9 +1822,9 @@ String.Format(@"GameCateId in(" + ClassIdList(configmodel.WebAppClassPara) + ") 
         {
             System.Text.StringBuilder htmls = new System.Text.StringBuilder();
 
-            List<Configfor> Employees = ConfigDal.m_WebConfigDal.GetList(
+            List<Configfor> configs = ConfigDal.m_WebConfigDal.GetList(
                 String.Format(@"1=1"), 1, 1, true, "WebIco");
-            foreach (Configfor item in Employees)
+            foreach (Configfor item in configs)
             {
                 htmls.Append(string.Format(@"{0}", item.WebIco));
             }
@@ -1848,9 +1842,9 @@ String.Format(@"GameCateId in(" + ClassIdList(configmodel.WebAppClassPara) + ") 
         {
             System.Text.StringBuilder htmls = new System.Text.StringBuilder();
 
-            List<Configfor> Employees = ConfigDal.m_WebConfigDal.GetList(
+            List<Configfor> configs = ConfigDal.m_WebConfigDal.GetList(
                 String.Format(@"1=1"), 1, 1, true, "WebQQ");
-            foreach (Configfor item in Employees)
+            foreach (Configfor item in configs)
             {
                 htmls.Append(string.Format(@"{0}", item.WebQQ));
             }
@@ -1868,9 +1862,9 @@ String.Format(@"GameCateId in(" + ClassIdList(configmodel.WebAppClassPara) + ") 
         {
             System.Text.StringBuilder htmls = new System.Text.StringBuilder();
 
-            List<Configfor> Employees = ConfigDal.m_WebConfigDal.GetList(
+            List<Configfor> configs = ConfigDal.m_WebConfigDal.GetList(
                 String.Format(@"1=1"), 1, 1, true, "WebFooter");
-            foreach (Configfor item in Employees)
+            foreach (Configfor item in configs)
             {
                 htmls.Append(string.Format(@"{0}", item.WebFooter));
             }
@@ -1890,10 +1884,10 @@ String.Format(@"GameCateId in(" + ClassIdList(configmodel.WebAppClassPara) + ") 
 
             // Up to 10000 links are fetched, with LinkTime as the order column. Only links with
             // Status 1 are written, so hidden links are still loaded.
-            List<Linkfor> Employees = LinkforDal.m_LinkforDal.GetList(
+            List<Linkfor> links = LinkforDal.m_LinkforDal.GetList(
                 String.Format(@"1=1"), 10000, 1, false, "HyperLink,LinkName,Status", "LinkTime");
             System.Text.StringBuilder htmls = new System.Text.StringBuilder();
-            foreach (Linkfor item in Employees)
+            foreach (Linkfor item in links)
             {
                 // Only status 1 is shown. Any other value, including 0, is left out.
                 if (item.Status == 1)

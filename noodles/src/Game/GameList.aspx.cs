@@ -126,12 +126,12 @@ namespace noodles.Game
             // first; only parsed integers and commas reach the "in(...)" clause.
             List<GameCategoryfor> GameCategory = GameCategoryforDal.m_GameGategoryforDal.GetList("GameCateId in(" + SafeIdList(configmodel.WebGameClassPara) + ")", 10, 1, false);
 
-            foreach (GameCategoryfor GameBase in GameCategory)
+            foreach (GameCategoryfor category in GameCategory)
             {
 
                 // Category names are placed into the markup as they are stored; no HTML encoding
                 // happens here.
-                sb.Append(string.Format("<a href=\"./GameList.aspx?Classid={0}\" class=\"sub-nav-item\">{1}</a>", GameBase.GameCateId, GameBase.GameCateName));
+                sb.Append(string.Format("<a href=\"./GameList.aspx?Classid={0}\" class=\"sub-nav-item\">{1}</a>", category.GameCateId, category.GameCateName));
 
 
             }
@@ -157,11 +157,11 @@ namespace noodles.Game
             {
 
 
-                GameCategoryfor GameBase = GameCategoryforDal.m_GameGategoryforDal.GetModel("GameCateId=@GameCateId", new List<dbParam>() { new dbParam() { ParamName = "@GameCateId", ParamValue = Classid } });
+                GameCategoryfor category = GameCategoryforDal.m_GameGategoryforDal.GetModel("GameCateId=@GameCateId", new List<dbParam>() { new dbParam() { ParamName = "@GameCateId", ParamValue = Classid } });
 
                 // The id echoed back comes from the stored category row, not from the query
                 // string.
-                sb.Append(string.Format("{0}", GameBase.GameCateId));
+                sb.Append(string.Format("{0}", category.GameCateId));
             }
             return sb.ToString();
         }
@@ -182,9 +182,9 @@ namespace noodles.Game
             {
 
 
-                GameCategoryfor GameBase = GameCategoryforDal.m_GameGategoryforDal.GetModel("GameCateId=@GameCateId", new List<dbParam>() { new dbParam() { ParamName = "@GameCateId", ParamValue = Classid } });
+                GameCategoryfor category = GameCategoryforDal.m_GameGategoryforDal.GetModel("GameCateId=@GameCateId", new List<dbParam>() { new dbParam() { ParamName = "@GameCateId", ParamValue = Classid } });
 
-                sb.Append(string.Format("{0}", GameBase.GameCateName));
+                sb.Append(string.Format("{0}", category.GameCateName));
             }
             return sb.ToString();
         }
@@ -201,10 +201,10 @@ namespace noodles.Game
 
             List<GameCategoryfor> GameCategory = GameCategoryforDal.m_GameGategoryforDal.GetList("GameCateId in(" + SafeIdList(configmodel.WebGameClassPara) + ")", 10, 1, false);
 
-            foreach (GameCategoryfor GameBase in GameCategory)
+            foreach (GameCategoryfor category in GameCategory)
             {
 
-                sb.Append(string.Format("<a href=\"./GameList.aspx?Classid={0}\" class=\"tag-link\">{1}</a>", GameBase.GameCateId, GameBase.GameCateName));
+                sb.Append(string.Format("<a href=\"./GameList.aspx?Classid={0}\" class=\"tag-link\">{1}</a>", category.GameCateId, category.GameCateName));
 
 
             }
@@ -227,19 +227,18 @@ namespace noodles.Game
             List<Gamefor> GameviewBase = GameforDal.m_WebGameforDal.GetList("GameStatus=1", 1, 1, true, "GameId,GameName,GameImg,GameCateId,GameStatus,GameGrade,GameMood", "GameMood");
             foreach (Gamefor model in GameviewBase)
             {
-                Gamefor GameBase = model;
 
                 // One category lookup runs per game to show the category name beside it.
-                GameCategoryfor GameCateModel = GameCategoryforDal.m_GameGategoryforDal.GetModel("GameCateId=@GameCateId", new List<dbParam>() { new dbParam() { ParamName = "@GameCateId", ParamValue = GameBase.GameCateId } });
+                GameCategoryfor GameCateModel = GameCategoryforDal.m_GameGategoryforDal.GetModel("GameCateId=@GameCateId", new List<dbParam>() { new dbParam() { ParamName = "@GameCateId", ParamValue = model.GameCateId } });
 
 
                 // The query already filters on GameStatus=1; this repeats the rule on the loaded
                 // row, so an inactive row never renders.
-                if (GameBase.GameStatus == 1)
+                if (model.GameStatus == 1)
                 {
                     // Position 1 alone carries the "on" class and the "top" badge. GameGrade
                     // becomes part of the star CSS class, so a grade of 4 yields "star-4".
-                    sb.Append(string.Format(" <li class=\"rank-item on\">\r\n                   <a href=\"./index.aspx?Gamesid={0}\" title=\"{1}\" class=\"item-name ellipsis\" target=\"_blank\">\r\n                    \r\n                      <span class=\"g-sort-num top\">1</span>\r\n                       \r\n                     {1}</a>\r\n                     <div class=\"item-info fix m120\">\r\n                         <img class=\"fl vab mr10 lazy\"  data-original=\"{2}\" width=\"66\" height=\"66\" alt=\"{1}\" src=\"{2}\">\r\n                        <p class=\"item-grade\">     \r\n                           <span class=\"dib\">{3}</span>\r\n                            <span class=\"g-star sty-2 star-{4}\"></span>\r\n                          </p>\r\n                          <a href=\"./index.aspx?Gamesid={0}\" title=\"{1}\"  target=\"_blank\" class=\"item-btn\">下载</a>\r\n                           </div>\r\n                           </li>", GameBase.GameId, GameBase.GameName, GameBase.GameImg, GameCateModel.GameCateName, GameBase.GameGrade));
+                    sb.Append(string.Format(" <li class=\"rank-item on\">\r\n                   <a href=\"./index.aspx?Gamesid={0}\" title=\"{1}\" class=\"item-name ellipsis\" target=\"_blank\">\r\n                    \r\n                      <span class=\"g-sort-num top\">1</span>\r\n                       \r\n                     {1}</a>\r\n                     <div class=\"item-info fix m120\">\r\n                         <img class=\"fl vab mr10 lazy\"  data-original=\"{2}\" width=\"66\" height=\"66\" alt=\"{1}\" src=\"{2}\">\r\n                        <p class=\"item-grade\">     \r\n                           <span class=\"dib\">{3}</span>\r\n                            <span class=\"g-star sty-2 star-{4}\"></span>\r\n                          </p>\r\n                          <a href=\"./index.aspx?Gamesid={0}\" title=\"{1}\"  target=\"_blank\" class=\"item-btn\">下载</a>\r\n                           </div>\r\n                           </li>", model.GameId, model.GameName, model.GameImg, GameCateModel.GameCateName, model.GameGrade));
                 }
 
 
@@ -249,14 +248,13 @@ namespace noodles.Game
             List<Gamefor> Gameview2 = GameforDal.m_WebGameforDal.GetList("GameStatus=1", 1, 2, true, "GameId,GameName,GameImg,GameCateId,GameStatus,GameGrade,GameMood", "GameMood");
             foreach (Gamefor model in Gameview2)
             {
-                Gamefor GameBase = model;
 
-                GameCategoryfor GameCateModel = GameCategoryforDal.m_GameGategoryforDal.GetModel("GameCateId=@GameCateId", new List<dbParam>() { new dbParam() { ParamName = "@GameCateId", ParamValue = GameBase.GameCateId } });
+                GameCategoryfor GameCateModel = GameCategoryforDal.m_GameGategoryforDal.GetModel("GameCateId=@GameCateId", new List<dbParam>() { new dbParam() { ParamName = "@GameCateId", ParamValue = model.GameCateId } });
 
 
-                if (GameBase.GameStatus == 1)
+                if (model.GameStatus == 1)
                 {
-                    sb.Append(string.Format(" <li class=\"rank-item\">\r\n                   <a href=\"./index.aspx?Gamesid={0}\" title=\"{1}\" class=\"item-name ellipsis\" target=\"_blank\">\r\n                    \r\n                     <span class=\"g-sort-num  second\">2</span>\r\n                       \r\n                     {1}</a>\r\n                     <div class=\"item-info fix m120\">\r\n                         <img class=\"fl vab mr10 lazy\"  data-original=\"{2}\" width=\"66\" height=\"66\" alt=\"{1}\" src=\"{2}\">\r\n                        <p class=\"item-grade\">     \r\n                           <span class=\"dib\">{3}</span>\r\n                            <span class=\"g-star sty-2 star-{4}\"></span>\r\n                          </p>\r\n                          <a href=\"./index.aspx?Gamesid={0}\" title=\"{1}\"  target=\"_blank\" class=\"item-btn\">下载</a>\r\n                           </div>\r\n                           </li>", GameBase.GameId, GameBase.GameName, GameBase.GameImg, GameCateModel.GameCateName, GameBase.GameGrade));
+                    sb.Append(string.Format(" <li class=\"rank-item\">\r\n                   <a href=\"./index.aspx?Gamesid={0}\" title=\"{1}\" class=\"item-name ellipsis\" target=\"_blank\">\r\n                    \r\n                     <span class=\"g-sort-num  second\">2</span>\r\n                       \r\n                     {1}</a>\r\n                     <div class=\"item-info fix m120\">\r\n                         <img class=\"fl vab mr10 lazy\"  data-original=\"{2}\" width=\"66\" height=\"66\" alt=\"{1}\" src=\"{2}\">\r\n                        <p class=\"item-grade\">     \r\n                           <span class=\"dib\">{3}</span>\r\n                            <span class=\"g-star sty-2 star-{4}\"></span>\r\n                          </p>\r\n                          <a href=\"./index.aspx?Gamesid={0}\" title=\"{1}\"  target=\"_blank\" class=\"item-btn\">下载</a>\r\n                           </div>\r\n                           </li>", model.GameId, model.GameName, model.GameImg, GameCateModel.GameCateName, model.GameGrade));
                 }
 
 
@@ -266,14 +264,13 @@ namespace noodles.Game
             List<Gamefor> Gameview3 = GameforDal.m_WebGameforDal.GetList("GameStatus=1", 1, 3, true, "GameId,GameName,GameImg,GameCateId,GameStatus,GameGrade,GameMood", "GameMood");
             foreach (Gamefor model in Gameview3)
             {
-                Gamefor GameBase = model;
 
-                GameCategoryfor GameCateModel = GameCategoryforDal.m_GameGategoryforDal.GetModel("GameCateId=@GameCateId", new List<dbParam>() { new dbParam() { ParamName = "@GameCateId", ParamValue = GameBase.GameCateId } });
+                GameCategoryfor GameCateModel = GameCategoryforDal.m_GameGategoryforDal.GetModel("GameCateId=@GameCateId", new List<dbParam>() { new dbParam() { ParamName = "@GameCateId", ParamValue = model.GameCateId } });
 
 
-                if (GameBase.GameStatus == 1)
+                if (model.GameStatus == 1)
                 {
-                    sb.Append(string.Format(" <li class=\"rank-item\">\r\n                   <a href=\"./index.aspx?Gamesid={0}\" title=\"{1}\" class=\"item-name ellipsis\" target=\"_blank\">\r\n                    \r\n                     <span class=\"g-sort-num  third\">3</span>\r\n                       \r\n                     {1}</a>\r\n                     <div class=\"item-info fix m120\">\r\n                         <img class=\"fl vab mr10 lazy\"  data-original=\"{2}\" width=\"66\" height=\"66\" alt=\"{1}\" src=\"{2}\">\r\n                        <p class=\"item-grade\">     \r\n                           <span class=\"dib\">{3}</span>\r\n                            <span class=\"g-star sty-2 star-{4}\"></span>\r\n                          </p>\r\n                          <a href=\"./index.aspx?Gamesid={0}\" title=\"{1}\"  target=\"_blank\" class=\"item-btn\">下载</a>\r\n                           </div>\r\n                           </li>", GameBase.GameId, GameBase.GameName, GameBase.GameImg, GameCateModel.GameCateName, GameBase.GameGrade));
+                    sb.Append(string.Format(" <li class=\"rank-item\">\r\n                   <a href=\"./index.aspx?Gamesid={0}\" title=\"{1}\" class=\"item-name ellipsis\" target=\"_blank\">\r\n                    \r\n                     <span class=\"g-sort-num  third\">3</span>\r\n                       \r\n                     {1}</a>\r\n                     <div class=\"item-info fix m120\">\r\n                         <img class=\"fl vab mr10 lazy\"  data-original=\"{2}\" width=\"66\" height=\"66\" alt=\"{1}\" src=\"{2}\">\r\n                        <p class=\"item-grade\">     \r\n                           <span class=\"dib\">{3}</span>\r\n                            <span class=\"g-star sty-2 star-{4}\"></span>\r\n                          </p>\r\n                          <a href=\"./index.aspx?Gamesid={0}\" title=\"{1}\"  target=\"_blank\" class=\"item-btn\">下载</a>\r\n                           </div>\r\n                           </li>", model.GameId, model.GameName, model.GameImg, GameCateModel.GameCateName, model.GameGrade));
                 }
 
 
@@ -283,15 +280,14 @@ namespace noodles.Game
             List<Gamefor> Gameview4 = GameforDal.m_WebGameforDal.GetList("GameStatus=1", 1, 4, true, "GameId,GameName,GameImg,GameCateId,GameStatus,GameGrade,GameMood", "GameMood");
             foreach (Gamefor model in Gameview4)
             {
-                Gamefor GameBase = model;
 
-                GameCategoryfor GameCateModel = GameCategoryforDal.m_GameGategoryforDal.GetModel("GameCateId=@GameCateId", new List<dbParam>() { new dbParam() { ParamName = "@GameCateId", ParamValue = GameBase.GameCateId } });
-
+                GameCategoryfor GameCateModel = GameCategoryforDal.m_GameGategoryforDal.GetModel("GameCateId=@GameCateId", new List<dbParam>() { new dbParam() { ParamName = "@GameCateId", ParamValue = model.GameCateId } });
 
 
-                if (GameBase.GameStatus == 1)
+
+                if (model.GameStatus == 1)
                 {
-                    sb.Append(string.Format(" <li class=\"rank-item\">\r\n                   <a href=\"./index.aspx?Gamesid={0}\" title=\"{1}\" class=\"item-name ellipsis\" target=\"_blank\">\r\n                    \r\n                     <span class=\"g-sort-num\">4</span>\r\n                       \r\n                     {1}</a>\r\n                     <div class=\"item-info fix m120\">\r\n                         <img class=\"fl vab mr10 lazy\"  data-original=\"{2}\" width=\"66\" height=\"66\" alt=\"{1}\" src=\"{2}\">\r\n                        <p class=\"item-grade\">     \r\n                           <span class=\"dib\">{3}</span>\r\n                            <span class=\"g-star sty-2 star-{4}\"></span>\r\n                          </p>\r\n                          <a href=\"./index.aspx?Gamesid={0}\" title=\"{1}\"  target=\"_blank\" class=\"item-btn\">下载</a>\r\n                           </div>\r\n                           </li>", GameBase.GameId, GameBase.GameName, GameBase.GameImg, GameCateModel.GameCateName, GameBase.GameGrade));
+                    sb.Append(string.Format(" <li class=\"rank-item\">\r\n                   <a href=\"./index.aspx?Gamesid={0}\" title=\"{1}\" class=\"item-name ellipsis\" target=\"_blank\">\r\n                    \r\n                     <span class=\"g-sort-num\">4</span>\r\n                       \r\n                     {1}</a>\r\n                     <div class=\"item-info fix m120\">\r\n                         <img class=\"fl vab mr10 lazy\"  data-original=\"{2}\" width=\"66\" height=\"66\" alt=\"{1}\" src=\"{2}\">\r\n                        <p class=\"item-grade\">     \r\n                           <span class=\"dib\">{3}</span>\r\n                            <span class=\"g-star sty-2 star-{4}\"></span>\r\n                          </p>\r\n                          <a href=\"./index.aspx?Gamesid={0}\" title=\"{1}\"  target=\"_blank\" class=\"item-btn\">下载</a>\r\n                           </div>\r\n                           </li>", model.GameId, model.GameName, model.GameImg, GameCateModel.GameCateName, model.GameGrade));
                 }
 
 
@@ -300,15 +296,14 @@ namespace noodles.Game
             List<Gamefor> Gameview5 = GameforDal.m_WebGameforDal.GetList("GameStatus=1", 1, 5, true, "GameId,GameName,GameImg,GameCateId,GameStatus,GameGrade,GameMood", "GameMood");
             foreach (Gamefor model in Gameview5)
             {
-                Gamefor GameBase = model;
 
-                GameCategoryfor GameCateModel = GameCategoryforDal.m_GameGategoryforDal.GetModel("GameCateId=@GameCateId", new List<dbParam>() { new dbParam() { ParamName = "@GameCateId", ParamValue = GameBase.GameCateId } });
-
+                GameCategoryfor GameCateModel = GameCategoryforDal.m_GameGategoryforDal.GetModel("GameCateId=@GameCateId", new List<dbParam>() { new dbParam() { ParamName = "@GameCateId", ParamValue = model.GameCateId } });
 
 
-                if (GameBase.GameStatus == 1)
+
+                if (model.GameStatus == 1)
                 {
-                    sb.Append(string.Format(" <li class=\"rank-item\">\r\n                   <a href=\"./index.aspx?Gamesid={0}\" title=\"{1}\" class=\"item-name ellipsis\" target=\"_blank\">\r\n                    \r\n                     <span class=\"g-sort-num\">5</span>\r\n                       \r\n                     {1}</a>\r\n                     <div class=\"item-info fix m120\">\r\n                         <img class=\"fl vab mr10 lazy\"  data-original=\"{2}\" width=\"66\" height=\"66\" alt=\"{1}\" src=\"{2}\">\r\n                        <p class=\"item-grade\">     \r\n                           <span class=\"dib\">{3}</span>\r\n                            <span class=\"g-star sty-2 star-{4}\"></span>\r\n                          </p>\r\n                          <a href=\"./index.aspx?Gamesid={0}\" title=\"{1}\"  target=\"_blank\" class=\"item-btn\">下载</a>\r\n                           </div>\r\n                           </li>", GameBase.GameId, GameBase.GameName, GameBase.GameImg, GameCateModel.GameCateName, GameBase.GameGrade));
+                    sb.Append(string.Format(" <li class=\"rank-item\">\r\n                   <a href=\"./index.aspx?Gamesid={0}\" title=\"{1}\" class=\"item-name ellipsis\" target=\"_blank\">\r\n                    \r\n                     <span class=\"g-sort-num\">5</span>\r\n                       \r\n                     {1}</a>\r\n                     <div class=\"item-info fix m120\">\r\n                         <img class=\"fl vab mr10 lazy\"  data-original=\"{2}\" width=\"66\" height=\"66\" alt=\"{1}\" src=\"{2}\">\r\n                        <p class=\"item-grade\">     \r\n                           <span class=\"dib\">{3}</span>\r\n                            <span class=\"g-star sty-2 star-{4}\"></span>\r\n                          </p>\r\n                          <a href=\"./index.aspx?Gamesid={0}\" title=\"{1}\"  target=\"_blank\" class=\"item-btn\">下载</a>\r\n                           </div>\r\n                           </li>", model.GameId, model.GameName, model.GameImg, GameCateModel.GameCateName, model.GameGrade));
                 }
 
 
@@ -318,15 +313,14 @@ namespace noodles.Game
             List<Gamefor> Gameview6 = GameforDal.m_WebGameforDal.GetList("GameStatus=1", 1, 6, true, "GameId,GameName,GameImg,GameCateId,GameStatus,GameGrade,GameMood", "GameMood");
             foreach (Gamefor model in Gameview6)
             {
-                Gamefor GameBase = model;
 
-                GameCategoryfor GameCateModel = GameCategoryforDal.m_GameGategoryforDal.GetModel("GameCateId=@GameCateId", new List<dbParam>() { new dbParam() { ParamName = "@GameCateId", ParamValue = GameBase.GameCateId } });
-
+                GameCategoryfor GameCateModel = GameCategoryforDal.m_GameGategoryforDal.GetModel("GameCateId=@GameCateId", new List<dbParam>() { new dbParam() { ParamName = "@GameCateId", ParamValue = model.GameCateId } });
 
 
-                if (GameBase.GameStatus == 1)
+
+                if (model.GameStatus == 1)
                 {
-                    sb.Append(string.Format(" <li class=\"rank-item\">\r\n                   <a href=\"./index.aspx?Gamesid={0}\" title=\"{1}\" class=\"item-name ellipsis\" target=\"_blank\">\r\n                    \r\n                     <span class=\"g-sort-num\">6</span>\r\n                       \r\n                     {1}</a>\r\n                     <div class=\"item-info fix m120\">\r\n                         <img class=\"fl vab mr10 lazy\"  data-original=\"{2}\" width=\"66\" height=\"66\" alt=\"{1}\" src=\"{2}\">\r\n                        <p class=\"item-grade\">     \r\n                           <span class=\"dib\">{3}</span>\r\n                            <span class=\"g-star sty-2 star-{4}\"></span>\r\n                          </p>\r\n                          <a href=\"./index.aspx?Gamesid={0}\" title=\"{1}\"  target=\"_blank\" class=\"item-btn\">下载</a>\r\n                           </div>\r\n                           </li>", GameBase.GameId, GameBase.GameName, GameBase.GameImg, GameCateModel.GameCateName, GameBase.GameGrade));
+                    sb.Append(string.Format(" <li class=\"rank-item\">\r\n                   <a href=\"./index.aspx?Gamesid={0}\" title=\"{1}\" class=\"item-name ellipsis\" target=\"_blank\">\r\n                    \r\n                     <span class=\"g-sort-num\">6</span>\r\n                       \r\n                     {1}</a>\r\n                     <div class=\"item-info fix m120\">\r\n                         <img class=\"fl vab mr10 lazy\"  data-original=\"{2}\" width=\"66\" height=\"66\" alt=\"{1}\" src=\"{2}\">\r\n                        <p class=\"item-grade\">     \r\n                           <span class=\"dib\">{3}</span>\r\n                            <span class=\"g-star sty-2 star-{4}\"></span>\r\n                          </p>\r\n                          <a href=\"./index.aspx?Gamesid={0}\" title=\"{1}\"  target=\"_blank\" class=\"item-btn\">下载</a>\r\n                           </div>\r\n                           </li>", model.GameId, model.GameName, model.GameImg, GameCateModel.GameCateName, model.GameGrade));
                 }
 
 
@@ -335,15 +329,14 @@ namespace noodles.Game
             List<Gamefor> Gameview7 = GameforDal.m_WebGameforDal.GetList("GameStatus=1", 1, 7, true, "GameId,GameName,GameImg,GameCateId,GameStatus,GameGrade,GameMood", "GameMood");
             foreach (Gamefor model in Gameview7)
             {
-                Gamefor GameBase = model;
 
-                GameCategoryfor GameCateModel = GameCategoryforDal.m_GameGategoryforDal.GetModel("GameCateId=@GameCateId", new List<dbParam>() { new dbParam() { ParamName = "@GameCateId", ParamValue = GameBase.GameCateId } });
-
+                GameCategoryfor GameCateModel = GameCategoryforDal.m_GameGategoryforDal.GetModel("GameCateId=@GameCateId", new List<dbParam>() { new dbParam() { ParamName = "@GameCateId", ParamValue = model.GameCateId } });
 
 
-                if (GameBase.GameStatus == 1)
+
+                if (model.GameStatus == 1)
                 {
-                    sb.Append(string.Format(" <li class=\"rank-item\">\r\n                   <a href=\"./index.aspx?Gamesid={0}\" title=\"{1}\" class=\"item-name ellipsis\" target=\"_blank\">\r\n                    \r\n                     <span class=\"g-sort-num\">7</span>\r\n                       \r\n                     {1}</a>\r\n                     <div class=\"item-info fix m120\">\r\n                         <img class=\"fl vab mr10 lazy\"  data-original=\"{2}\" width=\"66\" height=\"66\" alt=\"{1}\" src=\"{2}\">\r\n                        <p class=\"item-grade\">     \r\n                           <span class=\"dib\">{3}</span>\r\n                            <span class=\"g-star sty-2 star-{4}\"></span>\r\n                          </p>\r\n                          <a href=\"./index.aspx?Gamesid={0}\" title=\"{1}\"  target=\"_blank\" class=\"item-btn\">下载</a>\r\n                           </div>\r\n                           </li>", GameBase.GameId, GameBase.GameName, GameBase.GameImg, GameCateModel.GameCateName, GameBase.GameGrade));
+                    sb.Append(string.Format(" <li class=\"rank-item\">\r\n                   <a href=\"./index.aspx?Gamesid={0}\" title=\"{1}\" class=\"item-name ellipsis\" target=\"_blank\">\r\n                    \r\n                     <span class=\"g-sort-num\">7</span>\r\n                       \r\n                     {1}</a>\r\n                     <div class=\"item-info fix m120\">\r\n                         <img class=\"fl vab mr10 lazy\"  data-original=\"{2}\" width=\"66\" height=\"66\" alt=\"{1}\" src=\"{2}\">\r\n                        <p class=\"item-grade\">     \r\n                           <span class=\"dib\">{3}</span>\r\n                            <span class=\"g-star sty-2 star-{4}\"></span>\r\n                          </p>\r\n                          <a href=\"./index.aspx?Gamesid={0}\" title=\"{1}\"  target=\"_blank\" class=\"item-btn\">下载</a>\r\n                           </div>\r\n                           </li>", model.GameId, model.GameName, model.GameImg, GameCateModel.GameCateName, model.GameGrade));
                 }
 
 
@@ -353,15 +346,14 @@ namespace noodles.Game
             List<Gamefor> Gameview8 = GameforDal.m_WebGameforDal.GetList("GameStatus=1", 1, 8, true, "GameId,GameName,GameImg,GameCateId,GameStatus,GameGrade,GameMood", "GameMood");
             foreach (Gamefor model in Gameview8)
             {
-                Gamefor GameBase = model;
 
-                GameCategoryfor GameCateModel = GameCategoryforDal.m_GameGategoryforDal.GetModel("GameCateId=@GameCateId", new List<dbParam>() { new dbParam() { ParamName = "@GameCateId", ParamValue = GameBase.GameCateId } });
-
+                GameCategoryfor GameCateModel = GameCategoryforDal.m_GameGategoryforDal.GetModel("GameCateId=@GameCateId", new List<dbParam>() { new dbParam() { ParamName = "@GameCateId", ParamValue = model.GameCateId } });
 
 
-                if (GameBase.GameStatus == 1)
+
+                if (model.GameStatus == 1)
                 {
-                    sb.Append(string.Format(" <li class=\"rank-item\">\r\n                   <a href=\"./index.aspx?Gamesid={0}\" title=\"{1}\" class=\"item-name ellipsis\" target=\"_blank\">\r\n                    \r\n                     <span class=\"g-sort-num\">8</span>\r\n                       \r\n                     {1}</a>\r\n                     <div class=\"item-info fix m120\">\r\n                         <img class=\"fl vab mr10 lazy\"  data-original=\"{2}\" width=\"66\" height=\"66\" alt=\"{1}\" src=\"{2}\">\r\n                        <p class=\"item-grade\">     \r\n                           <span class=\"dib\">{3}</span>\r\n                            <span class=\"g-star sty-2 star-{4}\"></span>\r\n                          </p>\r\n                          <a href=\"./index.aspx?Gamesid={0}\" title=\"{1}\"  target=\"_blank\" class=\"item-btn\">下载</a>\r\n                           </div>\r\n                           </li>", GameBase.GameId, GameBase.GameName, GameBase.GameImg, GameCateModel.GameCateName, GameBase.GameGrade));
+                    sb.Append(string.Format(" <li class=\"rank-item\">\r\n                   <a href=\"./index.aspx?Gamesid={0}\" title=\"{1}\" class=\"item-name ellipsis\" target=\"_blank\">\r\n                    \r\n                     <span class=\"g-sort-num\">8</span>\r\n                       \r\n                     {1}</a>\r\n                     <div class=\"item-info fix m120\">\r\n                         <img class=\"fl vab mr10 lazy\"  data-original=\"{2}\" width=\"66\" height=\"66\" alt=\"{1}\" src=\"{2}\">\r\n                        <p class=\"item-grade\">     \r\n                           <span class=\"dib\">{3}</span>\r\n                            <span class=\"g-star sty-2 star-{4}\"></span>\r\n                          </p>\r\n                          <a href=\"./index.aspx?Gamesid={0}\" title=\"{1}\"  target=\"_blank\" class=\"item-btn\">下载</a>\r\n                           </div>\r\n                           </li>", model.GameId, model.GameName, model.GameImg, GameCateModel.GameCateName, model.GameGrade));
                 }
 
 
@@ -385,15 +377,14 @@ namespace noodles.Game
             List<Gamefor> GameviewBase = GameforDal.m_WebGameforDal.GetList("GameStatus=1", 1, 1, true, "GameId,GameName,GameImg,GameCateId,GameStatus,GameGrade,GameDowns", "GameDowns");
             foreach (Gamefor model in GameviewBase)
             {
-                Gamefor GameBase = model;
 
-                GameCategoryfor GameCateModel = GameCategoryforDal.m_GameGategoryforDal.GetModel("GameCateId=@GameCateId", new List<dbParam>() { new dbParam() { ParamName = "@GameCateId", ParamValue = GameBase.GameCateId } });
+                GameCategoryfor GameCateModel = GameCategoryforDal.m_GameGategoryforDal.GetModel("GameCateId=@GameCateId", new List<dbParam>() { new dbParam() { ParamName = "@GameCateId", ParamValue = model.GameCateId } });
 
 
-                if (GameBase.GameStatus == 1)
+                if (model.GameStatus == 1)
                 {
                     // Position 1 gets the "on" class and "top" badge, as in GameViewList.
-                    sb.Append(string.Format(" <li class=\"rank-item on\">\r\n                   <a href=\"./index.aspx?Gamesid={0}\" title=\"{1}\" class=\"item-name ellipsis\" target=\"_blank\">\r\n                    \r\n                      <span class=\"g-sort-num top\">1</span>\r\n                       \r\n                     {1}</a>\r\n                     <div class=\"item-info fix m120\">\r\n                         <img class=\"fl vab mr10 lazy\"  data-original=\"{2}\" width=\"66\" height=\"66\" alt=\"{1}\" src=\"{2}\">\r\n                        <p class=\"item-grade\">     \r\n                           <span class=\"dib\">{3}</span>\r\n                            <span class=\"g-star sty-2 star-{4}\"></span>\r\n                          </p>\r\n                          <a href=\"./index.aspx?Gamesid={0}\" title=\"{1}\"  target=\"_blank\" class=\"item-btn\">下载</a>\r\n                           </div>\r\n                           </li>", GameBase.GameId, GameBase.GameName, GameBase.GameImg, GameCateModel.GameCateName, GameBase.GameGrade));
+                    sb.Append(string.Format(" <li class=\"rank-item on\">\r\n                   <a href=\"./index.aspx?Gamesid={0}\" title=\"{1}\" class=\"item-name ellipsis\" target=\"_blank\">\r\n                    \r\n                      <span class=\"g-sort-num top\">1</span>\r\n                       \r\n                     {1}</a>\r\n                     <div class=\"item-info fix m120\">\r\n                         <img class=\"fl vab mr10 lazy\"  data-original=\"{2}\" width=\"66\" height=\"66\" alt=\"{1}\" src=\"{2}\">\r\n                        <p class=\"item-grade\">     \r\n                           <span class=\"dib\">{3}</span>\r\n                            <span class=\"g-star sty-2 star-{4}\"></span>\r\n                          </p>\r\n                          <a href=\"./index.aspx?Gamesid={0}\" title=\"{1}\"  target=\"_blank\" class=\"item-btn\">下载</a>\r\n                           </div>\r\n                           </li>", model.GameId, model.GameName, model.GameImg, GameCateModel.GameCateName, model.GameGrade));
                 }
 
 
@@ -403,14 +394,13 @@ namespace noodles.Game
             List<Gamefor> Gameview2 = GameforDal.m_WebGameforDal.GetList("GameStatus=1", 1, 2, true, "GameId,GameName,GameImg,GameCateId,GameStatus,GameGrade,GameDowns", "GameDowns");
             foreach (Gamefor model in Gameview2)
             {
-                Gamefor GameBase = model;
 
-                GameCategoryfor GameCateModel = GameCategoryforDal.m_GameGategoryforDal.GetModel("GameCateId=@GameCateId", new List<dbParam>() { new dbParam() { ParamName = "@GameCateId", ParamValue = GameBase.GameCateId } });
+                GameCategoryfor GameCateModel = GameCategoryforDal.m_GameGategoryforDal.GetModel("GameCateId=@GameCateId", new List<dbParam>() { new dbParam() { ParamName = "@GameCateId", ParamValue = model.GameCateId } });
 
 
-                if (GameBase.GameStatus == 1)
+                if (model.GameStatus == 1)
                 {
-                    sb.Append(string.Format(" <li class=\"rank-item\">\r\n                   <a href=\"./index.aspx?Gamesid={0}\" title=\"{1}\" class=\"item-name ellipsis\" target=\"_blank\">\r\n                    \r\n                     <span class=\"g-sort-num  second\">2</span>\r\n                       \r\n                     {1}</a>\r\n                     <div class=\"item-info fix m120\">\r\n                         <img class=\"fl vab mr10 lazy\"  data-original=\"{2}\" width=\"66\" height=\"66\" alt=\"{1}\" src=\"{2}\">\r\n                        <p class=\"item-grade\">     \r\n                           <span class=\"dib\">{3}</span>\r\n                            <span class=\"g-star sty-2 star-{4}\"></span>\r\n                          </p>\r\n                          <a href=\"./index.aspx?Gamesid={0}\" title=\"{1}\"  target=\"_blank\" class=\"item-btn\">下载</a>\r\n                           </div>\r\n                           </li>", GameBase.GameId, GameBase.GameName, GameBase.GameImg, GameCateModel.GameCateName, GameBase.GameGrade));
+                    sb.Append(string.Format(" <li class=\"rank-item\">\r\n                   <a href=\"./index.aspx?Gamesid={0}\" title=\"{1}\" class=\"item-name ellipsis\" target=\"_blank\">\r\n                    \r\n                     <span class=\"g-sort-num  second\">2</span>\r\n                       \r\n                     {1}</a>\r\n                     <div class=\"item-info fix m120\">\r\n                         <img class=\"fl vab mr10 lazy\"  data-original=\"{2}\" width=\"66\" height=\"66\" alt=\"{1}\" src=\"{2}\">\r\n                        <p class=\"item-grade\">     \r\n                           <span class=\"dib\">{3}</span>\r\n                            <span class=\"g-star sty-2 star-{4}\"></span>\r\n                          </p>\r\n                          <a href=\"./index.aspx?Gamesid={0}\" title=\"{1}\"  target=\"_blank\" class=\"item-btn\">下载</a>\r\n                           </div>\r\n                           </li>", model.GameId, model.GameName, model.GameImg, GameCateModel.GameCateName, model.GameGrade));
                 }
 
 
@@ -420,14 +410,13 @@ namespace noodles.Game
             List<Gamefor> Gameview3 = GameforDal.m_WebGameforDal.GetList("GameStatus=1", 1, 3, true, "GameId,GameName,GameImg,GameCateId,GameStatus,GameGrade,GameDowns", "GameDowns");
             foreach (Gamefor model in Gameview3)
             {
-                Gamefor GameBase = model;
 
-                GameCategoryfor GameCateModel = GameCategoryforDal.m_GameGategoryforDal.GetModel("GameCateId=@GameCateId", new List<dbParam>() { new dbParam() { ParamName = "@GameCateId", ParamValue = GameBase.GameCateId } });
+                GameCategoryfor GameCateModel = GameCategoryforDal.m_GameGategoryforDal.GetModel("GameCateId=@GameCateId", new List<dbParam>() { new dbParam() { ParamName = "@GameCateId", ParamValue = model.GameCateId } });
 
 
-                if (GameBase.GameStatus == 1)
+                if (model.GameStatus == 1)
                 {
-                    sb.Append(string.Format(" <li class=\"rank-item\">\r\n                   <a href=\"./index.aspx?Gamesid={0}\" title=\"{1}\" class=\"item-name ellipsis\" target=\"_blank\">\r\n                    \r\n                     <span class=\"g-sort-num  third\">3</span>\r\n                       \r\n                     {1}</a>\r\n                     <div class=\"item-info fix m120\">\r\n                         <img class=\"fl vab mr10 lazy\"  data-original=\"{2}\" width=\"66\" height=\"66\" alt=\"{1}\" src=\"{2}\">\r\n                        <p class=\"item-grade\">     \r\n                           <span class=\"dib\">{3}</span>\r\n                            <span class=\"g-star sty-2 star-{4}\"></span>\r\n                          </p>\r\n                          <a href=\"./index.aspx?Gamesid={0}\" title=\"{1}\"  target=\"_blank\" class=\"item-btn\">下载</a>\r\n                           </div>\r\n                           </li>", GameBase.GameId, GameBase.GameName, GameBase.GameImg, GameCateModel.GameCateName, GameBase.GameGrade));
+                    sb.Append(string.Format(" <li class=\"rank-item\">\r\n                   <a href=\"./index.aspx?Gamesid={0}\" title=\"{1}\" class=\"item-name ellipsis\" target=\"_blank\">\r\n                    \r\n                     <span class=\"g-sort-num  third\">3</span>\r\n                       \r\n                     {1}</a>\r\n                     <div class=\"item-info fix m120\">\r\n                         <img class=\"fl vab mr10 lazy\"  data-original=\"{2}\" width=\"66\" height=\"66\" alt=\"{1}\" src=\"{2}\">\r\n                        <p class=\"item-grade\">     \r\n                           <span class=\"dib\">{3}</span>\r\n                            <span class=\"g-star sty-2 star-{4}\"></span>\r\n                          </p>\r\n                          <a href=\"./index.aspx?Gamesid={0}\" title=\"{1}\"  target=\"_blank\" class=\"item-btn\">下载</a>\r\n                           </div>\r\n                           </li>", model.GameId, model.GameName, model.GameImg, GameCateModel.GameCateName, model.GameGrade));
                 }
 
 
@@ -437,15 +426,14 @@ namespace noodles.Game
             List<Gamefor> Gameview4 = GameforDal.m_WebGameforDal.GetList("GameStatus=1", 1, 4, true, "GameId,GameName,GameImg,GameCateId,GameStatus,GameGrade,GameDowns", "GameDowns");
             foreach (Gamefor model in Gameview4)
             {
-                Gamefor GameBase = model;
 
-                GameCategoryfor GameCateModel = GameCategoryforDal.m_GameGategoryforDal.GetModel("GameCateId=@GameCateId", new List<dbParam>() { new dbParam() { ParamName = "@GameCateId", ParamValue = GameBase.GameCateId } });
-
+                GameCategoryfor GameCateModel = GameCategoryforDal.m_GameGategoryforDal.GetModel("GameCateId=@GameCateId", new List<dbParam>() { new dbParam() { ParamName = "@GameCateId", ParamValue = model.GameCateId } });
 
 
-                if (GameBase.GameStatus == 1)
+
+                if (model.GameStatus == 1)
                 {
-                    sb.Append(string.Format(" <li class=\"rank-item\">\r\n                   <a href=\"./index.aspx?Gamesid={0}\" title=\"{1}\" class=\"item-name ellipsis\" target=\"_blank\">\r\n                    \r\n                     <span class=\"g-sort-num\">4</span>\r\n                       \r\n                     {1}</a>\r\n                     <div class=\"item-info fix m120\">\r\n                         <img class=\"fl vab mr10 lazy\"  data-original=\"{2}\" width=\"66\" height=\"66\" alt=\"{1}\" src=\"{2}\">\r\n                        <p class=\"item-grade\">     \r\n                           <span class=\"dib\">{3}</span>\r\n                            <span class=\"g-star sty-2 star-{4}\"></span>\r\n                          </p>\r\n                          <a href=\"./index.aspx?Gamesid={0}\" title=\"{1}\"  target=\"_blank\" class=\"item-btn\">下载</a>\r\n                           </div>\r\n                           </li>", GameBase.GameId, GameBase.GameName, GameBase.GameImg, GameCateModel.GameCateName, GameBase.GameGrade));
+                    sb.Append(string.Format(" <li class=\"rank-item\">\r\n                   <a href=\"./index.aspx?Gamesid={0}\" title=\"{1}\" class=\"item-name ellipsis\" target=\"_blank\">\r\n                    \r\n                     <span class=\"g-sort-num\">4</span>\r\n                       \r\n                     {1}</a>\r\n                     <div class=\"item-info fix m120\">\r\n                         <img class=\"fl vab mr10 lazy\"  data-original=\"{2}\" width=\"66\" height=\"66\" alt=\"{1}\" src=\"{2}\">\r\n                        <p class=\"item-grade\">     \r\n                           <span class=\"dib\">{3}</span>\r\n                            <span class=\"g-star sty-2 star-{4}\"></span>\r\n                          </p>\r\n                          <a href=\"./index.aspx?Gamesid={0}\" title=\"{1}\"  target=\"_blank\" class=\"item-btn\">下载</a>\r\n                           </div>\r\n                           </li>", model.GameId, model.GameName, model.GameImg, GameCateModel.GameCateName, model.GameGrade));
                 }
 
 
@@ -453,15 +441,14 @@ namespace noodles.Game
             List<Gamefor> Gameview5 = GameforDal.m_WebGameforDal.GetList("GameStatus=1", 1, 5, true, "GameId,GameName,GameImg,GameCateId,GameStatus,GameGrade,GameDowns", "GameDowns");
             foreach (Gamefor model in Gameview5)
             {
-                Gamefor GameBase = model;
 
-                GameCategoryfor GameCateModel = GameCategoryforDal.m_GameGategoryforDal.GetModel("GameCateId=@GameCateId", new List<dbParam>() { new dbParam() { ParamName = "@GameCateId", ParamValue = GameBase.GameCateId } });
-
+                GameCategoryfor GameCateModel = GameCategoryforDal.m_GameGategoryforDal.GetModel("GameCateId=@GameCateId", new List<dbParam>() { new dbParam() { ParamName = "@GameCateId", ParamValue = model.GameCateId } });
 
 
-                if (GameBase.GameStatus == 1)
+
+                if (model.GameStatus == 1)
                 {
-                    sb.Append(string.Format(" <li class=\"rank-item\">\r\n                   <a href=\"./index.aspx?Gamesid={0}\" title=\"{1}\" class=\"item-name ellipsis\" target=\"_blank\">\r\n                    \r\n                     <span class=\"g-sort-num\">5</span>\r\n                       \r\n                     {1}</a>\r\n                     <div class=\"item-info fix m120\">\r\n                         <img class=\"fl vab mr10 lazy\"  data-original=\"{2}\" width=\"66\" height=\"66\" alt=\"{1}\" src=\"{2}\">\r\n                        <p class=\"item-grade\">     \r\n                           <span class=\"dib\">{3}</span>\r\n                            <span class=\"g-star sty-2 star-{4}\"></span>\r\n                          </p>\r\n                          <a href=\"./index.aspx?Gamesid={0}\" title=\"{1}\"  target=\"_blank\" class=\"item-btn\">下载</a>\r\n                           </div>\r\n                           </li>", GameBase.GameId, GameBase.GameName, GameBase.GameImg, GameCateModel.GameCateName, GameBase.GameGrade));
+                    sb.Append(string.Format(" <li class=\"rank-item\">\r\n                   <a href=\"./index.aspx?Gamesid={0}\" title=\"{1}\" class=\"item-name ellipsis\" target=\"_blank\">\r\n                    \r\n                     <span class=\"g-sort-num\">5</span>\r\n                       \r\n                     {1}</a>\r\n                     <div class=\"item-info fix m120\">\r\n                         <img class=\"fl vab mr10 lazy\"  data-original=\"{2}\" width=\"66\" height=\"66\" alt=\"{1}\" src=\"{2}\">\r\n                        <p class=\"item-grade\">     \r\n                           <span class=\"dib\">{3}</span>\r\n                            <span class=\"g-star sty-2 star-{4}\"></span>\r\n                          </p>\r\n                          <a href=\"./index.aspx?Gamesid={0}\" title=\"{1}\"  target=\"_blank\" class=\"item-btn\">下载</a>\r\n                           </div>\r\n                           </li>", model.GameId, model.GameName, model.GameImg, GameCateModel.GameCateName, model.GameGrade));
                 }
 
 
@@ -470,15 +457,14 @@ namespace noodles.Game
             List<Gamefor> Gameview6 = GameforDal.m_WebGameforDal.GetList("GameStatus=1", 1, 6, true, "GameId,GameName,GameImg,GameCateId,GameStatus,GameGrade,GameDowns", "GameDowns");
             foreach (Gamefor model in Gameview6)
             {
-                Gamefor GameBase = model;
 
-                GameCategoryfor GameCateModel = GameCategoryforDal.m_GameGategoryforDal.GetModel("GameCateId=@GameCateId", new List<dbParam>() { new dbParam() { ParamName = "@GameCateId", ParamValue = GameBase.GameCateId } });
-
+                GameCategoryfor GameCateModel = GameCategoryforDal.m_GameGategoryforDal.GetModel("GameCateId=@GameCateId", new List<dbParam>() { new dbParam() { ParamName = "@GameCateId", ParamValue = model.GameCateId } });
 
 
-                if (GameBase.GameStatus == 1)
+
+                if (model.GameStatus == 1)
                 {
-                    sb.Append(string.Format(" <li class=\"rank-item\">\r\n                   <a href=\"./index.aspx?Gamesid={0}\" title=\"{1}\" class=\"item-name ellipsis\" target=\"_blank\">\r\n                    \r\n                     <span class=\"g-sort-num\">6</span>\r\n                       \r\n                     {1}</a>\r\n                     <div class=\"item-info fix m120\">\r\n                         <img class=\"fl vab mr10 lazy\"  data-original=\"{2}\" width=\"66\" height=\"66\" alt=\"{1}\" src=\"{2}\">\r\n                        <p class=\"item-grade\">     \r\n                           <span class=\"dib\">{3}</span>\r\n                            <span class=\"g-star sty-2 star-{4}\"></span>\r\n                          </p>\r\n                          <a href=\"./index.aspx?Gamesid={0}\" title=\"{1}\"  target=\"_blank\" class=\"item-btn\">下载</a>\r\n                           </div>\r\n                           </li>", GameBase.GameId, GameBase.GameName, GameBase.GameImg, GameCateModel.GameCateName, GameBase.GameGrade));
+                    sb.Append(string.Format(" <li class=\"rank-item\">\r\n                   <a href=\"./index.aspx?Gamesid={0}\" title=\"{1}\" class=\"item-name ellipsis\" target=\"_blank\">\r\n                    \r\n                     <span class=\"g-sort-num\">6</span>\r\n                       \r\n                     {1}</a>\r\n                     <div class=\"item-info fix m120\">\r\n                         <img class=\"fl vab mr10 lazy\"  data-original=\"{2}\" width=\"66\" height=\"66\" alt=\"{1}\" src=\"{2}\">\r\n                        <p class=\"item-grade\">     \r\n                           <span class=\"dib\">{3}</span>\r\n                            <span class=\"g-star sty-2 star-{4}\"></span>\r\n                          </p>\r\n                          <a href=\"./index.aspx?Gamesid={0}\" title=\"{1}\"  target=\"_blank\" class=\"item-btn\">下载</a>\r\n                           </div>\r\n                           </li>", model.GameId, model.GameName, model.GameImg, GameCateModel.GameCateName, model.GameGrade));
                 }
 
 
@@ -486,15 +472,14 @@ namespace noodles.Game
             List<Gamefor> Gameview7 = GameforDal.m_WebGameforDal.GetList("GameStatus=1", 1, 7, true, "GameId,GameName,GameImg,GameCateId,GameStatus,GameGrade,GameDowns", "GameDowns");
             foreach (Gamefor model in Gameview7)
             {
-                Gamefor GameBase = model;
 
-                GameCategoryfor GameCateModel = GameCategoryforDal.m_GameGategoryforDal.GetModel("GameCateId=@GameCateId", new List<dbParam>() { new dbParam() { ParamName = "@GameCateId", ParamValue = GameBase.GameCateId } });
-
+                GameCategoryfor GameCateModel = GameCategoryforDal.m_GameGategoryforDal.GetModel("GameCateId=@GameCateId", new List<dbParam>() { new dbParam() { ParamName = "@GameCateId", ParamValue = model.GameCateId } });
 
 
-                if (GameBase.GameStatus == 1)
+
+                if (model.GameStatus == 1)
                 {
-                    sb.Append(string.Format(" <li class=\"rank-item\">\r\n                   <a href=\"./index.aspx?Gamesid={0}\" title=\"{1}\" class=\"item-name ellipsis\" target=\"_blank\">\r\n                    \r\n                     <span class=\"g-sort-num\">7</span>\r\n                       \r\n                     {1}</a>\r\n                     <div class=\"item-info fix m120\">\r\n                         <img class=\"fl vab mr10 lazy\"  data-original=\"{2}\" width=\"66\" height=\"66\" alt=\"{1}\" src=\"{2}\">\r\n                        <p class=\"item-grade\">     \r\n                           <span class=\"dib\">{3}</span>\r\n                            <span class=\"g-star sty-2 star-{4}\"></span>\r\n                          </p>\r\n                          <a href=\"./index.aspx?Gamesid={0}\" title=\"{1}\"  target=\"_blank\" class=\"item-btn\">下载</a>\r\n                           </div>\r\n                           </li>", GameBase.GameId, GameBase.GameName, GameBase.GameImg, GameCateModel.GameCateName, GameBase.GameGrade));
+                    sb.Append(string.Format(" <li class=\"rank-item\">\r\n                   <a href=\"./index.aspx?Gamesid={0}\" title=\"{1}\" class=\"item-name ellipsis\" target=\"_blank\">\r\n                    \r\n                     <span class=\"g-sort-num\">7</span>\r\n                       \r\n                     {1}</a>\r\n                     <div class=\"item-info fix m120\">\r\n                         <img class=\"fl vab mr10 lazy\"  data-original=\"{2}\" width=\"66\" height=\"66\" alt=\"{1}\" src=\"{2}\">\r\n                        <p class=\"item-grade\">     \r\n                           <span class=\"dib\">{3}</span>\r\n                            <span class=\"g-star sty-2 star-{4}\"></span>\r\n                          </p>\r\n                          <a href=\"./index.aspx?Gamesid={0}\" title=\"{1}\"  target=\"_blank\" class=\"item-btn\">下载</a>\r\n                           </div>\r\n                           </li>", model.GameId, model.GameName, model.GameImg, GameCateModel.GameCateName, model.GameGrade));
                 }
 
 
@@ -503,15 +488,14 @@ namespace noodles.Game
             List<Gamefor> Gameview8 = GameforDal.m_WebGameforDal.GetList("GameStatus=1", 1, 8, true, "GameId,GameName,GameImg,GameCateId,GameStatus,GameGrade,GameDowns", "GameDowns");
             foreach (Gamefor model in Gameview8)
             {
-                Gamefor GameBase = model;
 
-                GameCategoryfor GameCateModel = GameCategoryforDal.m_GameGategoryforDal.GetModel("GameCateId=@GameCateId", new List<dbParam>() { new dbParam() { ParamName = "@GameCateId", ParamValue = GameBase.GameCateId } });
-
+                GameCategoryfor GameCateModel = GameCategoryforDal.m_GameGategoryforDal.GetModel("GameCateId=@GameCateId", new List<dbParam>() { new dbParam() { ParamName = "@GameCateId", ParamValue = model.GameCateId } });
 
 
-                if (GameBase.GameStatus == 1)
+
+                if (model.GameStatus == 1)
                 {
-                    sb.Append(string.Format(" <li class=\"rank-item\">\r\n                   <a href=\"./index.aspx?Gamesid={0}\" title=\"{1}\" class=\"item-name ellipsis\" target=\"_blank\">\r\n                    \r\n                     <span class=\"g-sort-num\">8</span>\r\n                       \r\n                     {1}</a>\r\n                     <div class=\"item-info fix m120\">\r\n                         <img class=\"fl vab mr10 lazy\"  data-original=\"{2}\" width=\"66\" height=\"66\" alt=\"{1}\" src=\"{2}\">\r\n                        <p class=\"item-grade\">     \r\n                           <span class=\"dib\">{3}</span>\r\n                            <span class=\"g-star sty-2 star-{4}\"></span>\r\n                          </p>\r\n                          <a href=\"./index.aspx?Gamesid={0}\" title=\"{1}\"  target=\"_blank\" class=\"item-btn\">下载</a>\r\n                           </div>\r\n                           </li>", GameBase.GameId, GameBase.GameName, GameBase.GameImg, GameCateModel.GameCateName, GameBase.GameGrade));
+                    sb.Append(string.Format(" <li class=\"rank-item\">\r\n                   <a href=\"./index.aspx?Gamesid={0}\" title=\"{1}\" class=\"item-name ellipsis\" target=\"_blank\">\r\n                    \r\n                     <span class=\"g-sort-num\">8</span>\r\n                       \r\n                     {1}</a>\r\n                     <div class=\"item-info fix m120\">\r\n                         <img class=\"fl vab mr10 lazy\"  data-original=\"{2}\" width=\"66\" height=\"66\" alt=\"{1}\" src=\"{2}\">\r\n                        <p class=\"item-grade\">     \r\n                           <span class=\"dib\">{3}</span>\r\n                            <span class=\"g-star sty-2 star-{4}\"></span>\r\n                          </p>\r\n                          <a href=\"./index.aspx?Gamesid={0}\" title=\"{1}\"  target=\"_blank\" class=\"item-btn\">下载</a>\r\n                           </div>\r\n                           </li>", model.GameId, model.GameName, model.GameImg, GameCateModel.GameCateName, model.GameGrade));
                 }
 
 
@@ -535,21 +519,21 @@ namespace noodles.Game
 
             List<GameCategoryfor> GameCategory = GameCategoryforDal.m_GameGategoryforDal.GetList("GameCateId in(" + SafeIdList(configmodel.WebGameClassPara) + ")", 10, 1, false);
 
-            foreach (GameCategoryfor GameBase in GameCategory)
+            foreach (GameCategoryfor category in GameCategory)
             {
                 // This lookup uses Classid, not the loop item, so it returns the same row on every
                 // pass.
-                GameCategoryfor GameModel = GameCategoryforDal.m_GameGategoryforDal.GetModel("GameCateId=@GameCateId", new List<dbParam>() { new dbParam() { ParamName = "@GameCateId", ParamValue = Classid } });
+                GameCategoryfor chosenCategory = GameCategoryforDal.m_GameGategoryforDal.GetModel("GameCateId=@GameCateId", new List<dbParam>() { new dbParam() { ParamName = "@GameCateId", ParamValue = Classid } });
 
                 // Highlighting compares stored ids, so only one link carries "cur" when the id
                 // list holds no duplicates.
-                if (GameBase.GameCateId == GameModel.GameCateId)
+                if (category.GameCateId == chosenCategory.GameCateId)
                 {
-                    sb.Append(string.Format("<a href=\"./GameList.aspx?Classid={0}\" class=\"tag-link  cur\">{1}</a>", GameBase.GameCateId, GameBase.GameCateName));
+                    sb.Append(string.Format("<a href=\"./GameList.aspx?Classid={0}\" class=\"tag-link  cur\">{1}</a>", category.GameCateId, category.GameCateName));
                 }
                 else
                 {
-                    sb.Append(string.Format("<a href=\"./GameList.aspx?Classid={0}\" class=\"tag-link\">{1}</a>", GameBase.GameCateId, GameBase.GameCateName));
+                    sb.Append(string.Format("<a href=\"./GameList.aspx?Classid={0}\" class=\"tag-link\">{1}</a>", category.GameCateId, category.GameCateName));
 
                 }
 

@@ -172,7 +172,6 @@ namespace noodles.Game
         {
             StringBuilder s = new StringBuilder();
             DataTable dt = GameCategoryforDal.GetComList(pid);
-            int icount = dt.Rows.Count;
             if (dt.Rows.Count > 0)
             {
                 for (int i = 0; i < dt.Rows.Count; i++)
@@ -194,7 +193,6 @@ namespace noodles.Game
         {
             StringBuilder s = new StringBuilder();
             DataTable dt = GameforDal.GetComList(pid);
-            int icount = dt.Rows.Count;
             if (dt.Rows.Count > 0)
             {
                 for (int i = 0; i < dt.Rows.Count; i++)
@@ -214,7 +212,6 @@ namespace noodles.Game
         {
             StringBuilder s = new StringBuilder();
             DataTable dt = GameforDal.GetComLists(pid);
-            int icount = dt.Rows.Count;
             if (dt.Rows.Count > 0)
             {
                 for (int i = 0; i < dt.Rows.Count; i++)
@@ -235,7 +232,6 @@ namespace noodles.Game
         {
             StringBuilder s = new StringBuilder();
             DataTable dt = GameforDal.GetLunboTmb(pid);
-            int icount = dt.Rows.Count;
             if (dt.Rows.Count > 0)
             {
                 for (int i = 0; i < dt.Rows.Count; i++)
@@ -255,7 +251,6 @@ namespace noodles.Game
         {
             StringBuilder s = new StringBuilder();
             DataTable dt = GameCategoryforDal.GetListRank(pid);
-            int icount = dt.Rows.Count;
             if (dt.Rows.Count > 0)
             {
                 for (int i = 0; i < dt.Rows.Count; i++)
@@ -303,10 +298,10 @@ namespace noodles.Game
         {
             StringBuilder s = new StringBuilder();
             List<Model.noodles.Gamefor> gamedata = dal.noodles.GameforDal.m_WebGameforDal.GetList("GameStatus=1 and GameCateId=@GameCateId", 12, 1, true, "GameId,GameName,GameSimple,GameImg,GameCateId,GameFen,GameCtt,GameTime", "GameTime", new List<dbParam>() { new dbParam() { ParamName = "@GameCateId", ParamValue = pid } });
-            var strSearchText = from p in gamedata
+            var categoryGames = from p in gamedata
                                 where p.GameCateId.Equals(pid)
                                 select p;
-            foreach (var item in strSearchText)
+            foreach (var item in categoryGames)
             {
 
                 string gamecont = com.Utility.CRegex.FilterHTML(item.GameCtt).Length > 150 ? com.Utility.CRegex.FilterHTML(item.GameCtt).Substring(0, 150) + "..." : com.Utility.CRegex.FilterHTML(item.GameCtt);
@@ -946,7 +941,6 @@ namespace noodles.Game
             if (Gamesid > 0)
             {
                 DataTable dt = dal.noodles.GameCommentforDal.GetComList(Gamesid);
-                int icount = dt.Rows.Count;
                 if (dt.Rows.Count > 0)
                 {
                     for (int i = 0; i < dt.Rows.Count; i++)

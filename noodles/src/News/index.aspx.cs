@@ -124,14 +124,14 @@ namespace noodles.News
         public string CateNews()
         {
             // Fetches up to 1000 categories. Categories past that count do not appear in the menu.
-            List<Model.noodles.NewCategoryfor> modelshe = dal.noodles.NewCategoryforDal.m_WebNewCategoryforDal.GetList("1=1", 1000, 1, false, "");
-            StringBuilder htmllu = new StringBuilder();
-            foreach (Model.noodles.NewCategoryfor lurennb in modelshe)
+            List<Model.noodles.NewCategoryfor> list = dal.noodles.NewCategoryforDal.m_WebNewCategoryforDal.GetList("1=1", 1000, 1, false, "");
+            StringBuilder html = new StringBuilder();
+            foreach (Model.noodles.NewCategoryfor item in list)
             {
                 // The category name is placed into the markup as stored, with no encoding.
-                htmllu.Append(string.Format(@"<a href=""News.aspx?Cataid={0}"" class=""sub-nav-item"" >{1}</a>", lurennb.CateId, lurennb.CateName));
+                html.Append(string.Format(@"<a href=""News.aspx?Cataid={0}"" class=""sub-nav-item"" >{1}</a>", item.CateId, item.CateName));
             }
-            return htmllu.ToString();
+            return html.ToString();
         }
         /// <summary>
         /// 首页公告轮播图
@@ -139,26 +139,26 @@ namespace noodles.News
         /// <returns></returns>
         public string NewsLunbo()
         {
-            StringBuilder htmllu = new StringBuilder();
+            StringBuilder html = new StringBuilder();
             // Only articles with NewsRtionSh equal to 1 become slides, up to 10, ordered by
             // NewsTime.
-            List<Model.noodles.Newfor> modelshe = NewsforDal.m_WebNewsforDal.GetList("NewsRtionSh=1", 10, 1, true, "NewsId,NewsName,NewsCtt,NewsRtionPic,NewsTime", "NewsTime");
-            foreach (Model.noodles.Newfor lurennb in modelshe)
+            List<Model.noodles.Newfor> list = NewsforDal.m_WebNewsforDal.GetList("NewsRtionSh=1", 10, 1, true, "NewsId,NewsName,NewsCtt,NewsRtionPic,NewsTime", "NewsTime");
+            foreach (Model.noodles.Newfor item in list)
             {
                 // The summary is the content with HTML stripped, cut to 150 characters. For a
                 // 200-character text the result is the first 150 characters plus "...", 153 in
                 // all. A text of exactly 150 characters is kept whole with no dots. FilterHTML
                 // runs up to three times per article on the same input.
-                string nr = CRegex.FilterHTML(lurennb.NewsCtt).Length > 150 ? CRegex.FilterHTML(lurennb.NewsCtt).Substring(0, 150) + "..." : CRegex.FilterHTML(lurennb.NewsCtt);
-                htmllu.Append(string.Format(@"<li class=""item"" style=""float: left; width: 532px;"">
+                string nr = CRegex.FilterHTML(item.NewsCtt).Length > 150 ? CRegex.FilterHTML(item.NewsCtt).Substring(0, 150) + "..." : CRegex.FilterHTML(item.NewsCtt);
+                html.Append(string.Format(@"<li class=""item"" style=""float: left; width: 532px;"">
                                         <a href=""index.aspx?Newsid={0}"" title=""{1}"" target=""_blank"">
                                             <img src=""{2}"" alt=""{1}"">
                                             <p class=""tit"">{3}</p>
                                             <i class=""u-cov""></i>
                                         </a>
-                                    </li>", lurennb.NewsId, lurennb.NewsName, lurennb.NewsRtionPic, nr));
+                                    </li>", item.NewsId, item.NewsName, item.NewsRtionPic, nr));
             }
-            return htmllu.ToString();
+            return html.ToString();
         }
         /// <summary>
         /// Builds one indicator dot per carousel slide. It runs the same query as NewsLunbo, so the
@@ -166,16 +166,16 @@ namespace noodles.News
         /// </summary>
         public string NewslunboTmd()
         {
-            StringBuilder htmllu = new StringBuilder();
+            StringBuilder html = new StringBuilder();
             // Keep this query in step with the one in NewsLunbo. If the two differ, the dots and
             // slides no longer line up.
-            List<Model.noodles.Newfor> modelshe = NewsforDal.m_WebNewsforDal.GetList("NewsRtionSh=1", 10, 1, true, "NewsId,NewsName,NewsCtt,NewsRtionPic,NewsTime", "NewsTime");
-            foreach (Model.noodles.Newfor lurennb in modelshe)
+            List<Model.noodles.Newfor> list = NewsforDal.m_WebNewsforDal.GetList("NewsRtionSh=1", 10, 1, true, "NewsId,NewsName,NewsCtt,NewsRtionPic,NewsTime", "NewsTime");
+            foreach (Model.noodles.Newfor item in list)
             {
                 // The loop variable is not used. Only the number of rows matters here.
-                htmllu.Append(string.Format(@"<li class=""cir J_slide_tmb"" on></li>"));
+                html.Append(string.Format(@"<li class=""cir J_slide_tmb"" on></li>"));
             }
-            return htmllu.ToString();
+            return html.ToString();
         }
         /// <summary>
         /// 种类标题
@@ -183,17 +183,17 @@ namespace noodles.News
         /// <returns></returns>
         public string CataTabName(int pid)
         {
-            StringBuilder htmllu = new StringBuilder();
+            StringBuilder html = new StringBuilder();
             // Only the first 8 categories are searched. A pid outside those 8 yields nothing, even
             // when the category exists.
-            List<Model.noodles.NewCategoryfor> modelshe = NewCategoryforDal.m_WebNewCategoryforDal.GetList("1=1", 8, 1, false, "");
+            List<Model.noodles.NewCategoryfor> list = NewCategoryforDal.m_WebNewCategoryforDal.GetList("1=1", 8, 1, false, "");
             // The filter runs in memory after the fetch, so the fetch size limits what can match.
-            var modelsheq = from c in modelshe where c.CateId.Equals(pid) select c;
-            foreach (Model.noodles.NewCategoryfor lurennb in modelsheq)
+            var matches = from c in list where c.CateId.Equals(pid) select c;
+            foreach (Model.noodles.NewCategoryfor item in matches)
             {
-                htmllu.Append(string.Format(@"<li class=""item"">{0}</li>", lurennb.CateName));
+                html.Append(string.Format(@"<li class=""item"">{0}</li>", item.CateName));
             }         
-            return htmllu.ToString();
+            return html.ToString();
         }
         /// <summary>
         /// 新闻列表
@@ -204,15 +204,15 @@ namespace noodles.News
             // Up to 1000 of the latest articles across all categories are fetched, then filtered
             // in memory by pid. A category whose articles all fall outside those 1000 shows
             // nothing.
-            List<Model.noodles.Newfor> modelshe = NewsforDal.m_WebNewsforDal.GetList("1=1", 1000, 1, true, "NewsId,NewsName,NewsTion,NewsImg,NewsCtt,NewsTime,CateId", "NewsTime");
-            StringBuilder htmllu = new StringBuilder();
-            var modelsheq = from c in modelshe where c.CateId.Equals(pid) select c;
-            foreach (Model.noodles.Newfor lurennb in modelsheq)
+            List<Model.noodles.Newfor> list = NewsforDal.m_WebNewsforDal.GetList("1=1", 1000, 1, true, "NewsId,NewsName,NewsTion,NewsImg,NewsCtt,NewsTime,CateId", "NewsTime");
+            StringBuilder html = new StringBuilder();
+            var inCategory = from c in list where c.CateId.Equals(pid) select c;
+            foreach (Model.noodles.Newfor item in inCategory)
             {
-                string nr = CRegex.FilterHTML(lurennb.NewsCtt).Length > 150 ? CRegex.FilterHTML(lurennb.NewsCtt).Substring(0, 150) + "..." : CRegex.FilterHTML(lurennb.NewsCtt);
+                string nr = CRegex.FilterHTML(item.NewsCtt).Length > 150 ? CRegex.FilterHTML(item.NewsCtt).Substring(0, 150) + "..." : CRegex.FilterHTML(item.NewsCtt);
                 // Placeholders 3 and 5 are the date and the time of NewsTime, shown in separate
                 // spans.
-                htmllu.Append(string.Format(@" <li class=""item"">
+                html.Append(string.Format(@" <li class=""item"">
                                     <div class=""pr"">                                    
                                         <h3 class=""title"">
                                             <a href=""index.aspx?Newsid={0}"" title=""{1}"" target=""_blank"">{1}</a>
@@ -230,9 +230,9 @@ namespace noodles.News
                                             </div>
                                         </div>
                                     </div>
-                                </li>", lurennb.NewsId, lurennb.NewsName, lurennb.NewsImg, lurennb.NewsTime.ToString("yyyy-MM-dd"), nr, lurennb.NewsTime.ToString("HH:mm:ss")));
+                                </li>", item.NewsId, item.NewsName, item.NewsImg, item.NewsTime.ToString("yyyy-MM-dd"), nr, item.NewsTime.ToString("HH:mm:ss")));
             }
-            return htmllu.ToString();
+            return html.ToString();
         }
         /// <summary>
         ///  新闻快讯
@@ -240,20 +240,20 @@ namespace noodles.News
         /// <returns></returns>
         public string NewsTongZhi(int pid)
         {
-            StringBuilder htmllu = new StringBuilder();
+            StringBuilder html = new StringBuilder();
             // Only the 12 rows from the list call are fetched before filtering by pid. The list
             // can show fewer than 12 items, or none, when other categories fill those rows.
-            List<Model.noodles.Newfor> modelshe = NewsforDal.m_WebNewsforDal.GetList("1=1", 12, 1, true, "NewsId,NewsName,NewsTion,NewsImg,NewsCtt,NewsTime,CateId", "NewsTime");
-            var modelsheq = from c in modelshe where c.CateId.Equals(pid) select c;
-            foreach (Model.noodles.Newfor lurennb in modelsheq)
+            List<Model.noodles.Newfor> list = NewsforDal.m_WebNewsforDal.GetList("1=1", 12, 1, true, "NewsId,NewsName,NewsTion,NewsImg,NewsCtt,NewsTime,CateId", "NewsTime");
+            var inCategory = from c in list where c.CateId.Equals(pid) select c;
+            foreach (Model.noodles.Newfor item in inCategory)
             {
-                htmllu.Append(string.Format(@"<li class=""item"">
+                html.Append(string.Format(@"<li class=""item"">
                        <div class=""time"">{2} &nbsp; {3}</div>
                        <a href=""index.aspx?Newsid={0}"" title=""{1}"" target=""_blank"" class=""title"">{1}</a>
                         <i class=""u-dot""></i>
-                        </li>", lurennb.NewsId, lurennb.NewsName, lurennb.NewsTime.ToString("yyyy-MM-dd"), lurennb.NewsTime.ToString("HH:mm:ss")));
+                        </li>", item.NewsId, item.NewsName, item.NewsTime.ToString("yyyy-MM-dd"), item.NewsTime.ToString("HH:mm:ss")));
             }
-            return htmllu.ToString();
+            return html.ToString();
         }
         /// <summary>
         /// 优质教程
@@ -261,17 +261,17 @@ namespace noodles.News
         /// <returns></returns>
         public string NewsCommon(int pid)
         {
-            StringBuilder htmllu = new StringBuilder();
+            StringBuilder html = new StringBuilder();
             // The same rule applies with 20 rows: only pid's articles among those 20 are shown.
-            List<Model.noodles.Newfor> modelshe = NewsforDal.m_WebNewsforDal.GetList("1=1", 20, 1, true, "NewsId,NewsName,NewsTion,NewsImg,NewsCtt,NewsTime,CateId", "NewsTime");
-            var modelsheq = from c in modelshe where c.CateId.Equals(pid) select c;
-            foreach (Model.noodles.Newfor lurennb in modelsheq)
+            List<Model.noodles.Newfor> list = NewsforDal.m_WebNewsforDal.GetList("1=1", 20, 1, true, "NewsId,NewsName,NewsTion,NewsImg,NewsCtt,NewsTime,CateId", "NewsTime");
+            var inCategory = from c in list where c.CateId.Equals(pid) select c;
+            foreach (Model.noodles.Newfor item in inCategory)
             {
-                htmllu.Append(string.Format(@"<li class=""li"">
+                html.Append(string.Format(@"<li class=""li"">
                            <a href=""index.aspx?Newsid={0}"" title=""{1}"" target=""_blank"">{1}</a>
-                           </li>", lurennb.NewsId, lurennb.NewsName));
+                           </li>", item.NewsId, item.NewsName));
             }
-            return htmllu.ToString();
+            return html.ToString();
         }
         /// <summary>
         /// 右侧新闻文章标题 切换
@@ -281,12 +281,12 @@ namespace noodles.News
         {
             // This is the same layout as NewsCateList, but with no category filter, over up to
             // 1000 articles.
-            List<Model.noodles.Newfor> modelshe = NewsforDal.m_WebNewsforDal.GetList("1=1", 1000, 1, true, "NewsId,NewsName,NewsTion,NewsImg,NewsCtt,NewsTime", "NewsTime");
-            StringBuilder htmllu = new StringBuilder();
-            foreach (Model.noodles.Newfor lurennb in modelshe)
+            List<Model.noodles.Newfor> list = NewsforDal.m_WebNewsforDal.GetList("1=1", 1000, 1, true, "NewsId,NewsName,NewsTion,NewsImg,NewsCtt,NewsTime", "NewsTime");
+            StringBuilder html = new StringBuilder();
+            foreach (Model.noodles.Newfor item in list)
             {
-                string nr = CRegex.FilterHTML(lurennb.NewsCtt).Length > 150 ? CRegex.FilterHTML(lurennb.NewsCtt).Substring(0, 150) + "..." : CRegex.FilterHTML(lurennb.NewsCtt);
-                htmllu.Append(string.Format(@" <li class=""item"">
+                string nr = CRegex.FilterHTML(item.NewsCtt).Length > 150 ? CRegex.FilterHTML(item.NewsCtt).Substring(0, 150) + "..." : CRegex.FilterHTML(item.NewsCtt);
+                html.Append(string.Format(@" <li class=""item"">
                                     <div class=""pr"">                                    
                                         <h3 class=""title"">
                                             <a href=""index.aspx?Newsid={0}"" title=""{1}"" target=""_blank"">{1}</a>
@@ -304,9 +304,9 @@ namespace noodles.News
                                             </div>
                                         </div>
                                     </div>
-                                </li>", lurennb.NewsId, lurennb.NewsName, lurennb.NewsImg, lurennb.NewsTime.ToString("yyyy-MM-dd"), nr, lurennb.NewsTime.ToString("HH:mm:ss")));
+                                </li>", item.NewsId, item.NewsName, item.NewsImg, item.NewsTime.ToString("yyyy-MM-dd"), nr, item.NewsTime.ToString("HH:mm:ss")));
             }
-            return htmllu.ToString();
+            return html.ToString();
         }
         /// <summary>
         /// 右侧热门新闻
@@ -314,136 +314,126 @@ namespace noodles.News
         /// <returns></returns>
         public string NewsMood()
         {
-            StringBuilder htmllu = new StringBuilder();
+            StringBuilder html = new StringBuilder();
             // Position 1, one row. The span class "top" styles first place, and "second" and
             // "third" style places 2 and 3. Places 4 to 10 share the plain class.
-            List<Model.noodles.Newfor> modelshe = NewsforDal.m_WebNewsforDal.GetList("1=1", 1, 1, true, "NewsId,NewsName,NewsMood,NewsTime", "NewsMood");
-            foreach (Model.noodles.Newfor lurennb in modelshe)
+            List<Model.noodles.Newfor> rank1 = NewsforDal.m_WebNewsforDal.GetList("1=1", 1, 1, true, "NewsId,NewsName,NewsMood,NewsTime", "NewsMood");
+            foreach (Model.noodles.Newfor model in rank1)
             {
-                Model.noodles.Newfor lurennbd = lurennb;
                 // The title is stripped of HTML and cut at 150 characters, the same way as the
                 // summaries above.
-                string nr = CRegex.FilterHTML(lurennbd.NewsName).Length > 150 ? CRegex.FilterHTML(lurennbd.NewsName).Substring(0, 150) + "..." : CRegex.FilterHTML(lurennbd.NewsName);
-                htmllu.Append(string.Format(@"<li class=""rank-item"">
+                string nr = CRegex.FilterHTML(model.NewsName).Length > 150 ? CRegex.FilterHTML(model.NewsName).Substring(0, 150) + "..." : CRegex.FilterHTML(model.NewsName);
+                html.Append(string.Format(@"<li class=""rank-item"">
                                 <a href=""index.aspx?Newsid={0}"" target=""_blank"" title=""{1}"" class=""item-name ellipsis"">
                                 <span class=""g-sort-num top"">1</span>
                                 {1}
                                 </a>
-                            </li>", lurennbd.NewsId, nr));
+                            </li>", model.NewsId, nr));
             }
             // Position 2. Each rank is a separate query, so rows can shift between calls if counts
             // change in between. One article can then appear twice, or be skipped.
-            List<Model.noodles.Newfor> modelsheww = NewsforDal.m_WebNewsforDal.GetList("1=1", 1, 2, true, "NewsId,NewsName,NewsMood,NewsTime", "NewsMood");
-            foreach (Model.noodles.Newfor lurennb in modelsheww)
+            List<Model.noodles.Newfor> rank2 = NewsforDal.m_WebNewsforDal.GetList("1=1", 1, 2, true, "NewsId,NewsName,NewsMood,NewsTime", "NewsMood");
+            foreach (Model.noodles.Newfor model in rank2)
             {
-                Model.noodles.Newfor lurennbd = lurennb;
-                string nr = CRegex.FilterHTML(lurennbd.NewsName).Length > 150 ? CRegex.FilterHTML(lurennbd.NewsName).Substring(0, 150) + "..." : CRegex.FilterHTML(lurennbd.NewsName);
-                htmllu.Append(string.Format(@"<li class=""rank-item"">
+                string nr = CRegex.FilterHTML(model.NewsName).Length > 150 ? CRegex.FilterHTML(model.NewsName).Substring(0, 150) + "..." : CRegex.FilterHTML(model.NewsName);
+                html.Append(string.Format(@"<li class=""rank-item"">
                                 <a href=""index.aspx?Newsid={0}"" target=""_blank"" title=""{1}"" class=""item-name ellipsis"">
                                 <span class=""g-sort-num second"">2</span>
                                 {1}
                                 </a>
-                            </li>", lurennbd.NewsId, nr));
+                            </li>", model.NewsId, nr));
             }
-            List<Model.noodles.Newfor> modelshewws = NewsforDal.m_WebNewsforDal.GetList("1=1", 1, 3, true, "NewsId,NewsName,NewsMood,NewsTime", "NewsMood");
-            foreach (Model.noodles.Newfor lurennb in modelshewws)
+            List<Model.noodles.Newfor> rank3 = NewsforDal.m_WebNewsforDal.GetList("1=1", 1, 3, true, "NewsId,NewsName,NewsMood,NewsTime", "NewsMood");
+            foreach (Model.noodles.Newfor model in rank3)
             {
-                Model.noodles.Newfor lurennbd = lurennb;
-                string nr = CRegex.FilterHTML(lurennbd.NewsName).Length > 150 ? CRegex.FilterHTML(lurennbd.NewsName).Substring(0, 150) + "..." : CRegex.FilterHTML(lurennbd.NewsName);
-                htmllu.Append(string.Format(@"<li class=""rank-item"">
+                string nr = CRegex.FilterHTML(model.NewsName).Length > 150 ? CRegex.FilterHTML(model.NewsName).Substring(0, 150) + "..." : CRegex.FilterHTML(model.NewsName);
+                html.Append(string.Format(@"<li class=""rank-item"">
                                 <a href=""index.aspx?Newsid={0}"" target=""_blank"" title=""{1}"" class=""item-name ellipsis"">
                                 <span class=""g-sort-num third"">3</span>
                                 {1}
                                 </a>
-                            </li>", lurennbd.NewsId, nr));
+                            </li>", model.NewsId, nr));
             }
-            List<Model.noodles.Newfor> modelsheqqq = NewsforDal.m_WebNewsforDal.GetList("1=1", 1, 4, true, "NewsId,NewsName,NewsMood,NewsTime", "NewsMood");
-            foreach (Model.noodles.Newfor lurennb in modelsheqqq)
+            List<Model.noodles.Newfor> rank4 = NewsforDal.m_WebNewsforDal.GetList("1=1", 1, 4, true, "NewsId,NewsName,NewsMood,NewsTime", "NewsMood");
+            foreach (Model.noodles.Newfor model in rank4)
             {
-                Model.noodles.Newfor lurennbd = lurennb;
-                string nr = CRegex.FilterHTML(lurennbd.NewsName).Length > 150 ? CRegex.FilterHTML(lurennbd.NewsName).Substring(0, 150) + "..." : CRegex.FilterHTML(lurennbd.NewsName);
-                htmllu.Append(string.Format(@"<li class=""rank-item"">
+                string nr = CRegex.FilterHTML(model.NewsName).Length > 150 ? CRegex.FilterHTML(model.NewsName).Substring(0, 150) + "..." : CRegex.FilterHTML(model.NewsName);
+                html.Append(string.Format(@"<li class=""rank-item"">
                                 <a href=""index.aspx?Newsid={0}"" target=""_blank"" title=""{1}"" class=""item-name ellipsis"">
                                 <span class=""g-sort-num"">4</span>
                                 {1}
                                 </a>
-                            </li>", lurennbd.NewsId, nr));
+                            </li>", model.NewsId, nr));
             }
-            List<Model.noodles.Newfor> modelsheqvvvv = NewsforDal.m_WebNewsforDal.GetList("1=1", 1, 5, true, "NewsId,NewsName,NewsMood,NewsTime", "NewsMood");
-            foreach (Model.noodles.Newfor lurennb in modelsheqvvvv)
+            List<Model.noodles.Newfor> rank5 = NewsforDal.m_WebNewsforDal.GetList("1=1", 1, 5, true, "NewsId,NewsName,NewsMood,NewsTime", "NewsMood");
+            foreach (Model.noodles.Newfor model in rank5)
             {
-                Model.noodles.Newfor lurennbd = lurennb;
-                string nr = CRegex.FilterHTML(lurennbd.NewsName).Length > 150 ? CRegex.FilterHTML(lurennbd.NewsName).Substring(0, 150) + "..." : CRegex.FilterHTML(lurennbd.NewsName);
-                htmllu.Append(string.Format(@"<li class=""rank-item"">
+                string nr = CRegex.FilterHTML(model.NewsName).Length > 150 ? CRegex.FilterHTML(model.NewsName).Substring(0, 150) + "..." : CRegex.FilterHTML(model.NewsName);
+                html.Append(string.Format(@"<li class=""rank-item"">
                                 <a href=""index.aspx?Newsid={0}"" target=""_blank"" title=""{1}"" class=""item-name ellipsis"">
                                 <span class=""g-sort-num"">5</span>
                                 {1}
                                 </a>
-                            </li>", lurennbd.NewsId, nr));
+                            </li>", model.NewsId, nr));
             }
-            List<Model.noodles.Newfor> modelshewvb = NewsforDal.m_WebNewsforDal.GetList("1=1", 1, 6, true, "NewsId,NewsName,NewsMood,NewsTime", "NewsMood");
-            foreach (Model.noodles.Newfor lurennb in modelshewvb)
+            List<Model.noodles.Newfor> rank6 = NewsforDal.m_WebNewsforDal.GetList("1=1", 1, 6, true, "NewsId,NewsName,NewsMood,NewsTime", "NewsMood");
+            foreach (Model.noodles.Newfor model in rank6)
             {
-                Model.noodles.Newfor lurennbd = lurennb;
-                string nr = CRegex.FilterHTML(lurennbd.NewsName).Length > 150 ? CRegex.FilterHTML(lurennbd.NewsName).Substring(0, 150) + "..." : CRegex.FilterHTML(lurennbd.NewsName);
-                htmllu.Append(string.Format(@"<li class=""rank-item"">
+                string nr = CRegex.FilterHTML(model.NewsName).Length > 150 ? CRegex.FilterHTML(model.NewsName).Substring(0, 150) + "..." : CRegex.FilterHTML(model.NewsName);
+                html.Append(string.Format(@"<li class=""rank-item"">
                                 <a href=""index.aspx?Newsid={0}"" target=""_blank"" title=""{1}"" class=""item-name ellipsis"">
                                 <span class=""g-sort-num"">6</span>
                                 {1}
                                 </a>
-                            </li>", lurennbd.NewsId, nr));
+                            </li>", model.NewsId, nr));
             }
-            List<Model.noodles.Newfor> modelshen = NewsforDal.m_WebNewsforDal.GetList("1=1", 1, 7, true, "NewsId,NewsName,NewsMood,NewsTime", "NewsMood");
-            foreach (Model.noodles.Newfor lurennb in modelshen)
+            List<Model.noodles.Newfor> rank7 = NewsforDal.m_WebNewsforDal.GetList("1=1", 1, 7, true, "NewsId,NewsName,NewsMood,NewsTime", "NewsMood");
+            foreach (Model.noodles.Newfor model in rank7)
             {
-                Model.noodles.Newfor lurennbd = lurennb;
-                string nr = CRegex.FilterHTML(lurennbd.NewsName).Length > 150 ? CRegex.FilterHTML(lurennbd.NewsName).Substring(0, 150) + "..." : CRegex.FilterHTML(lurennbd.NewsName);
-                htmllu.Append(string.Format(@"<li class=""rank-item"">
+                string nr = CRegex.FilterHTML(model.NewsName).Length > 150 ? CRegex.FilterHTML(model.NewsName).Substring(0, 150) + "..." : CRegex.FilterHTML(model.NewsName);
+                html.Append(string.Format(@"<li class=""rank-item"">
                                 <a href=""index.aspx?Newsid={0}"" target=""_blank"" title=""{1}"" class=""item-name ellipsis"">
                                 <span class=""g-sort-num"">7</span>
                                 {1}
                                 </a>
-                            </li>", lurennbd.NewsId, nr));
+                            </li>", model.NewsId, nr));
             }
-            List<Model.noodles.Newfor> modelshenv = NewsforDal.m_WebNewsforDal.GetList("1=1", 1, 8, true, "NewsId,NewsName,NewsMood,NewsTime", "NewsMood");
-            foreach (Model.noodles.Newfor lurennb in modelshenv)
+            List<Model.noodles.Newfor> rank8 = NewsforDal.m_WebNewsforDal.GetList("1=1", 1, 8, true, "NewsId,NewsName,NewsMood,NewsTime", "NewsMood");
+            foreach (Model.noodles.Newfor model in rank8)
             {
-                Model.noodles.Newfor lurennbd = lurennb;
-                string nr = CRegex.FilterHTML(lurennbd.NewsName).Length > 150 ? CRegex.FilterHTML(lurennbd.NewsName).Substring(0, 150) + "..." : CRegex.FilterHTML(lurennbd.NewsName);
-                htmllu.Append(string.Format(@"<li class=""rank-item"">
+                string nr = CRegex.FilterHTML(model.NewsName).Length > 150 ? CRegex.FilterHTML(model.NewsName).Substring(0, 150) + "..." : CRegex.FilterHTML(model.NewsName);
+                html.Append(string.Format(@"<li class=""rank-item"">
                                 <a href=""index.aspx?Newsid={0}"" target=""_blank"" title=""{1}"" class=""item-name ellipsis"">
                                 <span class=""g-sort-num"">8</span>
                                 {1}
                                 </a>
-                            </li>", lurennbd.NewsId, nr));
+                            </li>", model.NewsId, nr));
             }
-            List<Model.noodles.Newfor> modelsheqv = NewsforDal.m_WebNewsforDal.GetList("1=1", 1, 9, true, "NewsId,NewsName,NewsMood,NewsTime", "NewsMood");
-            foreach (Model.noodles.Newfor lurennb in modelsheqv)
+            List<Model.noodles.Newfor> rank9 = NewsforDal.m_WebNewsforDal.GetList("1=1", 1, 9, true, "NewsId,NewsName,NewsMood,NewsTime", "NewsMood");
+            foreach (Model.noodles.Newfor model in rank9)
             {
-                Model.noodles.Newfor lurennbd = lurennb;
-                string nr = CRegex.FilterHTML(lurennbd.NewsName).Length > 150 ? CRegex.FilterHTML(lurennbd.NewsName).Substring(0, 150) + "..." : CRegex.FilterHTML(lurennbd.NewsName);
-                htmllu.Append(string.Format(@"<li class=""rank-item"">
+                string nr = CRegex.FilterHTML(model.NewsName).Length > 150 ? CRegex.FilterHTML(model.NewsName).Substring(0, 150) + "..." : CRegex.FilterHTML(model.NewsName);
+                html.Append(string.Format(@"<li class=""rank-item"">
                                 <a href=""index.aspx?Newsid={0}"" target=""_blank"" title=""{1}"" class=""item-name ellipsis"">
                                 <span class=""g-sort-num"">9</span>
                                 {1}
                                 </a>
-                            </li>", lurennbd.NewsId, nr));
+                            </li>", model.NewsId, nr));
             }
             // Position 10. With fewer than ten articles, the later calls return nothing and the
             // list is simply shorter.
-            List<Model.noodles.Newfor> modelsheqvd = NewsforDal.m_WebNewsforDal.GetList("1=1", 1, 10, true, "NewsId,NewsName,NewsMood,NewsTime", "NewsMood");
-            foreach (Model.noodles.Newfor lurennb in modelsheqvd)
+            List<Model.noodles.Newfor> rank10 = NewsforDal.m_WebNewsforDal.GetList("1=1", 1, 10, true, "NewsId,NewsName,NewsMood,NewsTime", "NewsMood");
+            foreach (Model.noodles.Newfor model in rank10)
             {
-                Model.noodles.Newfor lurennbd = lurennb;
-                string nr = CRegex.FilterHTML(lurennbd.NewsName).Length > 150 ? CRegex.FilterHTML(lurennbd.NewsName).Substring(0, 150) + "..." : CRegex.FilterHTML(lurennbd.NewsName);
-                htmllu.Append(string.Format(@"<li class=""rank-item"">
+                string nr = CRegex.FilterHTML(model.NewsName).Length > 150 ? CRegex.FilterHTML(model.NewsName).Substring(0, 150) + "..." : CRegex.FilterHTML(model.NewsName);
+                html.Append(string.Format(@"<li class=""rank-item"">
                                 <a href=""index.aspx?Newsid={0}"" target=""_blank"" title=""{1}"" class=""item-name ellipsis"">
                                 <span class=""g-sort-num"">10</span>
                                 {1}
                                 </a>
-                            </li>", lurennbd.NewsId, nr));
+                            </li>", model.NewsId, nr));
             }
-            return htmllu.ToString();
+            return html.ToString();
         }
         /// <summary>
         /// 右侧热门资源
@@ -451,130 +441,120 @@ namespace noodles.News
         /// <returns></returns>
         public string DataMood()
         {
-            StringBuilder htmllu = new StringBuilder();
+            StringBuilder html = new StringBuilder();
             // Only rows with DataStatus equal to 1 are ranked. Links point to the Soft section by
             // DataId.
-            List<Model.noodles.Datafor> modelshe = dal.noodles.DataforDal.m_DataforDal.GetList("DataStatus=1", 1, 1, true, "DataId,DataName,DataMood,DataStatus,DatasTime", "DataMood");
-            foreach (Model.noodles.Datafor lurennb in modelshe)
+            List<Model.noodles.Datafor> rank1 = dal.noodles.DataforDal.m_DataforDal.GetList("DataStatus=1", 1, 1, true, "DataId,DataName,DataMood,DataStatus,DatasTime", "DataMood");
+            foreach (Model.noodles.Datafor model in rank1)
             {
-                Model.noodles.Datafor lurennbd = lurennb;
-                string nr = CRegex.FilterHTML(lurennbd.DataName).Length > 150 ? CRegex.FilterHTML(lurennbd.DataName).Substring(0, 150) + "..." : CRegex.FilterHTML(lurennbd.DataName);
-                htmllu.Append(string.Format(@"<li class=""rank-item"">
+                string nr = CRegex.FilterHTML(model.DataName).Length > 150 ? CRegex.FilterHTML(model.DataName).Substring(0, 150) + "..." : CRegex.FilterHTML(model.DataName);
+                html.Append(string.Format(@"<li class=""rank-item"">
                                     <a href=""/Soft/index.aspx?Dataid={0}"" target=""_blank"" title=""{1}"" class=""item-name ellipsis"">
                                     <span class=""g-sort-num top"">1</span>
                                     {1}
                                     </a>
-                                </li>", lurennbd.DataId, nr));
+                                </li>", model.DataId, nr));
             }
-            List<Model.noodles.Datafor> modelsheww = dal.noodles.DataforDal.m_DataforDal.GetList("DataStatus=1", 1, 2, true, "DataId,DataName,DataMood,DataStatus,DatasTime", "DataMood");
-            foreach (Model.noodles.Datafor lurennb in modelsheww)
+            List<Model.noodles.Datafor> rank2 = dal.noodles.DataforDal.m_DataforDal.GetList("DataStatus=1", 1, 2, true, "DataId,DataName,DataMood,DataStatus,DatasTime", "DataMood");
+            foreach (Model.noodles.Datafor model in rank2)
             {
-                Model.noodles.Datafor lurennbd = lurennb;
-                string nr = CRegex.FilterHTML(lurennbd.DataName).Length > 150 ? CRegex.FilterHTML(lurennbd.DataName).Substring(0, 150) + "..." : CRegex.FilterHTML(lurennbd.DataName);
-                htmllu.Append(string.Format(@"<li class=""rank-item"">
+                string nr = CRegex.FilterHTML(model.DataName).Length > 150 ? CRegex.FilterHTML(model.DataName).Substring(0, 150) + "..." : CRegex.FilterHTML(model.DataName);
+                html.Append(string.Format(@"<li class=""rank-item"">
                                     <a href=""/Soft/index.aspx?Dataid={0}"" target=""_blank"" title=""{1}"" class=""item-name ellipsis"">
                                     <span class=""g-sort-num second"">2</span>
                                     {1}
                                     </a>
-                                </li>", lurennbd.DataId, nr));
+                                </li>", model.DataId, nr));
             }
-            List<Model.noodles.Datafor> modelshewws = dal.noodles.DataforDal.m_DataforDal.GetList("DataStatus=1", 1, 3, true, "DataId,DataName,DataMood,DataStatus,DatasTime", "DataMood");
-            foreach (Model.noodles.Datafor lurennb in modelshewws)
+            List<Model.noodles.Datafor> rank3 = dal.noodles.DataforDal.m_DataforDal.GetList("DataStatus=1", 1, 3, true, "DataId,DataName,DataMood,DataStatus,DatasTime", "DataMood");
+            foreach (Model.noodles.Datafor model in rank3)
             {
-                Model.noodles.Datafor lurennbd = lurennb;
-                string nr = CRegex.FilterHTML(lurennbd.DataName).Length > 150 ? CRegex.FilterHTML(lurennbd.DataName).Substring(0, 150) + "..." : CRegex.FilterHTML(lurennbd.DataName);
-                htmllu.Append(string.Format(@"<li class=""rank-item"">
+                string nr = CRegex.FilterHTML(model.DataName).Length > 150 ? CRegex.FilterHTML(model.DataName).Substring(0, 150) + "..." : CRegex.FilterHTML(model.DataName);
+                html.Append(string.Format(@"<li class=""rank-item"">
                                     <a href=""/Soft/index.aspx?Dataid={0}"" target=""_blank"" title=""{1}"" class=""item-name ellipsis"">
                                     <span class=""g-sort-num third"">3</span>
                                     {1}
                                     </a>
-                                </li>", lurennbd.DataId, nr));
+                                </li>", model.DataId, nr));
             }
-            List<Model.noodles.Datafor> modelsheqqq = dal.noodles.DataforDal.m_DataforDal.GetList("DataStatus=1", 1, 4, true, "DataId,DataName,DataMood,DataStatus,DatasTime", "DataMood");
-            foreach (Model.noodles.Datafor lurennb in modelsheqqq)
+            List<Model.noodles.Datafor> rank4 = dal.noodles.DataforDal.m_DataforDal.GetList("DataStatus=1", 1, 4, true, "DataId,DataName,DataMood,DataStatus,DatasTime", "DataMood");
+            foreach (Model.noodles.Datafor model in rank4)
             {
-                Model.noodles.Datafor lurennbd = lurennb;
-                string nr = CRegex.FilterHTML(lurennbd.DataName).Length > 150 ? CRegex.FilterHTML(lurennbd.DataName).Substring(0, 150) + "..." : CRegex.FilterHTML(lurennbd.DataName);
-                htmllu.Append(string.Format(@"<li class=""rank-item"">
+                string nr = CRegex.FilterHTML(model.DataName).Length > 150 ? CRegex.FilterHTML(model.DataName).Substring(0, 150) + "..." : CRegex.FilterHTML(model.DataName);
+                html.Append(string.Format(@"<li class=""rank-item"">
                                     <a href=""/Soft/index.aspx?Dataid={0}"" target=""_blank"" title=""{1}"" class=""item-name ellipsis"">
                                     <span class=""g-sort-num"">4</span>
                                     {1}
                                     </a>
-                                </li>", lurennbd.DataId, nr));
+                                </li>", model.DataId, nr));
             }
-            List<Model.noodles.Datafor> modelsheqvvvv = dal.noodles.DataforDal.m_DataforDal.GetList("DataStatus=1", 1, 5, true, "DataId,DataName,DataMood,DataStatus,DatasTime", "DataMood");
-            foreach (Model.noodles.Datafor lurennb in modelsheqvvvv)
+            List<Model.noodles.Datafor> rank5 = dal.noodles.DataforDal.m_DataforDal.GetList("DataStatus=1", 1, 5, true, "DataId,DataName,DataMood,DataStatus,DatasTime", "DataMood");
+            foreach (Model.noodles.Datafor model in rank5)
             {
-                Model.noodles.Datafor lurennbd = lurennb;
-                string nr = CRegex.FilterHTML(lurennbd.DataName).Length > 150 ? CRegex.FilterHTML(lurennbd.DataName).Substring(0, 150) + "..." : CRegex.FilterHTML(lurennbd.DataName);
-                htmllu.Append(string.Format(@"<li class=""rank-item"">
+                string nr = CRegex.FilterHTML(model.DataName).Length > 150 ? CRegex.FilterHTML(model.DataName).Substring(0, 150) + "..." : CRegex.FilterHTML(model.DataName);
+                html.Append(string.Format(@"<li class=""rank-item"">
                                     <a href=""/Soft/index.aspx?Dataid={0}"" target=""_blank"" title=""{1}"" class=""item-name ellipsis"">
                                     <span class=""g-sort-num"">5</span>
                                     {1}
                                     </a>
-                                </li>", lurennbd.DataId, nr));
+                                </li>", model.DataId, nr));
             }
-            List<Model.noodles.Datafor> modelshewvb = dal.noodles.DataforDal.m_DataforDal.GetList("DataStatus=1", 1, 6, true, "DataId,DataName,DataMood,DataStatus,DatasTime", "DataMood");
-            foreach (Model.noodles.Datafor lurennb in modelshewvb)
+            List<Model.noodles.Datafor> rank6 = dal.noodles.DataforDal.m_DataforDal.GetList("DataStatus=1", 1, 6, true, "DataId,DataName,DataMood,DataStatus,DatasTime", "DataMood");
+            foreach (Model.noodles.Datafor model in rank6)
             {
-                Model.noodles.Datafor lurennbd = lurennb;
-                string nr = CRegex.FilterHTML(lurennbd.DataName).Length > 150 ? CRegex.FilterHTML(lurennbd.DataName).Substring(0, 150) + "..." : CRegex.FilterHTML(lurennbd.DataName);
-                htmllu.Append(string.Format(@"<li class=""rank-item"">
+                string nr = CRegex.FilterHTML(model.DataName).Length > 150 ? CRegex.FilterHTML(model.DataName).Substring(0, 150) + "..." : CRegex.FilterHTML(model.DataName);
+                html.Append(string.Format(@"<li class=""rank-item"">
                                     <a href=""/Soft/index.aspx?Dataid={0}"" target=""_blank"" title=""{1}"" class=""item-name ellipsis"">
                                     <span class=""g-sort-num"">6</span>
                                     {1}
                                     </a>
-                                </li>", lurennbd.DataId, nr));
+                                </li>", model.DataId, nr));
             }
-            List<Model.noodles.Datafor> modelshen = dal.noodles.DataforDal.m_DataforDal.GetList("DataStatus=1", 1, 7, true, "DataId,DataName,DataMood,DataStatus,DatasTime", "DataMood");
-            foreach (Model.noodles.Datafor lurennb in modelshen)
+            List<Model.noodles.Datafor> rank7 = dal.noodles.DataforDal.m_DataforDal.GetList("DataStatus=1", 1, 7, true, "DataId,DataName,DataMood,DataStatus,DatasTime", "DataMood");
+            foreach (Model.noodles.Datafor model in rank7)
             {
-                Model.noodles.Datafor lurennbd = lurennb;
-                string nr = CRegex.FilterHTML(lurennbd.DataName).Length > 150 ? CRegex.FilterHTML(lurennbd.DataName).Substring(0, 150) + "..." : CRegex.FilterHTML(lurennbd.DataName);
-                htmllu.Append(string.Format(@"<li class=""rank-item"">
+                string nr = CRegex.FilterHTML(model.DataName).Length > 150 ? CRegex.FilterHTML(model.DataName).Substring(0, 150) + "..." : CRegex.FilterHTML(model.DataName);
+                html.Append(string.Format(@"<li class=""rank-item"">
                                     <a href=""/Soft/index.aspx?Dataid={0}"" target=""_blank"" title=""{1}"" class=""item-name ellipsis"">
                                     <span class=""g-sort-num"">7</span>
                                     {1}
                                     </a>
-                                </li>", lurennbd.DataId, nr));
+                                </li>", model.DataId, nr));
             }
-            List<Model.noodles.Datafor> modelshenv = dal.noodles.DataforDal.m_DataforDal.GetList("DataStatus=1", 1, 8, true, "DataId,DataName,DataMood,DataStatus,DatasTime", "DataMood");
-            foreach (Model.noodles.Datafor lurennb in modelshenv)
+            List<Model.noodles.Datafor> rank8 = dal.noodles.DataforDal.m_DataforDal.GetList("DataStatus=1", 1, 8, true, "DataId,DataName,DataMood,DataStatus,DatasTime", "DataMood");
+            foreach (Model.noodles.Datafor model in rank8)
             {
-                Model.noodles.Datafor lurennbd = lurennb;
-                string nr = CRegex.FilterHTML(lurennbd.DataName).Length > 150 ? CRegex.FilterHTML(lurennbd.DataName).Substring(0, 150) + "..." : CRegex.FilterHTML(lurennbd.DataName);
-                htmllu.Append(string.Format(@"<li class=""rank-item"">
+                string nr = CRegex.FilterHTML(model.DataName).Length > 150 ? CRegex.FilterHTML(model.DataName).Substring(0, 150) + "..." : CRegex.FilterHTML(model.DataName);
+                html.Append(string.Format(@"<li class=""rank-item"">
                                     <a href=""/Soft/index.aspx?Dataid={0}"" target=""_blank"" title=""{1}"" class=""item-name ellipsis"">
                                     <span class=""g-sort-num"">8</span>
                                     {1}
                                     </a>
-                                </li>", lurennbd.DataId, nr));
+                                </li>", model.DataId, nr));
             }
-            List<Model.noodles.Datafor> modelsheqv = dal.noodles.DataforDal.m_DataforDal.GetList("DataStatus=1", 1, 9, true, "DataId,DataName,DataMood,DataStatus,DatasTime", "DataMood");
-            foreach (Model.noodles.Datafor lurennb in modelsheqv)
+            List<Model.noodles.Datafor> rank9 = dal.noodles.DataforDal.m_DataforDal.GetList("DataStatus=1", 1, 9, true, "DataId,DataName,DataMood,DataStatus,DatasTime", "DataMood");
+            foreach (Model.noodles.Datafor model in rank9)
             {
-                Model.noodles.Datafor lurennbd = lurennb;
-                string nr = CRegex.FilterHTML(lurennbd.DataName).Length > 150 ? CRegex.FilterHTML(lurennbd.DataName).Substring(0, 150) + "..." : CRegex.FilterHTML(lurennbd.DataName);
-                htmllu.Append(string.Format(@"<li class=""rank-item"">
+                string nr = CRegex.FilterHTML(model.DataName).Length > 150 ? CRegex.FilterHTML(model.DataName).Substring(0, 150) + "..." : CRegex.FilterHTML(model.DataName);
+                html.Append(string.Format(@"<li class=""rank-item"">
                                     <a href=""/Soft/index.aspx?Dataid={0}"" target=""_blank"" title=""{1}"" class=""item-name ellipsis"">
                                     <span class=""g-sort-num"">9</span>
                                     {1}
                                     </a>
-                                </li>", lurennbd.DataId, nr));
+                                </li>", model.DataId, nr));
             }
-            List<Model.noodles.Datafor> modelsheqvd = dal.noodles.DataforDal.m_DataforDal.GetList("DataStatus=1", 1, 10, true, "DataId,DataName,DataMood,DataStatus,DatasTime", "DataMood");
-            foreach (Model.noodles.Datafor lurennb in modelsheqvd)
+            List<Model.noodles.Datafor> rank10 = dal.noodles.DataforDal.m_DataforDal.GetList("DataStatus=1", 1, 10, true, "DataId,DataName,DataMood,DataStatus,DatasTime", "DataMood");
+            foreach (Model.noodles.Datafor model in rank10)
             {
-                Model.noodles.Datafor lurennbd = lurennb;
-                string nr = CRegex.FilterHTML(lurennbd.DataName).Length > 150 ? CRegex.FilterHTML(lurennbd.DataName).Substring(0, 150) + "..." : CRegex.FilterHTML(lurennbd.DataName);
-                htmllu.Append(string.Format(@"<li class=""rank-item"">
+                string nr = CRegex.FilterHTML(model.DataName).Length > 150 ? CRegex.FilterHTML(model.DataName).Substring(0, 150) + "..." : CRegex.FilterHTML(model.DataName);
+                html.Append(string.Format(@"<li class=""rank-item"">
                                     <a href=""/Soft/index.aspx?Dataid={0}"" target=""_blank"" title=""{1}"" class=""item-name ellipsis"">
                                     <span class=""g-sort-num"">10</span>
                                     {1}
                                     </a>
-                                </li>", lurennbd.DataId, nr));
+                                </li>", model.DataId, nr));
             }
-            return htmllu.ToString();
+            return html.ToString();
         }
         /// <summary>
         /// 新闻文章标题
@@ -582,7 +562,7 @@ namespace noodles.News
         /// <returns></returns>
         public string NewsName()
         {
-            StringBuilder htmllu = new StringBuilder();
+            StringBuilder html = new StringBuilder();
             if (Newsid > 0)
             {
                 // Each single-field helper below loads the whole article again by Newsid. A page
@@ -590,10 +570,10 @@ namespace noodles.News
                 Model.noodles.Newfor model = NewsforDal.m_WebNewsforDal.GetModel("NewsId=@NewsId", new List<dbParam> { new dbParam { ParamName = "@NewsId", ParamValue = Newsid } });
                 if (model != null)
                 {
-                    htmllu.Append(string.Format(@"{0}", model.NewsName));
+                    html.Append(string.Format(@"{0}", model.NewsName));
                 }
             }
-            return htmllu.ToString();
+            return html.ToString();
         }
         /// <summary>
         /// 新闻文章种类
@@ -601,20 +581,20 @@ namespace noodles.News
         /// <returns></returns>
         public string NewsGoryName()
         {
-            StringBuilder htmllu = new StringBuilder();
+            StringBuilder html = new StringBuilder();
             
             if (Newsid > 0)
             {
                 Model.noodles.Newfor model = NewsforDal.m_WebNewsforDal.GetModel("NewsId=@NewsId", new List<dbParam>{new dbParam{ParamName = "@NewsId",ParamValue = Newsid}});
                 if (model!=null)
                 {
-                    Model.noodles.NewCategoryfor mods = NewCategoryforDal.m_WebNewCategoryforDal.GetModel("CateId=@CateId", new List<dbParam> { new dbParam { ParamName = "@CateId", ParamValue = model.CateId } });
+                    Model.noodles.NewCategoryfor category = NewCategoryforDal.m_WebNewCategoryforDal.GetModel("CateId=@CateId", new List<dbParam> { new dbParam { ParamName = "@CateId", ParamValue = model.CateId } });
                     // This depends on the category row for the article's CateId existing. The
                     // result of GetModel is used without a null test.
-                    htmllu.Append(string.Format(@"{0}",mods.CateName));
+                    html.Append(string.Format(@"{0}",category.CateName));
                 }               
             }
-            return htmllu.ToString();
+            return html.ToString();
         }
         /// <summary>
         /// 返回父ID
@@ -622,18 +602,18 @@ namespace noodles.News
         /// <returns></returns>
         public string NewsGoryCataId()
         {
-            StringBuilder htmllu = new StringBuilder();
+            StringBuilder html = new StringBuilder();
             
             if (Newsid > 0)
             {
                 Model.noodles.Newfor model = NewsforDal.m_WebNewsforDal.GetModel("NewsId=@NewsId", new List<dbParam>{new dbParam{ParamName = "@NewsId",ParamValue = Newsid}});
                 if (model!=null)
                 {
-                    Model.noodles.NewCategoryfor mods = NewCategoryforDal.m_WebNewCategoryforDal.GetModel("CateId=@CateId", new List<dbParam> { new dbParam { ParamName = "@CateId", ParamValue = model.CateId } });
-                    htmllu.Append(string.Format(@"{0}",mods.CateId));
+                    Model.noodles.NewCategoryfor category = NewCategoryforDal.m_WebNewCategoryforDal.GetModel("CateId=@CateId", new List<dbParam> { new dbParam { ParamName = "@CateId", ParamValue = model.CateId } });
+                    html.Append(string.Format(@"{0}",category.CateId));
                 }               
             }
-            return htmllu.ToString();
+            return html.ToString();
         }
         /// <summary>
         /// 新闻时间
@@ -641,17 +621,17 @@ namespace noodles.News
         /// <returns></returns>
         public string NewsTime()
         {
-            StringBuilder htmllu = new StringBuilder();
+            StringBuilder html = new StringBuilder();
             if (Newsid > 0)
             {
                 Model.noodles.Newfor model = NewsforDal.m_WebNewsforDal.GetModel("NewsId=@NewsId", new List<dbParam> { new dbParam { ParamName = "@NewsId", ParamValue = Newsid } });
                 if (model != null)
                 {
                     // Shown as a 24-hour timestamp, for example 2019-03-05 14:07:09.
-                    htmllu.Append(string.Format(@"{0}", model.NewsTime.ToString("yyyy-MM-dd HH:mm:ss")));
+                    html.Append(string.Format(@"{0}", model.NewsTime.ToString("yyyy-MM-dd HH:mm:ss")));
                 }
             }
-            return htmllu.ToString();
+            return html.ToString();
         }
         /// <summary>
         /// 新闻作者
@@ -659,16 +639,16 @@ namespace noodles.News
         /// <returns></returns>
         public string NewsEditor()
         {
-            StringBuilder htmllu = new StringBuilder();
+            StringBuilder html = new StringBuilder();
             if (Newsid > 0)
             {
                 Model.noodles.Newfor model = NewsforDal.m_WebNewsforDal.GetModel("NewsId=@NewsId", new List<dbParam> { new dbParam { ParamName = "@NewsId", ParamValue = Newsid } });
                 if (model != null)
                 {
-                    htmllu.Append(string.Format(@"{0}", model.NewsEditor));
+                    html.Append(string.Format(@"{0}", model.NewsEditor));
                 }
             }
-            return htmllu.ToString();
+            return html.ToString();
         }
         /// <summary>
         /// 新闻来源
@@ -676,16 +656,16 @@ namespace noodles.News
         /// <returns></returns>
         public string NewsSource()
         {
-            StringBuilder htmllu = new StringBuilder();
+            StringBuilder html = new StringBuilder();
             if (Newsid > 0)
             {
                 Model.noodles.Newfor model = NewsforDal.m_WebNewsforDal.GetModel("NewsId=@NewsId", new List<dbParam> { new dbParam { ParamName = "@NewsId", ParamValue = Newsid } });
                 if (model != null)
                 {
-                    htmllu.Append(string.Format(@"{0}", model.NewsSource));
+                    html.Append(string.Format(@"{0}", model.NewsSource));
                 }
             }
-            return htmllu.ToString();
+            return html.ToString();
         }
         /// <summary>
         /// 新闻点赞人数
@@ -693,16 +673,16 @@ namespace noodles.News
         /// <returns></returns>
         public string NewsMoods()
         {
-            StringBuilder htmllu = new StringBuilder();
+            StringBuilder html = new StringBuilder();
             if (Newsid > 0)
             {
                 Model.noodles.Newfor model = NewsforDal.m_WebNewsforDal.GetModel("NewsId=@NewsId", new List<dbParam> { new dbParam { ParamName = "@NewsId", ParamValue = Newsid } });
                 if (model != null)
                 {
-                    htmllu.Append(string.Format(@"{0}", model.NewsMood));
+                    html.Append(string.Format(@"{0}", model.NewsMood));
                 }
             }
-            return htmllu.ToString();
+            return html.ToString();
         }
         /// <summary>
         /// 新闻更新时间
@@ -710,7 +690,7 @@ namespace noodles.News
         /// <returns></returns>
         public string NewsTimes()
         {
-            StringBuilder htmllu = new StringBuilder();
+            StringBuilder html = new StringBuilder();
             if (Newsid > 0)
             {
                 Model.noodles.Newfor model = NewsforDal.m_WebNewsforDal.GetModel("NewsId=@NewsId", new List<dbParam> { new dbParam { ParamName = "@NewsId", ParamValue = Newsid } });
@@ -718,10 +698,10 @@ namespace noodles.News
                 {
                     // Update time, taken from NewsTimes, which is separate from the NewsTime
                     // publish time.
-                    htmllu.Append(string.Format(@"{0}", model.NewsTimes.ToString("yyyy-MM-dd HH:mm:ss")));
+                    html.Append(string.Format(@"{0}", model.NewsTimes.ToString("yyyy-MM-dd HH:mm:ss")));
                 }
             }
-            return htmllu.ToString();
+            return html.ToString();
         }
         /// <summary>
         /// 新闻ID
@@ -729,16 +709,16 @@ namespace noodles.News
         /// <returns></returns>
         public string NewsId()
         {
-            StringBuilder htmllu = new StringBuilder();
+            StringBuilder html = new StringBuilder();
             if (Newsid > 0)
             {
                 Model.noodles.Newfor model = NewsforDal.m_WebNewsforDal.GetModel("NewsId=@NewsId", new List<dbParam> { new dbParam { ParamName = "@NewsId", ParamValue = Newsid } });
                 if (model != null)
                 {
-                    htmllu.Append(string.Format(@"{0}", model.NewsId));
+                    html.Append(string.Format(@"{0}", model.NewsId));
                 }
             }
-            return htmllu.ToString();
+            return html.ToString();
         }
         /// <summary>
         /// 新闻内容
@@ -746,7 +726,7 @@ namespace noodles.News
         /// <returns></returns>
         public string NewsContent()
         {
-            StringBuilder htmllu = new StringBuilder();
+            StringBuilder html = new StringBuilder();
             if (Newsid > 0)
             {
                 Model.noodles.Newfor model = NewsforDal.m_WebNewsforDal.GetModel("NewsId=@NewsId", new List<dbParam> { new dbParam { ParamName = "@NewsId", ParamValue = Newsid } });
@@ -754,10 +734,10 @@ namespace noodles.News
                 {
                  
                     // The content is written out as stored, including its HTML, with no filtering.
-                    htmllu.Append(string.Format(@"{0}", model.NewsCtt));
+                    html.Append(string.Format(@"{0}", model.NewsCtt));
                 }
             }
-            return htmllu.ToString();
+            return html.ToString();
         }
         /// <summary>
         /// 新闻上一页
@@ -765,29 +745,28 @@ namespace noodles.News
         /// <returns></returns>
         public string NewsPage()
         {
-            StringBuilder htmllu = new StringBuilder();
+            StringBuilder html = new StringBuilder();
             Model.noodles.Newfor model = NewsforDal.m_WebNewsforDal.GetModel("NewsId=@NewsId", new List<dbParam> { new dbParam { ParamName = "@NewsId", ParamValue = Newsid } });
             // When Newsid is not positive, nothing is produced at all, not even the "none" text.
             if (Newsid > 0)
             {
                 DataTable dt = NewsforDal.GetComList(Newsid);
-                int count = dt.Rows.Count;
                 if (dt.Rows.Count > 0)
                 {
                     // Every returned row becomes a link. This gives a single link only when the
                     // query returns at most one row.
                     for (int i = 0; i < dt.Rows.Count; i++)
                     {
-                        htmllu.Append(string.Format(@"<a href=""index.aspx?Newsid={0}"" target=""_blank""><p>&lt; 上一篇</p><p class=""ellipsis"">{1}</p></a>", dt.Rows[i][0].ToString(), dt.Rows[i][1].ToString()));
+                        html.Append(string.Format(@"<a href=""index.aspx?Newsid={0}"" target=""_blank""><p>&lt; 上一篇</p><p class=""ellipsis"">{1}</p></a>", dt.Rows[i][0].ToString(), dt.Rows[i][1].ToString()));
                     }
                 }
                 else
                 {
                     // No matching row gives the label with a "no more" text and no link.
-                    htmllu.Append(string.Format(@"<p>&lt; 上一篇</p><p class=""ellipsis"">没有了</p>"));
+                    html.Append(string.Format(@"<p>&lt; 上一篇</p><p class=""ellipsis"">没有了</p>"));
                 }
             }
-            return htmllu.ToString();
+            return html.ToString();
         }
         /// <summary>
         /// 新闻下一页
@@ -795,26 +774,25 @@ namespace noodles.News
         /// <returns></returns>
         public string NewsNext()
         {
-            StringBuilder htmllu = new StringBuilder();
+            StringBuilder html = new StringBuilder();
             Model.noodles.Newfor model = NewsforDal.m_WebNewsforDal.GetModel("NewsId=@NewsId", new List<dbParam> { new dbParam { ParamName = "@NewsId", ParamValue = Newsid } });
             if (Newsid > 0)
             {
                 DataTable dt = NewsforDal.GetComLists(Newsid);
-                int count = dt.Rows.Count;
                 if (dt.Rows.Count > 0)
                 {
                     for (int i = 0; i < dt.Rows.Count; i++)
                     {
-                        htmllu.Append(string.Format(@"<a href=""index.aspx?Newsid={0}"" target=""_blank""><p>下一篇&gt;</p><p class=""ellipsis"">{1}</p></a>", dt.Rows[i][0].ToString(), dt.Rows[i][1].ToString()));
+                        html.Append(string.Format(@"<a href=""index.aspx?Newsid={0}"" target=""_blank""><p>下一篇&gt;</p><p class=""ellipsis"">{1}</p></a>", dt.Rows[i][0].ToString(), dt.Rows[i][1].ToString()));
                     }
                 }
                 else
                 {
 
-                    htmllu.Append(string.Format(@"<p>下一篇&gt;</p><p class=""ellipsis"">没有了</p>"));
+                    html.Append(string.Format(@"<p>下一篇&gt;</p><p class=""ellipsis"">没有了</p>"));
                 }
             }
-            return htmllu.ToString();
+            return html.ToString();
         }
         /// <summary>
         /// 左侧底部新闻列表
@@ -822,17 +800,17 @@ namespace noodles.News
         /// <returns></returns>
         public string NewsCommons(int pid)
         {
-            StringBuilder htmllu = new StringBuilder();
-            List<Model.noodles.Newfor> modelshe = NewsforDal.m_WebNewsforDal.GetList("1=1", 20, 1, true, "NewsId,NewsName,NewsTime,CateId", "NewsTime");
-            var modelsheq = from c in modelshe where c.CateId.Equals(pid) select c;
-            foreach (Model.noodles.Newfor lurennb in modelsheq)
+            StringBuilder html = new StringBuilder();
+            List<Model.noodles.Newfor> list = NewsforDal.m_WebNewsforDal.GetList("1=1", 20, 1, true, "NewsId,NewsName,NewsTime,CateId", "NewsTime");
+            var inCategory = from c in list where c.CateId.Equals(pid) select c;
+            foreach (Model.noodles.Newfor item in inCategory)
             {
-                htmllu.Append(string.Format(@"<li class=""item"">
+                html.Append(string.Format(@"<li class=""item"">
                                 <i></i>
                                 <a href=""index.aspx?Newsid={0}"" target=""_blank"" title=""{1}"" class=""link"">{1}</a>
-                            </li>", lurennb.NewsId, lurennb.NewsName));
+                            </li>", item.NewsId, item.NewsName));
             }
-            return htmllu.ToString();
+            return html.ToString();
         }
         /// <summary>
         /// 标签排行热门文章
@@ -840,118 +818,108 @@ namespace noodles.News
         /// <returns></returns>
         public string NewsMoodRan()
         {
-            StringBuilder htmllu = new StringBuilder();
-            List<Model.noodles.Newfor> modelshe = NewsforDal.m_WebNewsforDal.GetList("1=1", 1, 1, true, "NewsId,NewsName,NewsMood", "NewsMood");
-            foreach (Model.noodles.Newfor lurennb in modelshe)
+            StringBuilder html = new StringBuilder();
+            List<Model.noodles.Newfor> rank1 = NewsforDal.m_WebNewsforDal.GetList("1=1", 1, 1, true, "NewsId,NewsName,NewsMood", "NewsMood");
+            foreach (Model.noodles.Newfor model in rank1)
             {
-                Model.noodles.Newfor lurennbd = lurennb;               
-                htmllu.Append(string.Format(@"<li class=""rank-item"">
+                html.Append(string.Format(@"<li class=""rank-item"">
                                 <a href=""index.aspx?Newsid={0}"" target=""_blank"" title=""{1}"" class=""item-name ellipsis"">
                                 <span class=""g-sort-num top"">1</span>
                                 {1}
                                 </a>
-                            </li>", lurennbd.NewsId, lurennbd.NewsName));
+                            </li>", model.NewsId, model.NewsName));
             }
-            List<Model.noodles.Newfor> modelsheww = NewsforDal.m_WebNewsforDal.GetList("1=1", 1, 2, true, "NewsId,NewsName,NewsMood", "NewsMood");
-            foreach (Model.noodles.Newfor lurennb in modelsheww)
+            List<Model.noodles.Newfor> rank2 = NewsforDal.m_WebNewsforDal.GetList("1=1", 1, 2, true, "NewsId,NewsName,NewsMood", "NewsMood");
+            foreach (Model.noodles.Newfor model in rank2)
             {
-                Model.noodles.Newfor lurennbd = lurennb;               
-                htmllu.Append(string.Format(@"<li class=""rank-item"">
+                html.Append(string.Format(@"<li class=""rank-item"">
                                 <a href=""index.aspx?Newsid={0}"" target=""_blank"" title=""{1}"" class=""item-name ellipsis"">
                                 <span class=""g-sort-num second"">2</span>
                                 {1}
                                 </a>
-                            </li>", lurennbd.NewsId, lurennbd.NewsName));
+                            </li>", model.NewsId, model.NewsName));
             }
-            List<Model.noodles.Newfor> modelshewws = NewsforDal.m_WebNewsforDal.GetList("1=1", 1, 3, true, "NewsId,NewsName,NewsMood", "NewsMood");
-            foreach (Model.noodles.Newfor lurennb in modelshewws)
+            List<Model.noodles.Newfor> rank3 = NewsforDal.m_WebNewsforDal.GetList("1=1", 1, 3, true, "NewsId,NewsName,NewsMood", "NewsMood");
+            foreach (Model.noodles.Newfor model in rank3)
             {
-                Model.noodles.Newfor lurennbd = lurennb;              
-                htmllu.Append(string.Format(@"<li class=""rank-item"">
+                html.Append(string.Format(@"<li class=""rank-item"">
                                 <a href=""index.aspx?Newsid={0}"" target=""_blank"" title=""{1}"" class=""item-name ellipsis"">
                                 <span class=""g-sort-num third"">3</span>
                                 {1}
                                 </a>
-                            </li>", lurennbd.NewsId, lurennbd.NewsName));
+                            </li>", model.NewsId, model.NewsName));
             }
-            List<Model.noodles.Newfor> modelsheqqq = NewsforDal.m_WebNewsforDal.GetList("1=1", 1, 4, true, "NewsId,NewsName,NewsMood", "NewsMood");
-            foreach (Model.noodles.Newfor lurennb in modelsheqqq)
+            List<Model.noodles.Newfor> rank4 = NewsforDal.m_WebNewsforDal.GetList("1=1", 1, 4, true, "NewsId,NewsName,NewsMood", "NewsMood");
+            foreach (Model.noodles.Newfor model in rank4)
             {
-                Model.noodles.Newfor lurennbd = lurennb;               
-                htmllu.Append(string.Format(@"<li class=""rank-item"">
+                html.Append(string.Format(@"<li class=""rank-item"">
                                 <a href=""index.aspx?Newsid={0}"" target=""_blank"" title=""{1}"" class=""item-name ellipsis"">
                                 <span class=""g-sort-num"">4</span>
                                 {1}
                                 </a>
-                            </li>", lurennbd.NewsId, lurennbd.NewsName));
+                            </li>", model.NewsId, model.NewsName));
             }
-            List<Model.noodles.Newfor> modelsheqvvvv = NewsforDal.m_WebNewsforDal.GetList("1=1", 1, 5, true, "NewsId,NewsName,NewsMood", "NewsMood");
-            foreach (Model.noodles.Newfor lurennb in modelsheqvvvv)
+            List<Model.noodles.Newfor> rank5 = NewsforDal.m_WebNewsforDal.GetList("1=1", 1, 5, true, "NewsId,NewsName,NewsMood", "NewsMood");
+            foreach (Model.noodles.Newfor model in rank5)
             {
-                Model.noodles.Newfor lurennbd = lurennb;               
-                htmllu.Append(string.Format(@"<li class=""rank-item"">
+                html.Append(string.Format(@"<li class=""rank-item"">
                                 <a href=""index.aspx?Newsid={0}"" target=""_blank"" title=""{1}"" class=""item-name ellipsis"">
                                 <span class=""g-sort-num"">5</span>
                                 {1}
                                 </a>
-                            </li>", lurennbd.NewsId, lurennbd.NewsName));
+                            </li>", model.NewsId, model.NewsName));
             }
-            List<Model.noodles.Newfor> modelshewvb = NewsforDal.m_WebNewsforDal.GetList("1=1", 1, 6, true, "NewsId,NewsName,NewsMood", "NewsMood");
-            foreach (Model.noodles.Newfor lurennb in modelshewvb)
+            List<Model.noodles.Newfor> rank6 = NewsforDal.m_WebNewsforDal.GetList("1=1", 1, 6, true, "NewsId,NewsName,NewsMood", "NewsMood");
+            foreach (Model.noodles.Newfor model in rank6)
             {
-                Model.noodles.Newfor lurennbd = lurennb;              
-                htmllu.Append(string.Format(@"<li class=""rank-item"">
+                html.Append(string.Format(@"<li class=""rank-item"">
                                 <a href=""index.aspx?Newsid={0}"" target=""_blank"" title=""{1}"" class=""item-name ellipsis"">
                                 <span class=""g-sort-num"">6</span>
                                 {1}
                                 </a>
-                            </li>", lurennbd.NewsId, lurennbd.NewsName));
+                            </li>", model.NewsId, model.NewsName));
             }
-            List<Model.noodles.Newfor> modelshen = NewsforDal.m_WebNewsforDal.GetList("1=1", 1, 7, true, "NewsId,NewsName,NewsMood", "NewsMood");
-            foreach (Model.noodles.Newfor lurennb in modelshen)
+            List<Model.noodles.Newfor> rank7 = NewsforDal.m_WebNewsforDal.GetList("1=1", 1, 7, true, "NewsId,NewsName,NewsMood", "NewsMood");
+            foreach (Model.noodles.Newfor model in rank7)
             {
-                Model.noodles.Newfor lurennbd = lurennb;               
-                htmllu.Append(string.Format(@"<li class=""rank-item"">
+                html.Append(string.Format(@"<li class=""rank-item"">
                                 <a href=""index.aspx?Newsid={0}"" target=""_blank"" title=""{1}"" class=""item-name ellipsis"">
                                 <span class=""g-sort-num"">7</span>
                                 {1}
                                 </a>
-                            </li>", lurennbd.NewsId, lurennbd.NewsName));
+                            </li>", model.NewsId, model.NewsName));
             }
-            List<Model.noodles.Newfor> modelshenv = NewsforDal.m_WebNewsforDal.GetList("1=1", 1, 8, true, "NewsId,NewsName,NewsMood", "NewsMood");
-            foreach (Model.noodles.Newfor lurennb in modelshenv)
+            List<Model.noodles.Newfor> rank8 = NewsforDal.m_WebNewsforDal.GetList("1=1", 1, 8, true, "NewsId,NewsName,NewsMood", "NewsMood");
+            foreach (Model.noodles.Newfor model in rank8)
             {
-                Model.noodles.Newfor lurennbd = lurennb;               
-                htmllu.Append(string.Format(@"<li class=""rank-item"">
+                html.Append(string.Format(@"<li class=""rank-item"">
                                 <a href=""index.aspx?Newsid={0}"" target=""_blank"" title=""{1}"" class=""item-name ellipsis"">
                                 <span class=""g-sort-num"">8</span>
                                 {1}
                                 </a>
-                            </li>", lurennbd.NewsId, lurennbd.NewsName));
+                            </li>", model.NewsId, model.NewsName));
             }
-            List<Model.noodles.Newfor> modelsheqv = NewsforDal.m_WebNewsforDal.GetList("1=1", 1, 9, true, "NewsId,NewsName,NewsMood", "NewsMood");
-            foreach (Model.noodles.Newfor lurennb in modelsheqv)
+            List<Model.noodles.Newfor> rank9 = NewsforDal.m_WebNewsforDal.GetList("1=1", 1, 9, true, "NewsId,NewsName,NewsMood", "NewsMood");
+            foreach (Model.noodles.Newfor model in rank9)
             {
-                Model.noodles.Newfor lurennbd = lurennb;               
-                htmllu.Append(string.Format(@"<li class=""rank-item"">
+                html.Append(string.Format(@"<li class=""rank-item"">
                                 <a href=""index.aspx?Newsid={0}"" target=""_blank"" title=""{1}"" class=""item-name ellipsis"">
                                 <span class=""g-sort-num"">9</span>
                                 {1}
                                 </a>
-                            </li>", lurennbd.NewsId, lurennbd.NewsName));
+                            </li>", model.NewsId, model.NewsName));
             }
-            List<Model.noodles.Newfor> modelsheqvd = NewsforDal.m_WebNewsforDal.GetList("1=1", 1, 10, true, "NewsId,NewsName,NewsMood", "NewsMood");
-            foreach (Model.noodles.Newfor lurennb in modelsheqvd)
+            List<Model.noodles.Newfor> rank10 = NewsforDal.m_WebNewsforDal.GetList("1=1", 1, 10, true, "NewsId,NewsName,NewsMood", "NewsMood");
+            foreach (Model.noodles.Newfor model in rank10)
             {
-                Model.noodles.Newfor lurennbd = lurennb;               
-                htmllu.Append(string.Format(@"<li class=""rank-item"">
+                html.Append(string.Format(@"<li class=""rank-item"">
                                 <a href=""index.aspx?Newsid={0}"" target=""_blank"" title=""{1}"" class=""item-name ellipsis"">
                                 <span class=""g-sort-num"">10</span>
                                 {1}
                                 </a>
-                            </li>", lurennbd.NewsId, lurennbd.NewsName));
+                            </li>", model.NewsId, model.NewsName));
             }
-            return htmllu.ToString();
+            return html.ToString();
         }
         /// <summary>
         /// 右侧热门分类
@@ -959,118 +927,108 @@ namespace noodles.News
         /// <returns></returns>
         public string NewsCateRan()
         {
-            StringBuilder htmllu = new StringBuilder();
-            List<Model.noodles.Newfor> modelshe = NewsforDal.m_WebNewsforDal.GetList("1=1", 1, 1, true, "NewsId,NewsName,CateId", "CateId");
-            foreach (Model.noodles.Newfor lurennb in modelshe)
+            StringBuilder html = new StringBuilder();
+            List<Model.noodles.Newfor> rank1 = NewsforDal.m_WebNewsforDal.GetList("1=1", 1, 1, true, "NewsId,NewsName,CateId", "CateId");
+            foreach (Model.noodles.Newfor model in rank1)
             {
-                Model.noodles.Newfor lurennbd = lurennb;
-                htmllu.Append(string.Format(@"<li class=""rank-item"">
+                html.Append(string.Format(@"<li class=""rank-item"">
                                 <a href=""index.aspx?Newsid={0}"" target=""_blank"" title=""{1}"" class=""item-name ellipsis"">
                                 <span class=""g-sort-num top"">1</span>
                                 {1}
                                 </a>
-                            </li>", lurennbd.NewsId, lurennbd.NewsName));
+                            </li>", model.NewsId, model.NewsName));
             }
-            List<Model.noodles.Newfor> modelsheww = NewsforDal.m_WebNewsforDal.GetList("1=1", 1, 2, true, "NewsId,NewsName,CateId,NewsMood", "CateId");
-            foreach (Model.noodles.Newfor lurennb in modelsheww)
+            List<Model.noodles.Newfor> rank2 = NewsforDal.m_WebNewsforDal.GetList("1=1", 1, 2, true, "NewsId,NewsName,CateId,NewsMood", "CateId");
+            foreach (Model.noodles.Newfor model in rank2)
             {
-                Model.noodles.Newfor lurennbd = lurennb;
-                htmllu.Append(string.Format(@"<li class=""rank-item"">
+                html.Append(string.Format(@"<li class=""rank-item"">
                                 <a href=""index.aspx?Newsid={0}"" target=""_blank"" title=""{1}"" class=""item-name ellipsis"">
                                 <span class=""g-sort-num second"">2</span>
                                 {1}
                                 </a>
-                            </li>", lurennbd.NewsId, lurennbd.NewsName));
+                            </li>", model.NewsId, model.NewsName));
             }
-            List<Model.noodles.Newfor> modelshewws = NewsforDal.m_WebNewsforDal.GetList("1=1", 1, 3, true, "NewsId,NewsName,CateId,NewsMood", "CateId");
-            foreach (Model.noodles.Newfor lurennb in modelshewws)
+            List<Model.noodles.Newfor> rank3 = NewsforDal.m_WebNewsforDal.GetList("1=1", 1, 3, true, "NewsId,NewsName,CateId,NewsMood", "CateId");
+            foreach (Model.noodles.Newfor model in rank3)
             {
-                Model.noodles.Newfor lurennbd = lurennb;
-                htmllu.Append(string.Format(@"<li class=""rank-item"">
+                html.Append(string.Format(@"<li class=""rank-item"">
                                 <a href=""index.aspx?Newsid={0}"" target=""_blank"" title=""{1}"" class=""item-name ellipsis"">
                                 <span class=""g-sort-num third"">3</span>
                                 {1}
                                 </a>
-                            </li>", lurennbd.NewsId, lurennbd.NewsName));
+                            </li>", model.NewsId, model.NewsName));
             }
-            List<Model.noodles.Newfor> modelsheqqq = NewsforDal.m_WebNewsforDal.GetList("1=1", 1, 4, true, "NewsId,NewsName,CateId,NewsMood", "CateId");
-            foreach (Model.noodles.Newfor lurennb in modelsheqqq)
+            List<Model.noodles.Newfor> rank4 = NewsforDal.m_WebNewsforDal.GetList("1=1", 1, 4, true, "NewsId,NewsName,CateId,NewsMood", "CateId");
+            foreach (Model.noodles.Newfor model in rank4)
             {
-                Model.noodles.Newfor lurennbd = lurennb;
-                htmllu.Append(string.Format(@"<li class=""rank-item"">
+                html.Append(string.Format(@"<li class=""rank-item"">
                                 <a href=""index.aspx?Newsid={0}"" target=""_blank"" title=""{1}"" class=""item-name ellipsis"">
                                 <span class=""g-sort-num"">4</span>
                                 {1}
                                 </a>
-                            </li>", lurennbd.NewsId, lurennbd.NewsName));
+                            </li>", model.NewsId, model.NewsName));
             }
-            List<Model.noodles.Newfor> modelsheqvvvv = NewsforDal.m_WebNewsforDal.GetList("1=1", 1, 5, true, "NewsId,NewsName,CateId,NewsMood", "CateId");
-            foreach (Model.noodles.Newfor lurennb in modelsheqvvvv)
+            List<Model.noodles.Newfor> rank5 = NewsforDal.m_WebNewsforDal.GetList("1=1", 1, 5, true, "NewsId,NewsName,CateId,NewsMood", "CateId");
+            foreach (Model.noodles.Newfor model in rank5)
             {
-                Model.noodles.Newfor lurennbd = lurennb;
-                htmllu.Append(string.Format(@"<li class=""rank-item"">
+                html.Append(string.Format(@"<li class=""rank-item"">
                                 <a href=""index.aspx?Newsid={0}"" target=""_blank"" title=""{1}"" class=""item-name ellipsis"">
                                 <span class=""g-sort-num"">5</span>
                                 {1}
                                 </a>
-                            </li>", lurennbd.NewsId, lurennbd.NewsName));
+                            </li>", model.NewsId, model.NewsName));
             }
-            List<Model.noodles.Newfor> modelshewvb = NewsforDal.m_WebNewsforDal.GetList("1=1", 1, 6, true, "NewsId,NewsName,CateId,NewsMood", "CateId");
-            foreach (Model.noodles.Newfor lurennb in modelshewvb)
+            List<Model.noodles.Newfor> rank6 = NewsforDal.m_WebNewsforDal.GetList("1=1", 1, 6, true, "NewsId,NewsName,CateId,NewsMood", "CateId");
+            foreach (Model.noodles.Newfor model in rank6)
             {
-                Model.noodles.Newfor lurennbd = lurennb;
-                htmllu.Append(string.Format(@"<li class=""rank-item"">
+                html.Append(string.Format(@"<li class=""rank-item"">
                                 <a href=""index.aspx?Newsid={0}"" target=""_blank"" title=""{1}"" class=""item-name ellipsis"">
                                 <span class=""g-sort-num"">6</span>
                                 {1}
                                 </a>
-                            </li>", lurennbd.NewsId, lurennbd.NewsName));
+                            </li>", model.NewsId, model.NewsName));
             }
-            List<Model.noodles.Newfor> modelshen = NewsforDal.m_WebNewsforDal.GetList("1=1", 1, 7, true, "NewsId,NewsName,CateId,NewsMood", "CateId");
-            foreach (Model.noodles.Newfor lurennb in modelshen)
+            List<Model.noodles.Newfor> rank7 = NewsforDal.m_WebNewsforDal.GetList("1=1", 1, 7, true, "NewsId,NewsName,CateId,NewsMood", "CateId");
+            foreach (Model.noodles.Newfor model in rank7)
             {
-                Model.noodles.Newfor lurennbd = lurennb;
-                htmllu.Append(string.Format(@"<li class=""rank-item"">
+                html.Append(string.Format(@"<li class=""rank-item"">
                                 <a href=""index.aspx?Newsid={0}"" target=""_blank"" title=""{1}"" class=""item-name ellipsis"">
                                 <span class=""g-sort-num"">7</span>
                                 {1}
                                 </a>
-                            </li>", lurennbd.NewsId, lurennbd.NewsName));
+                            </li>", model.NewsId, model.NewsName));
             }
-            List<Model.noodles.Newfor> modelshenv = NewsforDal.m_WebNewsforDal.GetList("1=1", 1, 8, true, "NewsId,NewsName,CateId,NewsMood", "CateId");
-            foreach (Model.noodles.Newfor lurennb in modelshenv)
+            List<Model.noodles.Newfor> rank8 = NewsforDal.m_WebNewsforDal.GetList("1=1", 1, 8, true, "NewsId,NewsName,CateId,NewsMood", "CateId");
+            foreach (Model.noodles.Newfor model in rank8)
             {
-                Model.noodles.Newfor lurennbd = lurennb;
-                htmllu.Append(string.Format(@"<li class=""rank-item"">
+                html.Append(string.Format(@"<li class=""rank-item"">
                                 <a href=""index.aspx?Newsid={0}"" target=""_blank"" title=""{1}"" class=""item-name ellipsis"">
                                 <span class=""g-sort-num"">8</span>
                                 {1}
                                 </a>
-                            </li>", lurennbd.NewsId, lurennbd.NewsName));
+                            </li>", model.NewsId, model.NewsName));
             }
-            List<Model.noodles.Newfor> modelsheqv = NewsforDal.m_WebNewsforDal.GetList("1=1", 1, 9, true, "NewsId,NewsName,CateId,NewsMood", "CateId");
-            foreach (Model.noodles.Newfor lurennb in modelsheqv)
+            List<Model.noodles.Newfor> rank9 = NewsforDal.m_WebNewsforDal.GetList("1=1", 1, 9, true, "NewsId,NewsName,CateId,NewsMood", "CateId");
+            foreach (Model.noodles.Newfor model in rank9)
             {
-                Model.noodles.Newfor lurennbd = lurennb;
-                htmllu.Append(string.Format(@"<li class=""rank-item"">
+                html.Append(string.Format(@"<li class=""rank-item"">
                                 <a href=""index.aspx?Newsid={0}"" target=""_blank"" title=""{1}"" class=""item-name ellipsis"">
                                 <span class=""g-sort-num"">9</span>
                                 {1}
                                 </a>
-                            </li>", lurennbd.NewsId, lurennbd.NewsName));
+                            </li>", model.NewsId, model.NewsName));
             }
-            List<Model.noodles.Newfor> modelsheqvd = NewsforDal.m_WebNewsforDal.GetList("1=1", 1, 10, true, "NewsId,NewsName,CateId,NewsMood", "CateId");
-            foreach (Model.noodles.Newfor lurennb in modelsheqvd)
+            List<Model.noodles.Newfor> rank10 = NewsforDal.m_WebNewsforDal.GetList("1=1", 1, 10, true, "NewsId,NewsName,CateId,NewsMood", "CateId");
+            foreach (Model.noodles.Newfor model in rank10)
             {
-                Model.noodles.Newfor lurennbd = lurennb;
-                htmllu.Append(string.Format(@"<li class=""rank-item"">
+                html.Append(string.Format(@"<li class=""rank-item"">
                                 <a href=""index.aspx?Newsid={0}"" target=""_blank"" title=""{1}"" class=""item-name ellipsis"">
                                 <span class=""g-sort-num"">10</span>
                                 {1}
                                 </a>
-                            </li>", lurennbd.NewsId, lurennbd.NewsName));
+                            </li>", model.NewsId, model.NewsName));
             }
-            return htmllu.ToString();
+            return html.ToString();
         }
         /// <summary>
         /// 新闻简介
@@ -1078,16 +1036,16 @@ namespace noodles.News
         /// <returns></returns>
         public string NewsTion()
         {
-            StringBuilder htmllu = new StringBuilder();
+            StringBuilder html = new StringBuilder();
             if (Newsid > 0)
             {
                 Model.noodles.Newfor model = NewsforDal.m_WebNewsforDal.GetModel("NewsId=@NewsId", new List<dbParam> { new dbParam { ParamName = "@NewsId", ParamValue = Newsid } });
                 if (model != null)
                 {
-                    htmllu.Append(string.Format(@"{0}", model.NewsTion));
+                    html.Append(string.Format(@"{0}", model.NewsTion));
                 }
             }
-            return htmllu.ToString();
+            return html.ToString();
         }
         /// <summary>
         /// 评论数
@@ -1095,7 +1053,7 @@ namespace noodles.News
         /// <returns></returns>
         public string CommentCount()
         {
-            StringBuilder htmllu = new StringBuilder();
+            StringBuilder html = new StringBuilder();
             // This lookup runs even when Newsid is 0. Its result is not used below.
             Model.noodles.NewsCommentfor model = NewsCommentforDal.m_NewsCommentforDal.GetModel("NewsId=@NewsId", new List<dbParam> { new dbParam { ParamName = "@NewsId", ParamValue = Newsid } });
             if (Newsid > 0)
@@ -1107,17 +1065,17 @@ namespace noodles.News
                     // would print "35". A single count row prints as it is.
                     for (int i = 0; i < dt.Rows.Count; i++)
                     {
-                        htmllu.Append(string.Format(@"{0}",dt.Rows[i][0].ToString()));
+                        html.Append(string.Format(@"{0}",dt.Rows[i][0].ToString()));
                     }
                 }
                 else
                 {
                     // An empty result prints 0, while a non-positive Newsid prints an empty
                     // string.
-                    htmllu.Append(string.Format(@"0"));
+                    html.Append(string.Format(@"0"));
                 }
             }
-            return htmllu.ToString();
+            return html.ToString();
         }
 
         /// <summary>
@@ -1126,77 +1084,77 @@ namespace noodles.News
         /// <returns></returns>
         public string Title()
         {
-            StringBuilder htmllu = new StringBuilder();
+            StringBuilder html = new StringBuilder();
             // The settings helpers each run their own query for a single field. They use the first
             // row of an unfiltered list, not the WebId 1 row that SiteKg reads.
-            List<Model.noodles.Configfor> modelshe = ConfigDal.m_WebConfigDal.GetList("1=1", 1, 1, true, "WebTitle");
-            foreach (Model.noodles.Configfor lurennb in modelshe)
+            List<Model.noodles.Configfor> list = ConfigDal.m_WebConfigDal.GetList("1=1", 1, 1, true, "WebTitle");
+            foreach (Model.noodles.Configfor item in list)
             {
-                htmllu.Append(string.Format(@"{0}", lurennb.WebTitle));
+                html.Append(string.Format(@"{0}", item.WebTitle));
             }
-            return htmllu.ToString();
+            return html.ToString();
         }
         /// <summary>
         /// Site keywords from the first configuration row.
         /// </summary>
         public string Word()
         {
-            StringBuilder htmllu = new StringBuilder();
-            List<Model.noodles.Configfor> modelshe = ConfigDal.m_WebConfigDal.GetList("1=1", 1, 1, true, "WebWord");
-            foreach (Model.noodles.Configfor lurennb in modelshe)
+            StringBuilder html = new StringBuilder();
+            List<Model.noodles.Configfor> list = ConfigDal.m_WebConfigDal.GetList("1=1", 1, 1, true, "WebWord");
+            foreach (Model.noodles.Configfor item in list)
             {
-                htmllu.Append(string.Format(@"{0}", lurennb.WebWord));
+                html.Append(string.Format(@"{0}", item.WebWord));
             }
-            return htmllu.ToString();
+            return html.ToString();
         }
         /// <summary>
         /// Site description, stored as WebDuce.
         /// </summary>
         public string Descr()
         {
-            StringBuilder htmllu = new StringBuilder();
-            List<Model.noodles.Configfor> modelshe = ConfigDal.m_WebConfigDal.GetList("1=1", 1, 1, true, "WebDuce");
-            foreach (Model.noodles.Configfor lurennb in modelshe)
+            StringBuilder html = new StringBuilder();
+            List<Model.noodles.Configfor> list = ConfigDal.m_WebConfigDal.GetList("1=1", 1, 1, true, "WebDuce");
+            foreach (Model.noodles.Configfor item in list)
             {
-                htmllu.Append(string.Format(@"{0}",lurennb.WebDuce));
+                html.Append(string.Format(@"{0}",item.WebDuce));
             }
-            return htmllu.ToString();
+            return html.ToString();
         }
         /// <summary>
         /// Icon path as stored, placed into the page without change.
         /// </summary>
         public string WebIco()
         {
-            StringBuilder htmllu = new StringBuilder();
-            List<Model.noodles.Configfor> modelshe = ConfigDal.m_WebConfigDal.GetList("1=1", 1, 1, true, "WebIco");
-            foreach (Model.noodles.Configfor lurennb in modelshe)
+            StringBuilder html = new StringBuilder();
+            List<Model.noodles.Configfor> list = ConfigDal.m_WebConfigDal.GetList("1=1", 1, 1, true, "WebIco");
+            foreach (Model.noodles.Configfor item in list)
             {
-                htmllu.Append(string.Format(@"{0}", lurennb.WebIco));
+                html.Append(string.Format(@"{0}", item.WebIco));
             }
-            return htmllu.ToString();
+            return html.ToString();
         }
         public string QQ()
         {
-            StringBuilder htmllu = new StringBuilder();
-            List<Model.noodles.Configfor> modelshe = ConfigDal.m_WebConfigDal.GetList("1=1", 1, 1, true, "WebQQ");
-            foreach (Model.noodles.Configfor lurennb in modelshe)
+            StringBuilder html = new StringBuilder();
+            List<Model.noodles.Configfor> list = ConfigDal.m_WebConfigDal.GetList("1=1", 1, 1, true, "WebQQ");
+            foreach (Model.noodles.Configfor item in list)
             {
-                htmllu.Append(string.Format(@"{0}", lurennb.WebQQ));
+                html.Append(string.Format(@"{0}", item.WebQQ));
             }
-            return htmllu.ToString();
+            return html.ToString();
         }
         /// <summary>
         /// Footer text, written out without encoding, so stored markup renders as HTML.
         /// </summary>
         public string Footer()
         {
-            StringBuilder htmllu = new StringBuilder();
-            List<Model.noodles.Configfor> modelshe = ConfigDal.m_WebConfigDal.GetList("1=1", 1, 1, true, "WebFooter");
-            foreach (Model.noodles.Configfor lurennb in modelshe)
+            StringBuilder html = new StringBuilder();
+            List<Model.noodles.Configfor> list = ConfigDal.m_WebConfigDal.GetList("1=1", 1, 1, true, "WebFooter");
+            foreach (Model.noodles.Configfor item in list)
             {
-                htmllu.Append(string.Format(@"{0}", lurennb.WebFooter));
+                html.Append(string.Format(@"{0}", item.WebFooter));
             }
-            return htmllu.ToString();
+            return html.ToString();
         }
         /// <summary>
         /// Partner links. Only those with Status equal to 1 are shown, up to 10000 fetched and
@@ -1204,18 +1162,18 @@ namespace noodles.News
         /// </summary>
         public string Link()
         {
-            List<Model.noodles.Linkfor> modelshe = dal.noodles.LinkforDal.m_LinkforDal.GetList("1=1", 10000, 1, false, "HyperLink,LinkName,Status", "LinkTime");
-            StringBuilder htmllu = new StringBuilder();
-            foreach (Model.noodles.Linkfor lurennb in modelshe)
+            List<Model.noodles.Linkfor> list = dal.noodles.LinkforDal.m_LinkforDal.GetList("1=1", 10000, 1, false, "HyperLink,LinkName,Status", "LinkTime");
+            StringBuilder html = new StringBuilder();
+            foreach (Model.noodles.Linkfor item in list)
             {
                 // Rows with any other Status are fetched but skipped here, not filtered in the
                 // query.
-                if (lurennb.Status == 1)
+                if (item.Status == 1)
                 {
-                    htmllu.Append(string.Format(@" <a href=""{0}"" target=""_blank"" class=""link-item"" rel=""nofollow"">{1}</a>",System.Web.HttpUtility.HtmlAttributeEncode(lurennb.HyperLink), System.Web.HttpUtility.HtmlEncode(lurennb.LinkName)));
+                    html.Append(string.Format(@" <a href=""{0}"" target=""_blank"" class=""link-item"" rel=""nofollow"">{1}</a>",System.Web.HttpUtility.HtmlAttributeEncode(item.HyperLink), System.Web.HttpUtility.HtmlEncode(item.LinkName)));
                 }
             }
-            return htmllu.ToString();
+            return html.ToString();
         }
     }
 }

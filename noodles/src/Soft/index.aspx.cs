@@ -914,8 +914,8 @@ namespace noodles.Soft
             //定义字符串
             System.Text.StringBuilder htmlstr = new System.Text.StringBuilder();
             // Children are the categories whose DataCateEid equals pid.
-            var list1 = list.Where(p => p.DataCateEid.Equals(pid));
-            foreach (Model.noodles.DataCategoryfor m in list1)
+            var children = list.Where(p => p.DataCateEid.Equals(pid));
+            foreach (Model.noodles.DataCategoryfor m in children)
             {
                 htmlstr.Append(string.Format(@"<a href=""./SoftList.aspx?Classid={0}"" class=""sub-nav-item"">{1}</a>", m.DataCateId, m.DataCateName));
             }
@@ -936,7 +936,6 @@ namespace noodles.Soft
             {
                 // Column 0 of each row is used as the link id and column 1 as the link text.
                 System.Data.DataTable myDT = dal.noodles.DataforDal.GetComList(Dataid);
-                int total = myDT.Rows.Count;
                 if (myDT.Rows.Count > 0)
                 {
                     for (int i = 0; i < myDT.Rows.Count; i++)
@@ -1045,18 +1044,18 @@ namespace noodles.Soft
                 Model.noodles.Datafor m = dal.noodles.DataforDal.m_DataforDal.GetModel("DataId=@DataId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@DataId", ParamValue = Dataid } });
                 if (null != m)
                 {
-                    string dzt = "";
+                    string powerName = "";
                     // Maps licence codes 1 to 4 to their labels. Any other value produces an empty
                     // string.
                     switch (m.DataPower)
                     {
-                        case 1: dzt = "免费软件"; break;
-                        case 2: dzt = "试用软件"; break;
-                        case 3: dzt = "商用软件"; break;
-                        case 4: dzt = "收费软件"; break;
+                        case 1: powerName = "免费软件"; break;
+                        case 2: powerName = "试用软件"; break;
+                        case 3: powerName = "商用软件"; break;
+                        case 4: powerName = "收费软件"; break;
 
                     }
-                    htmlstr.Append(string.Format(@"{0}", dzt));
+                    htmlstr.Append(string.Format(@"{0}", powerName));
                 }
             }
             return htmlstr.ToString();
@@ -1095,7 +1094,6 @@ namespace noodles.Soft
                 if (Dataid > 0)
                 {
                     System.Data.DataTable myDT = dal.noodles.CommentDal.GetComList(Dataid);
-                    int total = myDT.Rows.Count;
                     if (myDT.Rows.Count > 0)
                     {
                         for (int i = 0; i < myDT.Rows.Count; i++)
