@@ -58,11 +58,11 @@ namespace noodles.admin
                 // The query is parameterised through @CateId, so the id never enters the SQL text.
                 // Each of the three helpers repeats this lookup, so one render costs three
                 // queries.
-                NewCategoryfor Main = dal.noodles.NewCategoryforDal.m_WebNewCategoryforDal
+                NewCategoryfor category = dal.noodles.NewCategoryforDal.m_WebNewCategoryforDal
                  .GetModel("CateId=@CateId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@CateId", ParamValue = Cateid } });
-                if (Main != null)
+                if (category != null)
                 {
-                    strhtml.Append(string.Format("{0}", Main.CateId.ToString()));
+                    strhtml.Append(string.Format("{0}", category.CateId.ToString()));
                 }
 
             }
@@ -77,11 +77,11 @@ namespace noodles.admin
             StringBuilder strhtml = new StringBuilder();
             if (Cateid > 0)
             {
-                NewCategoryfor Main = dal.noodles.NewCategoryforDal.m_WebNewCategoryforDal
+                NewCategoryfor category = dal.noodles.NewCategoryforDal.m_WebNewCategoryforDal
                  .GetModel("CateId=@CateId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@CateId", ParamValue = Cateid } });
-                if (Main != null)
+                if (category != null)
                 {
-                    strhtml.Append(string.Format("{0}", Main.CateName.ToString()));
+                    strhtml.Append(string.Format("{0}", category.CateName.ToString()));
                 }
             }
             return strhtml.ToString();
@@ -95,11 +95,11 @@ namespace noodles.admin
             StringBuilder strhtml = new StringBuilder();
             if (Cateid > 0)
             {
-                NewCategoryfor Main = dal.noodles.NewCategoryforDal.m_WebNewCategoryforDal
+                NewCategoryfor category = dal.noodles.NewCategoryforDal.m_WebNewCategoryforDal
                  .GetModel("CateId=@CateId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@CateId", ParamValue = Cateid } });
-                if (Main != null)
+                if (category != null)
                 {
-                    strhtml.Append(string.Format("{0}", Main.CateNotes.ToString()));
+                    strhtml.Append(string.Format("{0}", category.CateNotes.ToString()));
                 }
             }
             return strhtml.ToString();

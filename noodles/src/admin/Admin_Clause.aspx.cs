@@ -60,12 +60,12 @@ namespace noodles.admin
                 {
                     // A missing row stands as an empty clause (id 0), which matches no branch, so
                     // no tabs are shown.
-                    Clausefor Main = dal.noodles.ClauseforDal.m_ClauseforDal.GetModel("ClauseId=@ClauseId",
+                    Clausefor clause = dal.noodles.ClauseforDal.m_ClauseforDal.GetModel("ClauseId=@ClauseId",
                         new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@ClauseId", ParamValue = Clauseid } }) ?? new Clausefor();
                     // Each branch writes the full list in the same order, from 1 to 11, and
                     // differs only in where class "a1" sits. Adding a clause means adding a link
                     // to every branch and a new branch.
-                    if (Main.ClauseId == 1)
+                    if (clause.ClauseId == 1)
                     {
                         strhtml.Append(string.Format("<a href=\"./Admin_Clause.aspx?Clausesid=1\"  id=\"rtit1\" class=\"a1\">注册协议</a>"));
                         strhtml.Append(string.Format("<a href=\"./Admin_Clause.aspx?Clausesid=2\"  id=\"rtit2\">关于我们</a>"));
@@ -81,7 +81,7 @@ namespace noodles.admin
                     }
                     // The if blocks are independent rather than else-if. Because ClauseId holds
                     // one value, at most one block appends.
-                    if (Main.ClauseId == 2)
+                    if (clause.ClauseId == 2)
                     {
                         strhtml.Append(string.Format("<a href=\"./Admin_Clause.aspx?Clausesid=1\"  id=\"rtit1\">注册协议</a>"));
                         strhtml.Append(string.Format("<a href=\"./Admin_Clause.aspx?Clausesid=2\"  id=\"rtit2\" class=\"a1\">关于我们</a>"));
@@ -95,7 +95,7 @@ namespace noodles.admin
                         strhtml.Append(string.Format("<a href=\"./Admin_Clause.aspx?Clausesid=10\"  id=\"rtit10\">审核规范</a>"));
                         strhtml.Append(string.Format("<a href=\"./Admin_Clause.aspx?Clausesid=11\"  id=\"rtit11\">技术支持</a>"));
                     }
-                    if (Main.ClauseId == 3)
+                    if (clause.ClauseId == 3)
                     {
                         strhtml.Append(string.Format("<a href=\"./Admin_Clause.aspx?Clausesid=1\"  id=\"rtit1\">注册协议</a>"));
                         strhtml.Append(string.Format("<a href=\"./Admin_Clause.aspx?Clausesid=2\"  id=\"rtit2\">关于我们</a>"));
@@ -109,7 +109,7 @@ namespace noodles.admin
                         strhtml.Append(string.Format("<a href=\"./Admin_Clause.aspx?Clausesid=10\"  id=\"rtit10\">审核规范</a>"));
                         strhtml.Append(string.Format("<a href=\"./Admin_Clause.aspx?Clausesid=11\"  id=\"rtit11\">技术支持</a>"));
                     }
-                    if (Main.ClauseId == 4)
+                    if (clause.ClauseId == 4)
                     {
                         strhtml.Append(string.Format("<a href=\"./Admin_Clause.aspx?Clausesid=1\"  id=\"rtit1\">注册协议</a>"));
                         strhtml.Append(string.Format("<a href=\"./Admin_Clause.aspx?Clausesid=2\"  id=\"rtit2\">关于我们</a>"));
@@ -123,7 +123,7 @@ namespace noodles.admin
                         strhtml.Append(string.Format("<a href=\"./Admin_Clause.aspx?Clausesid=10\"  id=\"rtit10\">审核规范</a>"));
                         strhtml.Append(string.Format("<a href=\"./Admin_Clause.aspx?Clausesid=11\"  id=\"rtit11\">技术支持</a>"));
                     }
-                    if (Main.ClauseId == 5)
+                    if (clause.ClauseId == 5)
                     {
                         strhtml.Append(string.Format("<a href=\"./Admin_Clause.aspx?Clausesid=1\"  id=\"rtit1\">注册协议</a>"));
                         strhtml.Append(string.Format("<a href=\"./Admin_Clause.aspx?Clausesid=2\"  id=\"rtit2\">关于我们</a>"));
@@ -137,7 +137,7 @@ namespace noodles.admin
                         strhtml.Append(string.Format("<a href=\"./Admin_Clause.aspx?Clausesid=10\"  id=\"rtit10\">审核规范</a>"));
                         strhtml.Append(string.Format("<a href=\"./Admin_Clause.aspx?Clausesid=11\"  id=\"rtit11\">技术支持</a>"));
                     }
-                    if (Main.ClauseId == 6)
+                    if (clause.ClauseId == 6)
                     {
                         strhtml.Append(string.Format("<a href=\"./Admin_Clause.aspx?Clausesid=1\"  id=\"rtit1\">注册协议</a>"));
                         strhtml.Append(string.Format("<a href=\"./Admin_Clause.aspx?Clausesid=2\"  id=\"rtit2\">关于我们</a>"));
@@ -151,7 +151,7 @@ namespace noodles.admin
                         strhtml.Append(string.Format("<a href=\"./Admin_Clause.aspx?Clausesid=10\"  id=\"rtit10\">审核规范</a>"));
                         strhtml.Append(string.Format("<a href=\"./Admin_Clause.aspx?Clausesid=11\"  id=\"rtit11\">技术支持</a>"));
                     }
-                    if (Main.ClauseId == 7)
+                    if (clause.ClauseId == 7)
                     {
                         strhtml.Append(string.Format("<a href=\"./Admin_Clause.aspx?Clausesid=1\"  id=\"rtit1\">注册协议</a>"));
                         strhtml.Append(string.Format("<a href=\"./Admin_Clause.aspx?Clausesid=2\"  id=\"rtit2\">关于我们</a>"));
@@ -165,7 +165,7 @@ namespace noodles.admin
                         strhtml.Append(string.Format("<a href=\"./Admin_Clause.aspx?Clausesid=10\"  id=\"rtit10\">审核规范</a>"));
                         strhtml.Append(string.Format("<a href=\"./Admin_Clause.aspx?Clausesid=11\"  id=\"rtit11\">技术支持</a>"));
                     }
-                    if (Main.ClauseId == 8)
+                    if (clause.ClauseId == 8)
                     {
                         strhtml.Append(string.Format("<a href=\"./Admin_Clause.aspx?Clausesid=1\"  id=\"rtit1\">注册协议</a>"));
                         strhtml.Append(string.Format("<a href=\"./Admin_Clause.aspx?Clausesid=2\"  id=\"rtit2\">关于我们</a>"));
@@ -179,7 +179,7 @@ namespace noodles.admin
                         strhtml.Append(string.Format("<a href=\"./Admin_Clause.aspx?Clausesid=10\"  id=\"rtit10\">审核规范</a>"));
                         strhtml.Append(string.Format("<a href=\"./Admin_Clause.aspx?Clausesid=11\"  id=\"rtit11\">技术支持</a>"));
                     }
-                    if (Main.ClauseId == 9)
+                    if (clause.ClauseId == 9)
                     {
                         strhtml.Append(string.Format("<a href=\"./Admin_Clause.aspx?Clausesid=1\"  id=\"rtit1\">注册协议</a>"));
                         strhtml.Append(string.Format("<a href=\"./Admin_Clause.aspx?Clausesid=2\"  id=\"rtit2\">关于我们</a>"));
@@ -193,7 +193,7 @@ namespace noodles.admin
                         strhtml.Append(string.Format("<a href=\"./Admin_Clause.aspx?Clausesid=10\"  id=\"rtit10\">审核规范</a>"));
                         strhtml.Append(string.Format("<a href=\"./Admin_Clause.aspx?Clausesid=11\"  id=\"rtit11\">技术支持</a>"));
                     }
-                    if (Main.ClauseId == 10)
+                    if (clause.ClauseId == 10)
                     {
                         strhtml.Append(string.Format("<a href=\"./Admin_Clause.aspx?Clausesid=1\"  id=\"rtit1\">注册协议</a>"));
                         strhtml.Append(string.Format("<a href=\"./Admin_Clause.aspx?Clausesid=2\"  id=\"rtit2\">关于我们</a>"));
@@ -209,7 +209,7 @@ namespace noodles.admin
                     }
                     // A ClauseId outside 1 to 11 matches no branch, and the method returns an
                     // empty string.
-                    if (Main.ClauseId == 11)
+                    if (clause.ClauseId == 11)
                     {
                         strhtml.Append(string.Format("<a href=\"./Admin_Clause.aspx?Clausesid=1\"  id=\"rtit1\">注册协议</a>"));
                         strhtml.Append(string.Format("<a href=\"./Admin_Clause.aspx?Clausesid=2\"  id=\"rtit2\">关于我们</a>"));
@@ -242,11 +242,11 @@ namespace noodles.admin
             {
                 // Parameterised lookup on @ClauseId. clauseid, clausename and clausectt each run
                 // their own query per render.
-                Clausefor Main = dal.noodles.ClauseforDal.m_ClauseforDal
+                Clausefor clause = dal.noodles.ClauseforDal.m_ClauseforDal
                  .GetModel("ClauseId=@ClauseId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@ClauseId", ParamValue = Clauseid } });
-                if (Main != null)
+                if (clause != null)
                 {
-                    strhtml.Append(string.Format("{0}", Main.ClauseId.ToString()));
+                    strhtml.Append(string.Format("{0}", clause.ClauseId.ToString()));
                 }
 
             }
@@ -260,11 +260,11 @@ namespace noodles.admin
             StringBuilder strhtml = new StringBuilder();
             if (Clauseid > 0)
             {
-                Clausefor Main = dal.noodles.ClauseforDal.m_ClauseforDal
+                Clausefor clause = dal.noodles.ClauseforDal.m_ClauseforDal
                  .GetModel("ClauseId=@ClauseId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@ClauseId", ParamValue = Clauseid } });
-                if (Main != null)
+                if (clause != null)
                 {
-                    strhtml.Append(string.Format("{0}", Main.ClauseName.ToString()));
+                    strhtml.Append(string.Format("{0}", clause.ClauseName.ToString()));
                 }
             }
             return strhtml.ToString();
@@ -278,11 +278,11 @@ namespace noodles.admin
             StringBuilder strhtml = new StringBuilder();
             if (Clauseid > 0)
             {
-                Clausefor Main = dal.noodles.ClauseforDal.m_ClauseforDal
+                Clausefor clause = dal.noodles.ClauseforDal.m_ClauseforDal
                  .GetModel("ClauseId=@ClauseId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@ClauseId", ParamValue = Clauseid } });
-                if (Main != null)
+                if (clause != null)
                 {
-                    strhtml.Append(string.Format("{0}", Main.ClauseCtt.ToString()));
+                    strhtml.Append(string.Format("{0}", clause.ClauseCtt.ToString()));
                 }
             }
             return strhtml.ToString();

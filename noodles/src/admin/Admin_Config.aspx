@@ -36,7 +36,7 @@
 <p>链接申请 <input type="text" name="Link" value="<%: Link() %>" /></p>
 <p>打开链接 <input type="text" name="OpenLink" value="<%: OpenLink() %>" /></p>
 <p>人气 <input type="text" name="RenQi" value="<%: RenQi() %>" /></p>
-<p>新闻分页 <input type="text" name="NewsPager" value="<%: NawsPagers() %>" /></p>
+<p>新闻分页 <input type="text" name="NewsPager" value="<%: NewsPagers() %>" /></p>
 <p>资源分页 <input type="text" name="DataPager" value="<%: DataPagers() %>" /></p>
 <p>文件检测 <input type="text" name="Have" value="<%: Have() %>" /></p>
 <p>新闻公告 <input type="text" name="News" value="<%: News() %>" /></p>
@@ -50,7 +50,7 @@
 <p>游戏下载页 <input type="text" name="GameNone" value="<%: GameNone() %>" /></p>
 <p>手游警示开关 <select name="GameKg"><%= GameNotesKg() %></select></p>
 <%= GameNotes().Replace("id=\"Web_Game_Notes\"", "id=\"Web_Game_Notes\" name=\"GameNotes\"") %>
-<p>网站开关 <%= dataeditsta().Replace("name=\"Web_RadioKG\"", "name=\"RadioKG\"") %></p>
+<p>网站开关 <%= SiteswitchKG().Replace("name=\"Web_RadioKG\"", "name=\"RadioKG\"") %></p>
 <%= RadioName().Replace("id=\"Web_Radio\"", "id=\"Web_Radio\" name=\"Radio\"") %>
 <p>注册短信 <%= RegSms().Replace("name=\"Web_RegSmsKG\"", "name=\"RegSmsKG\"") %></p>
 <p>认证 <%= AuthKG().Replace("name=\"Web_AuthKG\"", "name=\"AuthKG\"") %></p>

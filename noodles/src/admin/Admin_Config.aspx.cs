@@ -345,7 +345,7 @@ namespace noodles.admin
         public string Siteswitch()
         {
             StringBuilder str = new StringBuilder();
-            // Returns the raw switch number. dataeditsta and RadioName turn this same column into
+            // Returns the raw switch number. SiteswitchKG and RadioName turn this same column into
             // markup.
             List<Configfor> models = ConfigDal.m_WebConfigDal.GetList("1=1", 1, 1, true, "WebSiteswitch");
             foreach (var item in models)
@@ -521,10 +521,9 @@ namespace noodles.admin
         ///分页列表
         /// </summary>
         /// <returns></returns>
-        public string NawsPagers()
+        public string NewsPagers()
         {
             StringBuilder str = new StringBuilder();
-            // The column is WebNewsPager, while the method is named NawsPagers.
             List<Configfor> models = ConfigDal.m_WebConfigDal.GetList("1=1", 1, 1, true, "WebNewsPager");
             foreach (var item in models)
             {
@@ -870,7 +869,7 @@ namespace noodles.admin
         /// 开关提示开关
         /// </summary>
         /// <returns></returns>
-        public string dataeditsta()
+        public string SiteswitchKG()
         {
 
             StringBuilder str = new StringBuilder();
@@ -914,7 +913,7 @@ namespace noodles.admin
             StringBuilder str = new StringBuilder();
             if (WebsId > 0)
             {
-                // As in dataeditsta, the row with WebId 1 is read once the query id is positive.
+                // As in SiteswitchKG, the row with WebId 1 is read once the query id is positive.
                 Configfor cm = ConfigDal.m_WebConfigDal.GetModel("WebId=@WebId", new List<dbParam> { new dbParam { ParamName = "@WebId", ParamValue = 1 } });
                 // Only 1 checks "on". Every other stored value, including 0, checks the option
                 // posting 2.
@@ -999,7 +998,7 @@ namespace noodles.admin
             StringBuilder str = new StringBuilder();
             if (WebsId > 0)
             {
-                // Unlike dataeditsta, this reads the row matching the query id.
+                // Unlike SiteswitchKG, this reads the row matching the query id.
                 Configfor cm = ConfigDal.m_WebConfigDal.GetModel("WebId=@WebId", new List<dbParam> { new dbParam { ParamName = "@WebId", ParamValue = WebsId } });
                 if (cm == null) return "";
                 // The closing-message input is always emitted. Its Radiost block is visible only

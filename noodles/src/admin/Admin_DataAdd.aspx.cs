@@ -253,10 +253,10 @@ namespace noodles.admin
         public string datacates()
         {
             var stbd = new StringBuilder();
-            List<DataCategoryfor> cmodel = dal.noodles.DataCategoryforDal.m_DataCategoryfor.GetList("1=1", 10000, 1, false, "DataCateId,DataCateName");
-            if (cmodel != null)
+            List<DataCategoryfor> categories = dal.noodles.DataCategoryforDal.m_DataCategoryfor.GetList("1=1", 10000, 1, false, "DataCateId,DataCateName");
+            if (categories != null)
             {
-                foreach (var item in cmodel)
+                foreach (var item in categories)
                 {
                     stbd.Append(string.Format("<option value=\"{0}\">{1}</option>", item.DataCateId, item.DataCateName));
                 }
@@ -267,10 +267,10 @@ namespace noodles.admin
         public string datalang()
         {
             var stbd = new StringBuilder();
-            List<Languagefor> cmodel = dal.noodles.LanguageDal.m_LanguageforDal.GetList("1=1", 1000, 1, false, "LanguageId,LanguageName");
-            if (cmodel != null)
+            List<Languagefor> languages = dal.noodles.LanguageDal.m_LanguageforDal.GetList("1=1", 1000, 1, false, "LanguageId,LanguageName");
+            if (languages != null)
             {
-                foreach (var item in cmodel)
+                foreach (var item in languages)
                 {
                     stbd.Append(string.Format("<option value=\"{0}\">{1}", item.LanguageId, item.LanguageName));
                 }

@@ -74,7 +74,7 @@ namespace noodles.admin
                 Commentfor comModel = CommentDal.m_CommentforDal.GetModel("CommentId=@CommentId", new List<dbParam>() { new dbParam() { ParamName = "@CommentId", ParamValue = Commentid } });
                 if (comModel != null && comModel.CommentText == "")
                 {
-                    stbd.Append(string.Format("<font color=\"red\">管理员回复</font>：{0}", comModel.CommentText.ToString()));
+                    stbd.Append(string.Format("<font color=\"red\">管理员回复</font>：{0}", comModel.CommentText));
                 }
                 else if (comModel != null)
                 {

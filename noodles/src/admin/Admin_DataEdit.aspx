@@ -5,7 +5,7 @@
 <body>
 <form id="form1" runat="server"></form>
 <p>图片格式：<%= PicFormat() %> 文件域名：<%= webfile() %></p>
-<p>发布用户：<%= UserId() %> 轮播状态：<%= dataeditrotionkg() %></p>
+<p>发布用户：<%= UserName() %> 轮播状态：<%= dataeditrotionkg() %></p>
 <form method="post" action="../ajax/Admin_DateBase.ashx">
 <input type="hidden" name="type" value="8" />
 <input type="hidden" name="data_edit_id" value="<%: dataeditid() %>" />

@@ -119,9 +119,9 @@ namespace noodles.admin
         {
             StringBuilder str = new StringBuilder();
             List<Configfor> ConfigforList = dal.noodles.ConfigDal.m_WebConfigDal.GetList("1=1", 1, 1, true, "WebFilefor");
-            foreach (Configfor UserforModel in ConfigforList)
+            foreach (Configfor ConfigforModel in ConfigforList)
             {
-                str.Append(string.Format("{0}", UserforModel.WebFilefor));
+                str.Append(string.Format("{0}", ConfigforModel.WebFilefor));
             }
             return str.ToString();
         }
@@ -258,7 +258,7 @@ namespace noodles.admin
             return str.ToString();
         }
 
-        public string UserId()
+        public string UserName()
         {
             StringBuilder str = new StringBuilder();
             Datafor DataforModel = dal.noodles.DataforDal.m_DataforDal.GetModel("DataId=@DataId", new List<dbParam>() { new dbParam() { ParamName = "@DataId", ParamValue = Datasid } });

@@ -639,11 +639,11 @@ namespace noodles.admin
         public string PicFormat()
         {
             StringBuilder strscript = new StringBuilder();
-            List<Configfor> categoryfors =
+            List<Configfor> configs =
                 ConfigDal.m_WebConfigDal.GetList("1=1", 1, 1, true, "WebFilefor");
-            foreach (Configfor catefor in categoryfors)
+            foreach (Configfor config in configs)
             {
-                strscript.Append(string.Format("{0}", catefor.WebFilefor));
+                strscript.Append(string.Format("{0}", config.WebFilefor));
             }
 
             return strscript.ToString();
@@ -666,13 +666,13 @@ namespace noodles.admin
         public string GameLangCate()
         {
             StringBuilder strscript = new StringBuilder();
-            List<Languagefor> categoryfors =
+            List<Languagefor> languages =
                 LanguageDal.m_LanguageforDal.GetList("1=1", 1000, 1, false, "LanguageId,LanguageName");
-            if (categoryfors != null)
+            if (languages != null)
             {
-                foreach (Languagefor catefor in categoryfors)
+                foreach (Languagefor language in languages)
                 {
-                    strscript.Append(string.Format(@"<option value=""{0}"">{1}</option>", catefor.LanguageId, catefor.LanguageName));
+                    strscript.Append(string.Format(@"<option value=""{0}"">{1}</option>", language.LanguageId, language.LanguageName));
                 }
             }
             return strscript.ToString();

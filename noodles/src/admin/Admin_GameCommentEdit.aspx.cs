@@ -140,7 +140,7 @@ namespace noodles.admin
                 if (_GameCommentfor.GameComText == "")
                 {
 
-                    strcontent.Append(string.Format("<font color=\"red\">管理员回复</font>：{0}", HttpUtility.HtmlEncode(_GameCommentfor.GameComText.ToString())));
+                    strcontent.Append(string.Format("<font color=\"red\">管理员回复</font>：{0}", HttpUtility.HtmlEncode(_GameCommentfor.GameComText)));
 
                 }
                 else

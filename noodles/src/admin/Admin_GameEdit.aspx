@@ -4,7 +4,7 @@
 <head><meta charset="utf-8" /><title>编辑游戏</title><script src="../upload.js"></script></head>
 <body>
 <p>图片格式：<%= PicFormat() %></p>
-<p>上传者：<%= UserId() %></p>
+<p>上传者：<%= UserName() %></p>
 <p>轮播：<%= GameRotionKg() %></p>
 <form method="post" action="../ajax/Admin_GameBase.ashx">
 <input type="hidden" name="type" value="GameEdit" />
@@ -34,7 +34,7 @@
 <p>下载地址2 <input type="text" name="Game_Edit_Links" value="<%= GameEditLinks() %>" /></p>
 <p>推荐 <select name="Game_Edit_Top"><%= GameEditTop() %></select></p>
 <p>轮播 <select name="Game_Edit_Rotion"><%= GameEditRotion() %></select></p>
-<p>轮播图 <input type="text" name="Rotionimg" value="<%= GameeRotionImg() %>" /> <input type="file" onchange="upload(this, 'Admin_GameAdd.aspx/SaveImgp', 'ImgCodingp', 'Rotionimg')" /></p>
+<p>轮播图 <input type="text" name="Rotionimg" value="<%= GameRotionImg() %>" /> <input type="file" onchange="upload(this, 'Admin_GameAdd.aspx/SaveImgp', 'ImgCodingp', 'Rotionimg')" /></p>
 <p>审核 <select name="Game_Edit_Status"><%= GameEditSta() %></select></p>
 <p>拒绝理由 <input type="text" name="Game_Edit_Jujue" value="<%= GameEditJujue() %>" /></p>
 <p>备注 <input type="text" name="Game_Edit_Notes" value="<%= GameEditNotes() %>" /></p>

@@ -55,10 +55,10 @@ namespace noodles.admin
             var span = new StringBuilder();
             if (Gamesid > 0)
             {
-                var gamesid = GameforDal.m_WebGameforDal.GetModel("GameId=@GameId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@GameId", ParamValue = Gamesid } });
-                if (gamesid != null)
+                var game = GameforDal.m_WebGameforDal.GetModel("GameId=@GameId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@GameId", ParamValue = Gamesid } });
+                if (game != null)
                 {
-                    span.Append(string.Format("{0}", gamesid.GameId));
+                    span.Append(string.Format("{0}", game.GameId));
 
                 }
             }
@@ -134,8 +134,8 @@ namespace noodles.admin
             var span = new StringBuilder();
             if (Gamesid > 0)
             {
-                var gamesid = GameforDal.m_WebGameforDal.GetModel("GameId=@GameId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@GameId", ParamValue = Gamesid } });
-                span.Append(string.Format("{0}", HttpUtility.HtmlEncode(gamesid.GameJuJue)));
+                var game = GameforDal.m_WebGameforDal.GetModel("GameId=@GameId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@GameId", ParamValue = Gamesid } });
+                span.Append(string.Format("{0}", HttpUtility.HtmlEncode(game.GameJuJue)));
             }
             return span.ToString();
         }
@@ -150,29 +150,29 @@ namespace noodles.admin
             var span = new StringBuilder();
             if (Gamesid > 0)
             {
-                var gamesid = GameforDal.m_WebGameforDal.GetModel("GameId=@GameId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@GameId", ParamValue = Gamesid } });
-                if (gamesid.GamePower == 1)
+                var game = GameforDal.m_WebGameforDal.GetModel("GameId=@GameId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@GameId", ParamValue = Gamesid } });
+                if (game.GamePower == 1)
                 {
                     span.Append(string.Format("<option  value=\"1\" selected>免费软件</option>" ));
                     span.Append(string.Format("<option  value=\"2\">试用软件</option>"));
                     span.Append(string.Format("<option  value=\"3\">商用软件</option>"));
                     span.Append(string.Format("<option  value=\"4\">收费软件</option>"));
                 }
-                if (gamesid.GamePower == 2)
+                if (game.GamePower == 2)
                 {
                     span.Append(string.Format("<option  value=\"1\">免费软件</option>"));
                     span.Append(string.Format("<option  value=\"2\" selected>试用软件</option>"));
                     span.Append(string.Format("<option  value=\"3\">商用软件</option>"));
                     span.Append(string.Format("<option  value=\"4\">收费软件</option>"));
                 }
-                if (gamesid.GamePower == 3)
+                if (game.GamePower == 3)
                 {
                     span.Append(string.Format("<option  value=\"1\">免费软件</option>"));
                     span.Append(string.Format("<option  value=\"2\">试用软件</option>"));
                     span.Append(string.Format("<option  value=\"3\" selected>商用软件</option>"));
                     span.Append(string.Format("<option  value=\"4\">收费软件</option>"));
                 }
-                if (gamesid.GamePower == 4)
+                if (game.GamePower == 4)
                 {
                     span.Append(string.Format("<option  value=\"1\">免费软件</option>"));
                     span.Append(string.Format("<option  value=\"2\">试用软件</option>"));
@@ -189,8 +189,8 @@ namespace noodles.admin
             var span = new StringBuilder();
             if (Gamesid > 0)
             {
-                var gamesid = GameforDal.m_WebGameforDal.GetModel("GameId=@GameId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@GameId", ParamValue = Gamesid } });
-                span.Append(string.Format("{0}", HttpUtility.HtmlEncode(gamesid.GameSus)));
+                var game = GameforDal.m_WebGameforDal.GetModel("GameId=@GameId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@GameId", ParamValue = Gamesid } });
+                span.Append(string.Format("{0}", HttpUtility.HtmlEncode(game.GameSus)));
             }
             return span.ToString();
         }
@@ -199,20 +199,20 @@ namespace noodles.admin
             var span = new StringBuilder();
             if (Gamesid > 0)
             {
-                var gamesid = GameforDal.m_WebGameforDal.GetModel("GameId=@GameId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@GameId", ParamValue = Gamesid } });
-                span.Append(string.Format("{0}", HttpUtility.HtmlEncode(gamesid.GameName)));
+                var game = GameforDal.m_WebGameforDal.GetModel("GameId=@GameId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@GameId", ParamValue = Gamesid } });
+                span.Append(string.Format("{0}", HttpUtility.HtmlEncode(game.GameName)));
 
 
             }
             return span.ToString();
         }
        
-        public string UserId()
+        public string UserName()
         {
             var span = new StringBuilder();
-            var gamesid = GameforDal.m_WebGameforDal.GetModel("GameId=@GameId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@GameId", ParamValue = Gamesid } });
-            var game = gamesid == null ? null : UserforDal.m_UserforDal.GetModel("UserId=@UserId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@UserId", ParamValue = gamesid.UserId } });
-            if (game != null) span.Append(string.Format("{0}", HttpUtility.HtmlEncode(game.UserName)));
+            var game = GameforDal.m_WebGameforDal.GetModel("GameId=@GameId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@GameId", ParamValue = Gamesid } });
+            var user = game == null ? null : UserforDal.m_UserforDal.GetModel("UserId=@UserId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@UserId", ParamValue = game.UserId } });
+            if (user != null) span.Append(string.Format("{0}", HttpUtility.HtmlEncode(user.UserName)));
 
             return span.ToString();
         }
@@ -223,8 +223,8 @@ namespace noodles.admin
             var span = new StringBuilder();
             if (Gamesid > 0)
             {
-                var gamesid = GameforDal.m_WebGameforDal.GetModel("GameId=@GameId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@GameId", ParamValue = Gamesid } });
-                span.Append(string.Format("{0}", HttpUtility.HtmlEncode(gamesid.GameQuanImg)));
+                var game = GameforDal.m_WebGameforDal.GetModel("GameId=@GameId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@GameId", ParamValue = Gamesid } });
+                span.Append(string.Format("{0}", HttpUtility.HtmlEncode(game.GameQuanImg)));
             }
             return span.ToString();
         }
@@ -233,8 +233,8 @@ namespace noodles.admin
             var span = new StringBuilder();
             if (Gamesid > 0)
             {
-                var gamesid = GameforDal.m_WebGameforDal.GetModel("GameId=@GameId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@GameId", ParamValue = Gamesid } });
-                span.Append(string.Format("{0}", HttpUtility.HtmlEncode(gamesid.GameFenImg)));
+                var game = GameforDal.m_WebGameforDal.GetModel("GameId=@GameId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@GameId", ParamValue = Gamesid } });
+                span.Append(string.Format("{0}", HttpUtility.HtmlEncode(game.GameFenImg)));
             }
             return span.ToString();
         }
@@ -244,8 +244,8 @@ namespace noodles.admin
             var span = new StringBuilder();
             if (Gamesid > 0)
             {
-                var gamesid = GameforDal.m_WebGameforDal.GetModel("GameId=@GameId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@GameId", ParamValue = Gamesid } });
-                span.Append(string.Format("{0}", HttpUtility.HtmlEncode(gamesid.GameSimple)));
+                var game = GameforDal.m_WebGameforDal.GetModel("GameId=@GameId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@GameId", ParamValue = Gamesid } });
+                span.Append(string.Format("{0}", HttpUtility.HtmlEncode(game.GameSimple)));
             }
             return span.ToString();
         }
@@ -254,8 +254,8 @@ namespace noodles.admin
             var span = new StringBuilder();
             if (Gamesid > 0)
             {
-                var gamesid = GameforDal.m_WebGameforDal.GetModel("GameId=@GameId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@GameId", ParamValue = Gamesid } });
-                span.Append(string.Format("{0}", HttpUtility.HtmlEncode(gamesid.GameImg)));
+                var game = GameforDal.m_WebGameforDal.GetModel("GameId=@GameId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@GameId", ParamValue = Gamesid } });
+                span.Append(string.Format("{0}", HttpUtility.HtmlEncode(game.GameImg)));
             }
             return span.ToString();
         }
@@ -264,8 +264,8 @@ namespace noodles.admin
             var span = new StringBuilder();
             if (Gamesid > 0)
             {
-                var gamesid = GameforDal.m_WebGameforDal.GetModel("GameId=@GameId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@GameId", ParamValue = Gamesid } });
-                span.Append(string.Format("{0}", HttpUtility.HtmlEncode(gamesid.GameImgA)));
+                var game = GameforDal.m_WebGameforDal.GetModel("GameId=@GameId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@GameId", ParamValue = Gamesid } });
+                span.Append(string.Format("{0}", HttpUtility.HtmlEncode(game.GameImgA)));
             }
             return span.ToString();
         }
@@ -274,8 +274,8 @@ namespace noodles.admin
             var span = new StringBuilder();
             if (Gamesid > 0)
             {
-                var gamesid = GameforDal.m_WebGameforDal.GetModel("GameId=@GameId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@GameId", ParamValue = Gamesid } });
-                span.Append(string.Format("{0}", HttpUtility.HtmlEncode(gamesid.GameImgB)));
+                var game = GameforDal.m_WebGameforDal.GetModel("GameId=@GameId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@GameId", ParamValue = Gamesid } });
+                span.Append(string.Format("{0}", HttpUtility.HtmlEncode(game.GameImgB)));
             }
             return span.ToString();
         }
@@ -284,8 +284,8 @@ namespace noodles.admin
             var span = new StringBuilder();
             if (Gamesid > 0)
             {
-                var gamesid = GameforDal.m_WebGameforDal.GetModel("GameId=@GameId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@GameId", ParamValue = Gamesid } });
-                span.Append(string.Format("{0}", HttpUtility.HtmlEncode(gamesid.GameImgC)));
+                var game = GameforDal.m_WebGameforDal.GetModel("GameId=@GameId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@GameId", ParamValue = Gamesid } });
+                span.Append(string.Format("{0}", HttpUtility.HtmlEncode(game.GameImgC)));
             }
             return span.ToString();
         }
@@ -294,8 +294,8 @@ namespace noodles.admin
             var span = new StringBuilder();
             if (Gamesid > 0)
             {
-                var gamesid = GameforDal.m_WebGameforDal.GetModel("GameId=@GameId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@GameId", ParamValue = Gamesid } });
-                span.Append(string.Format("{0}", HttpUtility.HtmlEncode(gamesid.GameImgD)));
+                var game = GameforDal.m_WebGameforDal.GetModel("GameId=@GameId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@GameId", ParamValue = Gamesid } });
+                span.Append(string.Format("{0}", HttpUtility.HtmlEncode(game.GameImgD)));
             }
             return span.ToString();
         }
@@ -304,8 +304,8 @@ namespace noodles.admin
             var span = new StringBuilder();
             if (Gamesid > 0)
             {
-                var gamesid = GameforDal.m_WebGameforDal.GetModel("GameId=@GameId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@GameId", ParamValue = Gamesid } });
-                span.Append(string.Format("{0}", HttpUtility.HtmlEncode(gamesid.GameImgE)));
+                var game = GameforDal.m_WebGameforDal.GetModel("GameId=@GameId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@GameId", ParamValue = Gamesid } });
+                span.Append(string.Format("{0}", HttpUtility.HtmlEncode(game.GameImgE)));
             }
             return span.ToString();
         }
@@ -315,8 +315,8 @@ namespace noodles.admin
             var span = new StringBuilder();
             if (Gamesid > 0)
             {
-                var gamesid = GameforDal.m_WebGameforDal.GetModel("GameId=@GameId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@GameId", ParamValue = Gamesid } });
-                span.Append(string.Format("{0}", HttpUtility.HtmlEncode(gamesid.GameBig)));
+                var game = GameforDal.m_WebGameforDal.GetModel("GameId=@GameId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@GameId", ParamValue = Gamesid } });
+                span.Append(string.Format("{0}", HttpUtility.HtmlEncode(game.GameBig)));
             }
             return span.ToString();
         }
@@ -325,8 +325,8 @@ namespace noodles.admin
             var span = new StringBuilder();
             if (Gamesid > 0)
             {
-                var gamesid = GameforDal.m_WebGameforDal.GetModel("GameId=@GameId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@GameId", ParamValue = Gamesid } });
-                span.Append(string.Format("{0}", HttpUtility.HtmlEncode(gamesid.GameVersion)));
+                var game = GameforDal.m_WebGameforDal.GetModel("GameId=@GameId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@GameId", ParamValue = Gamesid } });
+                span.Append(string.Format("{0}", HttpUtility.HtmlEncode(game.GameVersion)));
 
 
             }
@@ -338,8 +338,8 @@ namespace noodles.admin
             var span = new StringBuilder();
             if (Gamesid > 0)
             {
-                var gamesid = GameforDal.m_WebGameforDal.GetModel("GameId=@GameId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@GameId", ParamValue = Gamesid } });
-                span.Append(string.Format("{0}", gamesid.GameFen));
+                var game = GameforDal.m_WebGameforDal.GetModel("GameId=@GameId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@GameId", ParamValue = Gamesid } });
+                span.Append(string.Format("{0}", game.GameFen));
             }
             return span.ToString();
         }
@@ -349,8 +349,8 @@ namespace noodles.admin
             var span = new StringBuilder();
             if (Gamesid > 0)
             {
-                var gamesid = GameforDal.m_WebGameforDal.GetModel("GameId=@GameId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@GameId", ParamValue = Gamesid } });
-                if (gamesid.GameGrade == 1)
+                var game = GameforDal.m_WebGameforDal.GetModel("GameId=@GameId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@GameId", ParamValue = Gamesid } });
+                if (game.GameGrade == 1)
                 {
                     span.Append(string.Format("<option  value=\"1\" selected>一星</option>"
 
@@ -360,7 +360,7 @@ namespace noodles.admin
                     span.Append(string.Format("<option  value=\"4\">四星</option>"));
                     span.Append(string.Format("<option  value=\"5\">五星</option>"));
                 }
-                if (gamesid.GameGrade == 2)
+                if (game.GameGrade == 2)
                 {
                     span.Append(string.Format("<option  value=\"1\">一星</option>"
 
@@ -370,7 +370,7 @@ namespace noodles.admin
                     span.Append(string.Format("<option  value=\"4\">四星</option>"));
                     span.Append(string.Format("<option  value=\"5\">五星</option>"));
                 }
-                if (gamesid.GameGrade == 3)
+                if (game.GameGrade == 3)
                 {
                     span.Append(string.Format("<option  value=\"1\">一星</option>"
 
@@ -380,7 +380,7 @@ namespace noodles.admin
                     span.Append(string.Format("<option  value=\"4\">四星</option>"));
                     span.Append(string.Format("<option  value=\"5\">五星</option>"));
                 }
-                if (gamesid.GameGrade == 4)
+                if (game.GameGrade == 4)
                 {
                     span.Append(string.Format("<option  value=\"1\">一星</option>"
 
@@ -390,7 +390,7 @@ namespace noodles.admin
                     span.Append(string.Format("<option  value=\"4\" selected>四星</option>"));
                     span.Append(string.Format("<option  value=\"5\">五星</option>"));
                 }
-                if (gamesid.GameGrade == 5)
+                if (game.GameGrade == 5)
                 {
                     span.Append(string.Format("<option  value=\"1\">一星</option>"
 
@@ -409,8 +409,8 @@ namespace noodles.admin
             var span = new StringBuilder();
             if (Gamesid > 0)
             {
-                var gamesid = GameforDal.m_WebGameforDal.GetModel("GameId=@GameId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@GameId", ParamValue = Gamesid } });
-                span.Append(string.Format("{0}", gamesid.GameMood));
+                var game = GameforDal.m_WebGameforDal.GetModel("GameId=@GameId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@GameId", ParamValue = Gamesid } });
+                span.Append(string.Format("{0}", game.GameMood));
             }
             return span.ToString();
         }
@@ -419,8 +419,8 @@ namespace noodles.admin
             var span = new StringBuilder();
             if (Gamesid > 0)
             {
-                var gamesid = GameforDal.m_WebGameforDal.GetModel("GameId=@GameId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@GameId", ParamValue = Gamesid } });
-                span.Append(string.Format("{0}", gamesid.GameZan));
+                var game = GameforDal.m_WebGameforDal.GetModel("GameId=@GameId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@GameId", ParamValue = Gamesid } });
+                span.Append(string.Format("{0}", game.GameZan));
             }
             return span.ToString();
         }
@@ -429,8 +429,8 @@ namespace noodles.admin
             var span = new StringBuilder();
             if (Gamesid > 0)
             {
-                var gamesid = GameforDal.m_WebGameforDal.GetModel("GameId=@GameId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@GameId", ParamValue = Gamesid } });
-                span.Append(string.Format("{0}", gamesid.GameCai));
+                var game = GameforDal.m_WebGameforDal.GetModel("GameId=@GameId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@GameId", ParamValue = Gamesid } });
+                span.Append(string.Format("{0}", game.GameCai));
             }
             return span.ToString();
         }
@@ -439,8 +439,8 @@ namespace noodles.admin
             var span = new StringBuilder();
             if (Gamesid > 0)
             {
-                var gamesid = GameforDal.m_WebGameforDal.GetModel("GameId=@GameId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@GameId", ParamValue = Gamesid } });
-                span.Append(string.Format("{0}", gamesid.GameDowns));
+                var game = GameforDal.m_WebGameforDal.GetModel("GameId=@GameId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@GameId", ParamValue = Gamesid } });
+                span.Append(string.Format("{0}", game.GameDowns));
             }
             return span.ToString();
         }
@@ -451,8 +451,8 @@ namespace noodles.admin
             var span = new StringBuilder();
             if (Gamesid > 0)
             {
-                var gamesid = GameforDal.m_WebGameforDal.GetModel("GameId=@GameId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@GameId", ParamValue = Gamesid } });
-                span.Append(string.Format("{0}", HttpUtility.HtmlEncode(gamesid.GameLink)));
+                var game = GameforDal.m_WebGameforDal.GetModel("GameId=@GameId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@GameId", ParamValue = Gamesid } });
+                span.Append(string.Format("{0}", HttpUtility.HtmlEncode(game.GameLink)));
             }
             return span.ToString();
         }
@@ -462,8 +462,8 @@ namespace noodles.admin
             var span = new StringBuilder();
             if (Gamesid > 0)
             {
-                var gamesid = GameforDal.m_WebGameforDal.GetModel("GameId=@GameId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@GameId", ParamValue = Gamesid } });
-                span.Append(string.Format("{0}", HttpUtility.HtmlEncode(gamesid.GameLinks)));
+                var game = GameforDal.m_WebGameforDal.GetModel("GameId=@GameId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@GameId", ParamValue = Gamesid } });
+                span.Append(string.Format("{0}", HttpUtility.HtmlEncode(game.GameLinks)));
             }
             return span.ToString();
         }
@@ -473,8 +473,8 @@ namespace noodles.admin
             var span = new StringBuilder();
             if (Gamesid > 0)
             {
-                var gamesid = GameforDal.m_WebGameforDal.GetModel("GameId=@GameId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@GameId", ParamValue = Gamesid } });
-                span.Append(string.Format("{0}", gamesid.GameCtt));
+                var game = GameforDal.m_WebGameforDal.GetModel("GameId=@GameId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@GameId", ParamValue = Gamesid } });
+                span.Append(string.Format("{0}", game.GameCtt));
             }
             return span.ToString();
         }
@@ -487,29 +487,29 @@ namespace noodles.admin
             var span = new StringBuilder();
             if (Gamesid > 0)
             {
-                var gamesid = GameforDal.m_WebGameforDal.GetModel("GameId=@GameId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@GameId", ParamValue = Gamesid } });
-                if (gamesid.GameStatus == 0)
+                var game = GameforDal.m_WebGameforDal.GetModel("GameId=@GameId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@GameId", ParamValue = Gamesid } });
+                if (game.GameStatus == 0)
                 {
                     span.Append(string.Format("<option value=\"0\" selected>请选择</option>"));
                     span.Append(string.Format("<option value=\"1\">通过</option>"));
                     span.Append(string.Format("<option value=\"2\">不通过</option>"));
                     span.Append(string.Format("<option value=\"3\">下线</option>"));
                 }
-                if (gamesid.GameStatus == 1)
+                if (game.GameStatus == 1)
                 {
                     span.Append(string.Format("<option value=\"0\">请选择</option>"));
                     span.Append(string.Format("<option value=\"1\" selected>通过</option>"));
                     span.Append(string.Format("<option value=\"2\">不通过</option>"));
                     span.Append(string.Format("<option value=\"3\">下线</option>"));
                 }
-                if (gamesid.GameStatus == 2)
+                if (game.GameStatus == 2)
                 {
                     span.Append(string.Format("<option value=\"0\">请选择</option>"));
                     span.Append(string.Format("<option value=\"1\">通过</option>"));
                     span.Append(string.Format("<option value=\"2\" selected>不通过</option>"));
                     span.Append(string.Format("<option value=\"3\">下线</option>"));
                 }
-                if (gamesid.GameStatus == 3)
+                if (game.GameStatus == 3)
                 {
                     span.Append(string.Format("<option value=\"0\">请选择</option>"));
                     span.Append(string.Format("<option value=\"1\">通过</option>"));
@@ -529,8 +529,8 @@ namespace noodles.admin
             var span = new StringBuilder();
             if (Gamesid > 0)
             {
-                var gamesid = GameforDal.m_WebGameforDal.GetModel("GameId=@GameId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@GameId", ParamValue = Gamesid } });
-                if (gamesid.GameTop == 0)
+                var game = GameforDal.m_WebGameforDal.GetModel("GameId=@GameId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@GameId", ParamValue = Gamesid } });
+                if (game.GameTop == 0)
                 {
                     span.Append(string.Format("<option value=\"0\"  selected>不置顶</option>"));
                     span.Append(string.Format("<option value=\"1\">置顶</option>"));
@@ -552,8 +552,8 @@ namespace noodles.admin
             var span = new StringBuilder();
             if (Gamesid > 0)
             {
-                var gamesid = GameforDal.m_WebGameforDal.GetModel("GameId=@GameId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@GameId", ParamValue = Gamesid } });
-                if (gamesid.GameRotion == 0)
+                var game = GameforDal.m_WebGameforDal.GetModel("GameId=@GameId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@GameId", ParamValue = Gamesid } });
+                if (game.GameRotion == 0)
                 {
                     span.Append(string.Format("<option value=\"0\" selected>不加入</option>"));
                     span.Append(string.Format("<option value=\"1\">加入</option>"));
@@ -574,18 +574,18 @@ namespace noodles.admin
             var span = new StringBuilder();
             if (Gamesid > 0)
             {
-                var gamesid = GameforDal.m_WebGameforDal.GetModel("GameId=@GameId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@GameId", ParamValue = Gamesid } });
-                span.Append(string.Format("{0}", gamesid.GameRotion));
+                var game = GameforDal.m_WebGameforDal.GetModel("GameId=@GameId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@GameId", ParamValue = Gamesid } });
+                span.Append(string.Format("{0}", game.GameRotion));
             }
             return span.ToString();
         }
-        public string GameeRotionImg()
+        public string GameRotionImg()
         {
             var span = new StringBuilder();
             if (Gamesid > 0)
             {
-                var gamesid = GameforDal.m_WebGameforDal.GetModel("GameId=@GameId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@GameId", ParamValue = Gamesid } });
-                span.Append(string.Format("{0}", HttpUtility.HtmlEncode(gamesid.GameRotionImg)));
+                var game = GameforDal.m_WebGameforDal.GetModel("GameId=@GameId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@GameId", ParamValue = Gamesid } });
+                span.Append(string.Format("{0}", HttpUtility.HtmlEncode(game.GameRotionImg)));
             }
             return span.ToString();
         }

@@ -50,10 +50,10 @@ namespace noodles.admin
             var span = new StringBuilder();
             if (Gamesid > 0)
             {
-                var gamesid = GameforDal.m_WebGameforDal.GetModel("GameId=@GameId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@GameId", ParamValue = Gamesid } });
-                if (gamesid != null)
+                var game = GameforDal.m_WebGameforDal.GetModel("GameId=@GameId", new List<com.DAL.Base.dbParam>() { new com.DAL.Base.dbParam() { ParamName = "@GameId", ParamValue = Gamesid } });
+                if (game != null)
                 {
-                    span.Append(string.Format("{0}", gamesid.GameId));
+                    span.Append(string.Format("{0}", game.GameId));
 
                 }
             }

@@ -25,8 +25,8 @@ namespace noodles.admin
         {
 
             var span = new StringBuilder();
-            var news = GameforDal.m_WebGameforDal.GetList("GameStatus=1 and GameRotion=1", 10, 1, true, "GameId,GameName,GameStatus,GameRotion,GameTime", "GameTime");
-            foreach (var n in news)
+            var games = GameforDal.m_WebGameforDal.GetList("GameStatus=1 and GameRotion=1", 10, 1, true, "GameId,GameName,GameStatus,GameRotion,GameTime", "GameTime");
+            foreach (var game in games)
             {
                                 
 
@@ -34,7 +34,7 @@ namespace noodles.admin
                       + "                    <li class=\"l4\">{0}</li>\r\n"
                     + "                    <li class=\"l2\">{1}</li>\r\n"
              + "             <li class=\"l3\">审核通过</li><li class=\"l5\">{3}</li><li class=\"16\">&emsp;&emsp;<a href=\"Admin_GameEdit.aspx?Gamesid={0}\">编辑</a>&emsp;|&emsp;<a href=\"Admin_GameUpdate.aspx?Gamesid={0}\">更新版本</a></li>\r\n"
-                + "                </ul>", n.GameId, HttpUtility.HtmlEncode(n.GameName),n.GameStatus,n.GameTime.ToString("yyyy-MM-dd  HH:mm:ss")));
+                + "                </ul>", game.GameId, HttpUtility.HtmlEncode(game.GameName),game.GameStatus,game.GameTime.ToString("yyyy-MM-dd  HH:mm:ss")));
 
             }
             return span.ToString();

@@ -46,11 +46,11 @@ namespace noodles.admin
             StringBuilder sb = new StringBuilder();
             if (Gamesid > 0)
             {
-                Model.noodles.Gamefor nf = GameforDal.m_WebGameforDal.GetModel("GameId=@GameId", new List<com.DAL.Base.dbParam>()
+                Model.noodles.Gamefor game = GameforDal.m_WebGameforDal.GetModel("GameId=@GameId", new List<com.DAL.Base.dbParam>()
                 { new com.DAL.Base.dbParam { ParamName = "@GameId", ParamValue = Gamesid } });
-                if (nf != null)
+                if (game != null)
                 {
-                    sb.Append(string.Format("{0}", nf.GameId));
+                    sb.Append(string.Format("{0}", game.GameId));
                 }
             }
             return sb.ToString();
@@ -61,18 +61,18 @@ namespace noodles.admin
         {
             StringBuilder sb = new StringBuilder();
             List<Model.noodles.Gamefor> list = GameforDal.m_WebGameforDal.GetList("GameStatus=1 and GameTop=1", 10, 1, true, "GameId,GameName,GameStatus,GameTop,GameTime", "GameTime");
-            foreach (Model.noodles.Gamefor nf in list)
+            foreach (Model.noodles.Gamefor game in list)
             {
                 sb.Append(string.Format(@"<ul class=""renwulist"">
                     <li class=""l4"">{0}</li>
                     <li class=""l2"">{1}</li>
              <li class=""l3"">审核通过</li><li class=""l5"">{3}</li><li class=""16"">&emsp;&emsp;<a href=""Admin_GameEdit.aspx?Gamesid={0}"">编辑</a>&emsp;|&emsp;<a href=""Admin_GameUpdate.aspx?Gamesid={0}"">更新版本</a></li>
-                </ul>", nf.GameId, HttpUtility.HtmlEncode(nf.GameName),nf.GameStatus, nf.GameTime.ToString("yyyy-MM-dd  HH:mm:ss")));
+                </ul>", game.GameId, HttpUtility.HtmlEncode(game.GameName),game.GameStatus, game.GameTime.ToString("yyyy-MM-dd  HH:mm:ss")));
             }
             return sb.ToString();
         }
         #endregion
-        public string sss()
+        public string WebTitle()
         {
             StringBuilder sb = new StringBuilder();
             Model.noodles.Configfor cf = ConfigDal.m_WebConfigDal.GetModel("WebId=@WebId", new List<com.DAL.Base.dbParam>()

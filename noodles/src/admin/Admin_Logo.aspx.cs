@@ -38,9 +38,9 @@ namespace noodles.admin
             byte[] bt = Convert.FromBase64String(ImgCoding);
             MemoryStream ms = new MemoryStream(bt);
             Bitmap bmp = new Bitmap(ms);
-            Admin_Logo editimg = new Admin_Logo();
+            Admin_Logo page = new Admin_Logo();
             string imgFilePath = CreateImgFilePath();
-            bmp.Save(editimg.Server.MapPath("/upfile/BasePic/" + imgFilePath));
+            bmp.Save(page.Server.MapPath("/upfile/BasePic/" + imgFilePath));
             bmp.Dispose(); ms.Dispose();
             Model.noodles.Configfor cf = ConfigDal.m_WebConfigDal.GetModel("WebId=@WebId", new List<com.DAL.Base.dbParam>()
                 { new com.DAL.Base.dbParam { ParamName = "@WebId", ParamValue = 1 } });
@@ -51,12 +51,12 @@ namespace noodles.admin
         #region logo图片保存，图片统一存放在upfile文件内
         public static string CreateImgFilePath()
         {
-            Admin_Logo editimg = new Admin_Logo();
+            Admin_Logo page = new Admin_Logo();
             string path = "";
 
-            if (!Directory.Exists(editimg.Server.MapPath("/upfile/BasePic/" + path)))
+            if (!Directory.Exists(page.Server.MapPath("/upfile/BasePic/" + path)))
             {
-                Directory.CreateDirectory(editimg.Server.MapPath("/upfile/BasePic/" + path));
+                Directory.CreateDirectory(page.Server.MapPath("/upfile/BasePic/" + path));
             }
 
             path = path + "logo.png";
@@ -86,9 +86,9 @@ namespace noodles.admin
             byte[] bt = Convert.FromBase64String(ImgCodingico);
             MemoryStream ms = new MemoryStream(bt);
             Bitmap bmp = new Bitmap(ms);
-            Admin_Logo editimg = new Admin_Logo();
+            Admin_Logo page = new Admin_Logo();
             string imgFilePath = CreateImgFilePathico();
-            bmp.Save(editimg.Server.MapPath("/upfile/BasePic/" + imgFilePath));
+            bmp.Save(page.Server.MapPath("/upfile/BasePic/" + imgFilePath));
             bmp.Dispose(); ms.Dispose();
             Model.noodles.Configfor cf = ConfigDal.m_WebConfigDal.GetModel("WebId=@WebId", new List<com.DAL.Base.dbParam>()
                 { new com.DAL.Base.dbParam { ParamName = "@WebId", ParamValue = 1 } });
@@ -98,12 +98,12 @@ namespace noodles.admin
         #region logoico图片保存，图片统一存放在upfile文件内
         public static string CreateImgFilePathico()
         {
-            Admin_Logo editimg = new Admin_Logo();
+            Admin_Logo page = new Admin_Logo();
             string path = "";
 
-            if (!Directory.Exists(editimg.Server.MapPath("/upfile/BasePic/" + path)))
+            if (!Directory.Exists(page.Server.MapPath("/upfile/BasePic/" + path)))
             {
-                Directory.CreateDirectory(editimg.Server.MapPath("/upfile/BasePic/" + path));
+                Directory.CreateDirectory(page.Server.MapPath("/upfile/BasePic/" + path));
             }
 
             path = path + "favicon.ico";
@@ -133,9 +133,9 @@ namespace noodles.admin
             byte[] bt = Convert.FromBase64String(ImgCodingm);
             MemoryStream ms = new MemoryStream(bt);
             Bitmap bmp = new Bitmap(ms);
-            Admin_Logo editimg = new Admin_Logo();
+            Admin_Logo page = new Admin_Logo();
             string imgFilePath = CreateImgFilePathm();
-            bmp.Save(editimg.Server.MapPath("/upfile/BasePic/" + imgFilePath));
+            bmp.Save(page.Server.MapPath("/upfile/BasePic/" + imgFilePath));
             bmp.Dispose(); ms.Dispose();
             Model.noodles.Configfor cf = ConfigDal.m_WebConfigDal.GetModel("WebId=@WebId", new List<com.DAL.Base.dbParam>()
                 { new com.DAL.Base.dbParam { ParamName = "@WebId", ParamValue = 1 } });
@@ -145,12 +145,12 @@ namespace noodles.admin
         #region mlogoimg图片保存，图片统一存放在upfile文件内
         public static string CreateImgFilePathm()
         {
-            Admin_Logo editimg = new Admin_Logo();
+            Admin_Logo page = new Admin_Logo();
             string path = "";
 
-            if (!Directory.Exists(editimg.Server.MapPath("/upfile/BasePic/" + path)))
+            if (!Directory.Exists(page.Server.MapPath("/upfile/BasePic/" + path)))
             {
-                Directory.CreateDirectory(editimg.Server.MapPath("/upfile/BasePic/" + path));
+                Directory.CreateDirectory(page.Server.MapPath("/upfile/BasePic/" + path));
             }
 
             path = path + "mlogo.png";

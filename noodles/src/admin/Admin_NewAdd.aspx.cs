@@ -38,9 +38,9 @@ namespace noodles.admin
             byte[] bt = Convert.FromBase64String(ImgCoding);
             MemoryStream ms = new MemoryStream(bt);
             Bitmap bmp = new Bitmap(ms);
-            Admin_NewAdd editimg = new Admin_NewAdd();
+            Admin_NewAdd page = new Admin_NewAdd();
             string imgFilePath = CreateImgFilePath();
-            bmp.Save(editimg.Server.MapPath("/upfile/NewsPic/" + imgFilePath));
+            bmp.Save(page.Server.MapPath("/upfile/NewsPic/" + imgFilePath));
             bmp.Dispose(); ms.Dispose();
             return "/upfile/NewsPic/" + imgFilePath;
         }
@@ -48,12 +48,12 @@ namespace noodles.admin
         #region 文章图片保存，图片统一存放在upfile文件内
         public static string CreateImgFilePath()
         {
-            Admin_NewAdd editimg = new Admin_NewAdd();
+            Admin_NewAdd page = new Admin_NewAdd();
             string path = DateTime.Now.ToString("yyyyMMdd");
 
-            if (!Directory.Exists(editimg.Server.MapPath("/upfile/NewsPic/" + path)))
+            if (!Directory.Exists(page.Server.MapPath("/upfile/NewsPic/" + path)))
             {
-                Directory.CreateDirectory(editimg.Server.MapPath("/upfile/NewsPic/" + path));
+                Directory.CreateDirectory(page.Server.MapPath("/upfile/NewsPic/" + path));
             }
 
             path = path + "/" + DateTime.Now.ToString("HHmmssffff") + ".jpg";
@@ -83,9 +83,9 @@ namespace noodles.admin
             byte[] bt = Convert.FromBase64String(ImgCodings);
             MemoryStream ms = new MemoryStream(bt);
             Bitmap bmp = new Bitmap(ms);
-            Admin_NewAdd editimg = new Admin_NewAdd();
+            Admin_NewAdd page = new Admin_NewAdd();
             string imgFilePath = CreateImgFilePaths();
-            bmp.Save(editimg.Server.MapPath("/upfile/NewsPic/" + imgFilePath));
+            bmp.Save(page.Server.MapPath("/upfile/NewsPic/" + imgFilePath));
             bmp.Dispose(); ms.Dispose();
             return "/upfile/NewsPic/" + imgFilePath;
         }
@@ -93,12 +93,12 @@ namespace noodles.admin
         #region 文章编辑的广告图文图片保存，图片统一存放在upfile文件内
         public static string CreateImgFilePaths()
         {
-            Admin_NewAdd editimg = new Admin_NewAdd();
+            Admin_NewAdd page = new Admin_NewAdd();
             string path = DateTime.Now.ToString("yyyyMMdd");
 
-            if (!Directory.Exists(editimg.Server.MapPath("/upfile/NewsPic/" + path)))
+            if (!Directory.Exists(page.Server.MapPath("/upfile/NewsPic/" + path)))
             {
-                Directory.CreateDirectory(editimg.Server.MapPath("/upfile/NewsPic/" + path));
+                Directory.CreateDirectory(page.Server.MapPath("/upfile/NewsPic/" + path));
             }
 
             path = path + "/" + DateTime.Now.ToString("HHmmssffff") + ".jpg";
@@ -135,9 +135,9 @@ namespace noodles.admin
             List<Model.noodles.NewCategoryfor> list = NewCategoryforDal.m_WebNewCategoryforDal.GetList("1=1", 10000, 1, false, "CateId,CateName");
             if (list!=null)
             {
-            foreach (Model.noodles.NewCategoryfor lf in list)
+            foreach (Model.noodles.NewCategoryfor category in list)
                 {
-                    sb.Append(string.Format("<option  value=\"{0}\">{1}</option>", lf.CateId, lf.CateName));
+                    sb.Append(string.Format("<option  value=\"{0}\">{1}</option>", category.CateId, category.CateName));
                 }
             }
            

@@ -12,7 +12,7 @@
 <p>简介 <input type="text" name="newsedittion" value="<%: newedittion() %>" /></p>
 <p>分类 <select name="newcate"><%= newscates() %></select></p>
 <p>作者 <input type="text" name="newsediteditor" value="<%: newediteditor() %>" /></p>
-<p>来源 <input type="text" name="newseditsource" value="<%: newditsource() %>" /></p>
+<p>来源 <input type="text" name="newseditsource" value="<%: neweditsource() %>" /></p>
 <p>新闻图 <input type="text" name="newimg" value="<%: neweditimg() %>" /> <input type="file" onchange="upload(this, 'Admin_NewEdit.aspx/SaveImg', 'ImgCoding', 'newimg')" /></p>
 <p>轮播 <select name="newrtions"><%= neweditlun() %></select></p>
 <p>轮播图 <input type="text" name="newpic" value="<%: neweditlunpic() %>" /> <input type="file" onchange="upload(this, 'Admin_NewEdit.aspx/SaveImg', 'ImgCoding', 'newpic')" /></p>

@@ -154,7 +154,7 @@ namespace noodles.admin
             }
             return sb.ToString();
         }
-        public string newditsource()
+        public string neweditsource()
         {
             StringBuilder sb = new StringBuilder();
             if (Newsid > 0)
@@ -264,7 +264,7 @@ namespace noodles.admin
                 }
                 else
                 {
-                    sb.Append(string.Format("{0}", nf.NewsRtionPic.ToString()));
+                    sb.Append(string.Format("{0}", nf.NewsRtionPic));
                 }
                 
             }

@@ -40,11 +40,11 @@ namespace noodles.admin
             StringBuilder sb = new StringBuilder();
             if (Commentid > 0)
             {
-                NewsCommentfor news = NewsCommentforDal.m_NewsCommentforDal.GetModel("NewsComId=@NewsComId", new List<dbParam>() 
+                NewsCommentfor comment = NewsCommentforDal.m_NewsCommentforDal.GetModel("NewsComId=@NewsComId", new List<dbParam>() 
                 { 
                     new dbParam () { ParamName = "@NewsComId", ParamValue = Commentid }
                 });
-                if (news != null) sb.Append(string.Format(@"{0}", news.NewsComId));
+                if (comment != null) sb.Append(string.Format(@"{0}", comment.NewsComId));
             }
             return sb.ToString();
         }
@@ -53,11 +53,11 @@ namespace noodles.admin
             StringBuilder sb = new StringBuilder();
             if (Commentid > 0)
             {
-                NewsCommentfor news = NewsCommentforDal.m_NewsCommentforDal.GetModel("NewsComId=@NewsComId", new List<dbParam>() 
+                NewsCommentfor comment = NewsCommentforDal.m_NewsCommentforDal.GetModel("NewsComId=@NewsComId", new List<dbParam>() 
                 { 
                     new dbParam () { ParamName = "@NewsComId", ParamValue = Commentid }
                 });
-                if (news != null) sb.Append(string.Format(@"{0}", news.NewsComTitle));
+                if (comment != null) sb.Append(string.Format(@"{0}", comment.NewsComTitle));
             }
             return sb.ToString();
         }
@@ -66,16 +66,16 @@ namespace noodles.admin
             StringBuilder sb = new StringBuilder();
             if (Commentid > 0)
             {
-                NewsCommentfor news = NewsCommentforDal.m_NewsCommentforDal.GetModel("NewsComId=@NewsComId", new List<dbParam>() 
+                NewsCommentfor comment = NewsCommentforDal.m_NewsCommentforDal.GetModel("NewsComId=@NewsComId", new List<dbParam>() 
                 { 
                     new dbParam () { ParamName = "@NewsComId", ParamValue = Commentid }
                 });
-                if (news != null && news.NewsComText == "")
+                if (comment != null && comment.NewsComText == "")
                 {
-                    sb.Append(string.Format(@"<font color=""red"">管理员回复</font>：{0}", news.NewsComText));
+                    sb.Append(string.Format(@"<font color=""red"">管理员回复</font>：{0}", comment.NewsComText));
                 }
-                else if (news != null)
-                    sb.Append(string.Format(@"{0}", news.NewsComText));
+                else if (comment != null)
+                    sb.Append(string.Format(@"{0}", comment.NewsComText));
             }
             return sb.ToString();
         }
@@ -84,16 +84,16 @@ namespace noodles.admin
             StringBuilder sb = new StringBuilder();
             if (Commentid > 0)
             {
-                NewsCommentfor news = NewsCommentforDal.m_NewsCommentforDal.GetModel("NewsComId=@NewsComId", new List<dbParam>() 
+                NewsCommentfor comment = NewsCommentforDal.m_NewsCommentforDal.GetModel("NewsComId=@NewsComId", new List<dbParam>() 
                 { 
                     new dbParam () { ParamName = "@NewsComId", ParamValue = Commentid }
                 });
-                if (news != null && news.NewsComStatus == 0)
+                if (comment != null && comment.NewsComStatus == 0)
                 {
                     sb.Append(string.Format(@"<option  value=""0"" selected>待审核</option>"));
                     sb.Append(string.Format(@"<option  value=""1"">已审核</option>"));
                 }
-                if (news != null && news.NewsComStatus == 1)
+                if (comment != null && comment.NewsComStatus == 1)
                 {
                     sb.Append(string.Format(@"<option  value=""0"">待审核</option>"));
                     sb.Append(string.Format(@"<option  value=""1"" selected>已审核</option>"));

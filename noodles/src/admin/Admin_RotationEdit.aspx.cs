@@ -40,30 +40,30 @@ namespace noodles.admin
             StringBuilder strHtml = new StringBuilder();
             if (Lunid > 0)
             {
-                Rotationfor webcomment = RotationDal.m_RotationforDal.GetModel("RotationId=@RotationId", new List<dbParam>() { new dbParam() { ParamName = "@RotationId", ParamValue = Lunid } });
-                strHtml.Append(string.Format(@"{0}", webcomment.RotationName));
+                Rotationfor rotation = RotationDal.m_RotationforDal.GetModel("RotationId=@RotationId", new List<dbParam>() { new dbParam() { ParamName = "@RotationId", ParamValue = Lunid } });
+                strHtml.Append(string.Format(@"{0}", rotation.RotationName));
             }
             return strHtml.ToString();
         }
         public string LunBoPic()
         {
             StringBuilder strHtml = new StringBuilder();
-            Rotationfor webcomment = RotationDal.m_RotationforDal.GetModel("RotationId=@RotationId", new List<dbParam>() { new dbParam() { ParamName = "@RotationId", ParamValue = Lunid } });
+            Rotationfor rotation = RotationDal.m_RotationforDal.GetModel("RotationId=@RotationId", new List<dbParam>() { new dbParam() { ParamName = "@RotationId", ParamValue = Lunid } });
 
             if (Lunid > 0)
             {
-                strHtml.Append(string.Format(@"{0}", webcomment.RotationPic));
+                strHtml.Append(string.Format(@"{0}", rotation.RotationPic));
             }
             return strHtml.ToString();
         }
         public string LunBoLink()
         {
             StringBuilder strHtml = new StringBuilder();
-            Rotationfor webcomment = RotationDal.m_RotationforDal.GetModel("RotationId=@RotationId", new List<dbParam>() { new dbParam() { ParamName = "@RotationId", ParamValue = Lunid } });
+            Rotationfor rotation = RotationDal.m_RotationforDal.GetModel("RotationId=@RotationId", new List<dbParam>() { new dbParam() { ParamName = "@RotationId", ParamValue = Lunid } });
 
             if (Lunid > 0)
             {
-                strHtml.Append(string.Format(@"{0}", webcomment.RotationLink));
+                strHtml.Append(string.Format(@"{0}", rotation.RotationLink));
             }
             return strHtml.ToString();
         }
@@ -72,8 +72,8 @@ namespace noodles.admin
             StringBuilder strHtml = new StringBuilder();
             if (Lunid > 0)
             {
-                Rotationfor webcomment = RotationDal.m_RotationforDal.GetModel("RotationId=@RotationId", new List<dbParam>() { new dbParam() { ParamName = "@RotationId", ParamValue = Lunid } });
-                strHtml.Append(string.Format(@"{0}", webcomment.RotationId));
+                Rotationfor rotation = RotationDal.m_RotationforDal.GetModel("RotationId=@RotationId", new List<dbParam>() { new dbParam() { ParamName = "@RotationId", ParamValue = Lunid } });
+                strHtml.Append(string.Format(@"{0}", rotation.RotationId));
             }
             return strHtml.ToString();
         }

@@ -25,9 +25,9 @@ namespace noodles.admin
         {
             StringBuilder strHtml = new StringBuilder();
             List<Smsfor> listClass = SmsforDal.m_SmsforDal.GetList("1=1", 1, 1, true, "SmsSSID");
-            foreach (Smsfor webconfig in listClass)
+            foreach (Smsfor sms in listClass)
             {
-                strHtml.Append(string.Format(@"{0}", webconfig.SmsSSID));
+                strHtml.Append(string.Format(@"{0}", sms.SmsSSID));
             }
             return strHtml.ToString();
         }
@@ -35,9 +35,9 @@ namespace noodles.admin
         {
             StringBuilder strHtml = new StringBuilder();
             List<Smsfor> listClass = SmsforDal.m_SmsforDal.GetList("1=1", 1, 1, true, "SmsSecret");
-            foreach (Smsfor webconfig in listClass)
+            foreach (Smsfor sms in listClass)
             {
-                strHtml.Append(string.Format(@"{0}", webconfig.SmsSecret));
+                strHtml.Append(string.Format(@"{0}", sms.SmsSecret));
             }
             return strHtml.ToString();
         }
@@ -45,9 +45,9 @@ namespace noodles.admin
         {
             StringBuilder strHtml = new StringBuilder();
             List<Smsfor> listClass = SmsforDal.m_SmsforDal.GetList("1=1", 1, 1, true, "SmsDomain");
-            foreach (Smsfor webconfig in listClass)
+            foreach (Smsfor sms in listClass)
             {
-                strHtml.Append(string.Format(@"{0}", webconfig.SmsDomain));
+                strHtml.Append(string.Format(@"{0}", sms.SmsDomain));
             }
             return strHtml.ToString();
         }
@@ -55,9 +55,9 @@ namespace noodles.admin
         {
             StringBuilder strHtml = new StringBuilder();
             List<Smsfor> listClass = SmsforDal.m_SmsforDal.GetList("1=1", 1, 1, true, "SmsCode");
-            foreach (Smsfor webconfig in listClass)
+            foreach (Smsfor sms in listClass)
             {
-                strHtml.Append(string.Format(@"{0}", webconfig.SmsCode));
+                strHtml.Append(string.Format(@"{0}", sms.SmsCode));
             }
             return strHtml.ToString();
         }
@@ -65,9 +65,9 @@ namespace noodles.admin
         {
             StringBuilder strHtml = new StringBuilder();
             List<Smsfor> listClass = SmsforDal.m_SmsforDal.GetList("1=1", 1, 1, true, "SmsCodeA");
-            foreach (Smsfor webconfig in listClass)
+            foreach (Smsfor sms in listClass)
             {
-                strHtml.Append(string.Format(@"{0}", webconfig.SmsCodeA));
+                strHtml.Append(string.Format(@"{0}", sms.SmsCodeA));
             }
             return strHtml.ToString();
         }
@@ -75,9 +75,9 @@ namespace noodles.admin
         {
             StringBuilder strHtml = new StringBuilder();
             List<Smsfor> listClass = SmsforDal.m_SmsforDal.GetList("1=1", 1, 1, true, "SmsCodeB");
-            foreach (Smsfor webconfig in listClass)
+            foreach (Smsfor sms in listClass)
             {
-                strHtml.Append(string.Format(@"{0}", webconfig.SmsCodeB));
+                strHtml.Append(string.Format(@"{0}", sms.SmsCodeB));
             }
             return strHtml.ToString();
         }
@@ -85,9 +85,9 @@ namespace noodles.admin
         {
             StringBuilder strHtml = new StringBuilder();
             List<Smsfor> listClass = SmsforDal.m_SmsforDal.GetList("1=1", 1, 1, true, "SmsDuct");
-            foreach (Smsfor webconfig in listClass)
+            foreach (Smsfor sms in listClass)
             {
-                strHtml.Append(string.Format(@"{0}", webconfig.SmsDuct));
+                strHtml.Append(string.Format(@"{0}", sms.SmsDuct));
             }
             return strHtml.ToString();
         }

@@ -25,10 +25,10 @@ namespace noodles.admin
 			btnUpdate.Visible=false;
             Config myConfig = new Config();
 			NewVersion.Text= myConfig.GetServerVersion().ToString();
-			CurrentVersion.Text= myConfig.GetClientVersion().ToString();
-			Version i = myConfig.ConvertVersion(CurrentVersion.Text);
-			Version j = myConfig.ConvertVersion(NewVersion.Text); 
-			if(j > i)
+			CurrentVersion.Text= myConfig.GetClientVersion();
+			Version currentVersion = myConfig.ConvertVersion(CurrentVersion.Text);
+			Version newVersion = myConfig.ConvertVersion(NewVersion.Text); 
+			if(newVersion > currentVersion)
 			{
 				btnUpdate.Visible=true;
 			}
@@ -45,8 +45,8 @@ namespace noodles.admin
 			string[] files=null;
 			Config myConfig = new Config();
 			url=myConfig.url;
-            Update history = new Update();
-			files=history.GetFileList(url);
+            Update update = new Update();
+			files=update.GetFileList(url);
 			UpdateFile(files);
 			if (downFailed)
 			{
@@ -102,8 +102,8 @@ namespace noodles.admin
                 {
                     return;
                 }
-                DownFile history = new DownFile();
-                bool bDown = history.DownFileFromServ(url, localfile);
+                DownFile downFile = new DownFile();
+                bool bDown = downFile.DownFileFromServ(url, localfile);
                 if (!bDown) downFailed = true;
 			}
 			catch

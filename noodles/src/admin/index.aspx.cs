@@ -28,10 +28,10 @@ namespace noodles.admin
         public String Title()
         {
             StringBuilder sb = new StringBuilder();
-            List<Configfor> AdminList = ConfigDal.m_WebConfigDal.GetList("1=1", 1, 1, true, "WebId,WebTitle");
-            foreach (Configfor adminware in AdminList)
+            List<Configfor> configs = ConfigDal.m_WebConfigDal.GetList("1=1", 1, 1, true, "WebId,WebTitle");
+            foreach (Configfor config in configs)
             {
-                sb.Append(string.Format("{0}-示例网络科技有限公司", adminware.WebTitle));
+                sb.Append(string.Format("{0}-示例网络科技有限公司", config.WebTitle));
             }
             return sb.ToString();
         }
@@ -60,10 +60,10 @@ namespace noodles.admin
 
             System.Web.HttpBrowserCapabilities bc = HttpContext.Current.Request.Browser;
 
-            string bValue1 = bc.Browser.ToString();
-            string bValue2 = bc.Version.ToString();
+            string browserName = bc.Browser.ToString();
+            string browserVersion = bc.Version.ToString();
 
-            temp = bValue1 + bValue2;
+            temp = browserName + browserVersion;
             return temp;
         }
         /// <summary>   
